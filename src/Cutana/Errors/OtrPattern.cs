@@ -1,0 +1,43 @@
+using System;
+
+namespace Cutana.Errors
+{
+    public class OtrPattern : IComparable<OtrPattern>
+    {
+        private string _Name;
+        private string _Pattern;
+        
+        public OtrPattern()
+        {
+        }
+        
+        public string GetName()
+        {
+            return this._Name;
+        }
+        
+        public void SetName(string h)
+        {
+            this._Name = h;
+        }
+        
+        public string GetPattern()
+        {
+            return this._Pattern;
+        }
+        
+        public void SetPattern(string h)
+        {
+            this._Pattern = h;
+        }
+        
+        /// <summary>
+        /// Orders by name with a culture-sensitive string comparison. A null name on this object,
+        /// or a null argument, throws NullReferenceException.
+        /// </summary>
+        public int CompareTo(OtrPattern h)
+        {
+            return this.GetName().CompareTo(h.GetName());
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Cutana
+{
+    partial class frmMain : System.Windows.Forms.Form
+    {
+        public frmMain()
+        {
+            this.Leave += new System.EventHandler(frmMain_Leave);
+            Load += new System.EventHandler(frmMain_Load);
+            Shown += new System.EventHandler(frmMain_Shown);
+            FormClosing += new FormClosingEventHandler(frmMain_FormClosing);
+            this.Resize += new System.EventHandler(frmMain_Resize);
+            Activated += new System.EventHandler(frmMain_Activated);
+            Deactivate += new System.EventHandler(frmMain_Deactivate);
+            CutsChanged += new CutsChangedEventHandler(frmMain_CutsChanged);
+            this.LostFocus += new System.EventHandler(frmMain_LostFocus);
+            RenameEntriesChanged += new RenameEntriesChangedEventHandler(frmMain_RenameEntriesChanged);
+            MacrosChanged += new MacrosChangedEventHandler(frmMain_MacrosChanged);
+            OTRPatternsChanged += new OTRPatternsChangedEventHandler(frmMain_OTRPatternsChanged);
+
+            _kfList = new List<int>();
+            _VDubMod = new Process();
+            VirtualDubProcess2 = new Process();
+            snapShot = new ScreenFromWindow();
+            _OTRStations = new List<string>(new string[]
+            {
+                "3PLUS", "3SAT", "ANIXE", "ARD", "ARDEINSFESTIVAL", "ARDEINSPLUS", "ARTE", "ATV",
+                "BAY3", "BIBELTV", "BRALPHA", "COMEDYCENTRAL", "DAS4", "DELUXEMUSIC", "DMAX", "ERF",
+                "EURONEWS", "EUROSPORT", "GOTV", "HR3", "IMUSIC", "KABEL1", "KIKA", "KTV",
+                "MDR", "N24", "NDR", "NICKELODEON", "NTV", "ORF1", "ORF2", "ORF2E",
+                "ORF3", "ORFSPORTPLUS", "PHOENIX", "PRO7", "PULS4", "RBB", "RIC", "RTL",
+                "RTL2", "RTLNITRO", "SAT1", "SF1", "SF2", "SIXX", "SPORT1", "SRTL",
+                "STV", "SW3", "TAGESSCHAU24", "TELE5", "TEST", "VIVA", "VOX", "WDR",
+                "ZDF", "ZDFINFO", "ZDFNEO", "ZDFKULTUR", "BBCWORLD", "CNBC", "CNN", "UKBBC",
+                "UKBBC2", "UKBBC3", "UKBBC4", "UKCBBC", "UKCBSACTION", "UKCBSDRAMA", "UKCHANNEL4", "UKE4",
+                "UKFILM4", "UKFIVE", "UKHORROR", "UKITV", "UKITV2", "UKITV3", "UKITV4", "UKMORE4",
+                "USBOUNCETV", "USIONTV", "USNJTV", "USWABC", "USWCBS", "USWNBC", "USWNYE", "USWNYW",
+                "USWPIX", "USWWOR", "USWFUT", "USWNJU", "USWXTV", "ARTEFR", "M6", "TF1",
+                "TV5", "W9", "ITALIA1", "RAI1", "RAI2", "RAI3", "TVPHISTORIA", "TVPINFO",
+                "TVPKULTURA", "TVPOLONIA", "2PLUS2", "PERWY", "RTRPLANETA", "TRT"
+            });
+            PrevPictureList = new List<Bitmap>();
+            FilesToMove = new List<string>();
+            _StopBatchOperation = false;
+            KeyConv = new KeysConverter();
+            Fades = new List<Fade>();
+            PicBoxOverlay = new PictureBox();
+            LineOverlay = new Label();
+            this.TransparentOverlay = new TransparentOverlay();
+            MovePicBoxOverlay = false;
+            _CutlistRated = true;
+            RecordingMakro = false;
+            MakroActions = new List<string>();
+            _BatchOperationWorking = false;
+            MainFormShown = false;
+            PlugIns = new List<Cutana.CutanaPlugin.ICutana>();
+            tempRenameEntries = new List<OTRFile>();
+            EditingCut = false;
+
+            ToolStripButton cancelIndexingButton = new ToolStripButton();
+            cancelIndexingButton.Name = "tsbCancelIndexing";
+            cancelIndexingButton.Text = "";
+            cancelIndexingButton.Image = Cutana.My.Resources.Resources.icon_cancel_indexing;
+            cancelIndexingButton.ImageScaling = ToolStripItemImageScaling.SizeToFit;
+            cancelIndexingButton.Visible = false;
+            tsbCancelIndexing = cancelIndexingButton;
+
+            _Cuts = new List<Cut>();
+            _Macros = new List<Cutana.Errors.Macro>();
+            _RenameEntries = new List<OTRFile>();
+            _OTRPatterns = new List<Cutana.Errors.OtrPattern>();
+            _CutlistUserRating = -1;
+            _CutlistAuthorRating = -1;
+            _BatchCheckCutsWorking = false;
+            _OTRFile = null;
+            _DIRSEP = System.IO.Path.DirectorySeparatorChar;
+            SeasonAndEpisodeRegexString = "((^|\\s|S|_|-|\\()(?<season>\\d{1,2})(\\.|x|E)(?<episode>\\d{1,2})(\\s|_|-|\\)|$)|(\\()(?<season>\\d{1,2})(-|\\.|x)(?<episode>\\d{1,2})(\\)))";
+
+            CutWorker = CreateWorker();
+            bgwIndexing = CreateWorker();
+            bgwRenamerOpen = CreateWorker();
+            bgwUpdater = CreateWorker();
+            bgwCutRename = CreateWorker();
+            bgwSearchTmdbTvShows = CreateWorker();
+            bgwSearchTmdbMovies = CreateWorker();
+
+            InitializeComponent();
+        }
+
+        private static BackgroundWorker CreateWorker()
+        {
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.WorkerReportsProgress = true;
+            worker.WorkerSupportsCancellation = true;
+            return worker;
+        }
+
+        [System.Diagnostics.DebuggerNonUserCode()]
+        protected override void Dispose(bool disposing)
+        {
+            try
+            {
+                if (disposing && components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            finally
+            {
+                base.Dispose(disposing);
+            }
+        }
+    }
+}
