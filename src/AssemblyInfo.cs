@@ -27,3 +27,4 @@ using System.Runtime.InteropServices;
 
 [assembly: AssemblyVersion("0.9.2.3")] 
 [assembly: AssemblyFileVersion("0.9.2.3")] 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cutana.Tests")]

@@ -350,7 +350,10 @@ namespace Cutana
 
 		public bool Initialize()
 		{
-			return false;
+			// The grabbing graph is the indexing graph with the grabber calling BufferCB, so each
+			// frame arrives as pixels for getBitmaps.
+			Video.RenderFile(null);
+			return Video.BuildGraphForIndexing(Video.GetFilter(Functions.FilterType.SourceFilter), Video.GetFilter(Functions.FilterType.Splitter), 1);
 		}
 		public void Dispose()
 		{

@@ -337,16 +337,16 @@ namespace Cutana
 
                 switch (VideoType)
                 {
-                    case Functions.VideoType.DIVX:
+                    case Functions.VideoType.AVI:
                         Log.Info("DIVX AVI");
                         break;
-                    case Functions.VideoType.HQ:
+                    case Functions.VideoType.HQ_AVI:
                         Log.Info("HQ AVI");
                         break;
-                    case Functions.VideoType.HD:
+                    case Functions.VideoType.HD_AVI:
                         Log.Info("HD AVI");
                         break;
-                    case Functions.VideoType.OTHER:
+                    case Functions.VideoType.Other:
                         Log.Info("Other video type");
                         break;
                     case Functions.VideoType.NoVideo:
@@ -393,39 +393,47 @@ namespace Cutana
             if (this.graphBuilder != null)
             {
                 this.graphBuilder.Abort();
-                Marshal.ReleaseComObject(this.graphBuilder);
+                ReleaseComObject(this.graphBuilder);
                 graphBuilder = null;
             }
             if (this.mediaCtrl != null)
             {
-                Marshal.ReleaseComObject(this.mediaCtrl);
+                ReleaseComObject(this.mediaCtrl);
                 mediaCtrl = null;
             }
             if (this.mediaEvt != null)
             {
-                Marshal.ReleaseComObject(this.mediaEvt);
+                ReleaseComObject(this.mediaEvt);
                 this.mediaEvt = null;
             }
             if (this.mediaPos != null)
             {
-                Marshal.ReleaseComObject(this.mediaPos);
+                ReleaseComObject(this.mediaPos);
                 this.mediaPos = null;
             }
             if (this.mediaSeek != null)
             {
-                Marshal.ReleaseComObject(this.mediaSeek);
+                ReleaseComObject(this.mediaSeek);
                 this.mediaSeek = null;
             }
             if (this.videoWin != null)
             {
-                Marshal.ReleaseComObject(this.videoWin);
+                ReleaseComObject(this.videoWin);
                 this.videoWin = null;
             }
             if (this.mediaAudio != null)
             {
-                Marshal.ReleaseComObject(this.mediaAudio);
+                ReleaseComObject(this.mediaAudio);
                 this.mediaAudio = null;
             }
+        }
+
+        // Mono's ReleaseComObject throws for objects that are not COM objects, such as the
+        // managed stand-in graph.
+        private static void ReleaseComObject(object o)
+        {
+            if (Marshal.IsComObject(o))
+                Marshal.ReleaseComObject(o);
         }
 
         #endregion
@@ -552,7 +560,7 @@ namespace Cutana
                             // still matches a name shortened to that length.
                             if (FilterInfo.achName.StartsWith(Path.Length <= 120 ? Path : Path.Substring(0, 120)))
                             {
-                                Marshal.ReleaseComObject(enumFilters);
+                                ReleaseComObject(enumFilters);
                                 return baseFilters[0];
                             }
                             break;
@@ -560,7 +568,7 @@ namespace Cutana
                         case Functions.FilterType.Splitter:
                             if (FilterInfo.achName.ToLower().Contains("splitter"))
                             {
-                                Marshal.ReleaseComObject(enumFilters);
+                                ReleaseComObject(enumFilters);
                                 return baseFilters[0];
                             }
                             break;
@@ -572,7 +580,7 @@ namespace Cutana
                             // methods pick the same filter.
                             if (b.Contains("decoder") && (b.Contains("audio") == false) && (b.Contains("mp3") == false) && (b.Contains("aac") == false))
                             {
-                                Marshal.ReleaseComObject(enumFilters);
+                                ReleaseComObject(enumFilters);
                                 return baseFilters[0];
                             }
                             b = null;
@@ -581,11 +589,11 @@ namespace Cutana
                 }
                 // QueryFilterInfo adds a reference to the graph in pGraph, and that reference is
                 // released on every iteration.
-                Marshal.ReleaseComObject(FilterInfo.pGraph);
+                ReleaseComObject(FilterInfo.pGraph);
             }
             while (baseFilters[0] != null);
 
-            Marshal.ReleaseComObject(enumFilters);
+            ReleaseComObject(enumFilters);
 
             return null;
         }
@@ -860,7 +868,7 @@ namespace Cutana
         /// </summary>
         /// <returns></returns>
         /// <remarks></remarks>
-        public bool BuildGraphForIndexing(IBaseFilter SourceFilter, IBaseFilter Splitter)
+        public bool BuildGraphForIndexing(IBaseFilter SourceFilter, IBaseFilter Splitter, int WhichMethodToCallback = 0)
         {
             using (Log.InfoCall("BuildGraphForIndexing"))
             {
@@ -889,13 +897,13 @@ namespace Cutana
 
                         BaseFilters.Add(baseFilters[0]);
 
-                        Marshal.ReleaseComObject(baseFilters[0]);
+                        ReleaseComObject(baseFilters[0]);
                     }
                 }
                 while (baseFilters[0] != null);
 
-                Marshal.ReleaseComObject(enumFilters);
-                Marshal.ReleaseComObject(FilterInfo.pGraph);
+                ReleaseComObject(enumFilters);
+                ReleaseComObject(FilterInfo.pGraph);
 
                 //(2) remove filters from graph
                 for (int i = 0; i <= BaseFilters.Count - 1; i++)
@@ -927,7 +935,7 @@ namespace Cutana
                 // In DirectShow, the second argument selects the callback: 0 makes the grabber
                 // call SampleCB with the IMediaSample, and 1 would make it call BufferCB with a
                 // copied buffer.
-                sampleGrabber.SetCallback(this, 0);
+                sampleGrabber.SetCallback(this, WhichMethodToCallback);
                 sampleGrabber.SetOneShot(false);
 
                 IBaseFilter nullRenderer = this.GetFilterByName(FilterCategory.LegacyAmFilterCategory, "Null Renderer");
@@ -952,8 +960,8 @@ namespace Cutana
                         hr = graphBuilder.ConnectDirect(SourceOut, SampleGrabberInput, null);
                         DsError.ThrowExceptionForHR(hr);
 
-                        Marshal.ReleaseComObject(SourceOut);
-                        Marshal.ReleaseComObject(SampleGrabberInput);
+                        ReleaseComObject(SourceOut);
+                        ReleaseComObject(SampleGrabberInput);
                     }
                     catch (Exception ex)
                     {
@@ -972,8 +980,8 @@ namespace Cutana
                     hr = graphBuilder.ConnectDirect(SourceOut, SplitterIn, null);
                     DsError.ThrowExceptionForHR(hr);
 
-                    Marshal.ReleaseComObject(SourceOut);
-                    Marshal.ReleaseComObject(SplitterIn);
+                    ReleaseComObject(SourceOut);
+                    ReleaseComObject(SplitterIn);
 
                     IPin SplitterOut = DsFindPin.ByDirection(Splitter, PinDirection.Output, 0);
                     IPin grabIn = DsFindPin.ByDirection(((IBaseFilter)sampleGrabber), PinDirection.Input, 0);
@@ -983,8 +991,8 @@ namespace Cutana
                     hr = graphBuilder.ConnectDirect(SplitterOut, grabIn, null);
                     DsError.ThrowExceptionForHR(hr);
 
-                    Marshal.ReleaseComObject(SplitterOut);
-                    Marshal.ReleaseComObject(grabIn);
+                    ReleaseComObject(SplitterOut);
+                    ReleaseComObject(grabIn);
                 }
                 IPin grabOut = DsFindPin.ByDirection(((IBaseFilter)sampleGrabber), PinDirection.Output, 0);
                 IPin nullIn = DsFindPin.ByDirection(nullRenderer, PinDirection.Input, 0);
@@ -992,19 +1000,19 @@ namespace Cutana
                 hr = graphBuilder.ConnectDirect(grabOut, nullIn, null);
                 DsError.ThrowExceptionForHR(hr);
 
-                Marshal.ReleaseComObject(grabOut);
-                Marshal.ReleaseComObject(nullIn);
+                ReleaseComObject(grabOut);
+                ReleaseComObject(nullIn);
 
                 IMediaFilter mp = (IMediaFilter)graphBuilder;
                 // With no reference clock, the graph pushes samples as fast as they can be decoded
                 // instead of pacing them in real time, which is what indexing every frame needs.
                 mp.SetSyncSource(null);
 
-                Marshal.ReleaseComObject(SourceFilter);
-                Marshal.ReleaseComObject(sampleGrabber);
-                Marshal.ReleaseComObject(nullRenderer);
+                ReleaseComObject(SourceFilter);
+                ReleaseComObject(sampleGrabber);
+                ReleaseComObject(nullRenderer);
 
-                Marshal.ReleaseComObject(mp);
+                ReleaseComObject(mp);
             }
             return true;
         }
@@ -1072,16 +1080,15 @@ namespace Cutana
             // bytes.
             int STRIDE = X * 3;
 
-            GCHandle handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
-            int scan0 = (int)handle.AddrOfPinnedObject();
-            // DirectShow RGB frames are bottom-up DIBs, so Scan0 is moved to the start of the last
-            // row and the stride is negated to flip the image upright. For example, at 720x576 the
-            // stride is 2160 and the offset is 575 * 2160 = 1,242,000 bytes. This assumes each row
-            // is exactly Width * 3 bytes, which matches the DIB layout only when Width * 3 is a
-            // multiple of 4.
-            scan0 += (Y - 1) * STRIDE;
-            b = new Bitmap(X, Y, -STRIDE, PixelFormat.Format24bppRgb, (IntPtr)scan0);
-            handle.Free();
+            // DirectShow RGB frames are bottom-up DIBs, so the rows are copied last row first to
+            // flip the image upright (libgdiplus under Mono draws no bitmap built on a negative
+            // stride). This assumes each row is exactly Width * 3 bytes, which matches the DIB
+            // layout only when Width * 3 is a multiple of 4.
+            b = new Bitmap(X, Y, PixelFormat.Format24bppRgb);
+            BitmapData data = b.LockBits(new Rectangle(0, 0, X, Y), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+            for (int row = 0; row < Y; row++)
+                Marshal.Copy(bytes, (Y - 1 - row) * STRIDE, data.Scan0 + row * data.Stride, STRIDE);
+            b.UnlockBits(data);
             // The pixels are drawn into a second bitmap that owns its own memory, so the
             // CompressedBitmap does not refer to the byte array the first bitmap was built on.
             Bitmap B = new Bitmap(b.Width, b.Height);
@@ -1111,7 +1118,7 @@ namespace Cutana
             // flag per sample in arrival order. Adding through the property getter appends to the
             // same list the main form was given in the setter.
             kfList.Add(pSample.IsSyncPoint());
-            Marshal.ReleaseComObject(pSample);
+            ReleaseComObject(pSample);
             return 0;
         }
 

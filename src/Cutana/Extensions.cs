@@ -116,7 +116,7 @@ static class Extensions {
 		return System.Text.Encoding.Default.GetString(bytes);
 	}
 
-	public static bool EndsWithFromList(string aStrig, List<string> List)
+	public static bool EndsWithFromList(this string aStrig, List<string> List)
 	{
 		foreach (string aItem in List) {
 			if (aStrig.EndsWith(aItem)) {
@@ -135,7 +135,7 @@ static class Extensions {
 		return result;
 	}
 
-	public static double ToDouble(string aString)
+	public static double ToDouble(this string aString)
 	{
 		double result = 0;
 		string Dez = string.Empty;
@@ -207,7 +207,7 @@ static class Extensions {
 	/// Takes only the leading digits after an optional minus sign, so "42abc" gives 42 and "abc"
 	/// gives 0. Convert.ToInt32 throws when the digits exceed int range.
 	/// </summary>
-	public static int ToInteger(string aString)
+	public static int ToInteger(this string aString)
 	{
 		int result = 0;
 		string Dez = string.Empty;
@@ -238,7 +238,7 @@ static class Extensions {
 	/// <summary>
 	/// Only the exact text "True" counts. "true" and "TRUE" return false.
 	/// </summary>
-	public static bool ToBoolean(string aString)
+	public static bool ToBoolean(this string aString)
 	{
 		if (aString == "True") {
 			return true;
@@ -252,7 +252,7 @@ static class Extensions {
 	/// value, so a newValue that contains oldValue is not replaced again. An empty oldValue matches
 	/// at every index and never advances, so it loops forever.
 	/// </summary>
-	public static string Replace(string str, string oldValue, string newValue, StringComparison comparison)
+	public static string Replace(this string str, string oldValue, string newValue, StringComparison comparison)
 	{
 		var sb = new System.Text.StringBuilder();
 
@@ -285,7 +285,7 @@ static class Extensions {
 	/// <summary>
 	/// The pattern is compiled on each call, and an invalid pattern throws ArgumentException.
 	/// </summary>
-	public static int Count(string aString, string RegExPattern)
+	public static int Count(this string aString, string RegExPattern)
 	{
 		int result = 0;
 		System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(RegExPattern);
@@ -294,7 +294,7 @@ static class Extensions {
 		return result;
 	}
 
-	public static string RemoveInvalidChars(string aString, string InvalidChars)
+	public static string RemoveInvalidChars(this string aString, string InvalidChars)
 	{
 		foreach (char aChar in InvalidChars.ToCharArray()) {
 			aString = aString.Replace(Conversions.ToString(aChar), "");
@@ -306,7 +306,7 @@ static class Extensions {
 	/// Keeps only the digits and parses them, so "a1b2" gives 12. The sign is dropped, and more
 	/// than ten digits can overflow in ToInteger.
 	/// </summary>
-	public static int RemoveNonDigitChars(string aString)
+	public static int RemoveNonDigitChars(this string aString)
 	{
 		string theString = "";
 		for (int i = 0; i <= aString.Length - 1; i++) {
@@ -332,7 +332,7 @@ static class Extensions {
 	/// such as "1E-05" hit a non-digit pair and return "0". A negative value starts with "-" and
 	/// returns "0".
 	/// </summary>
-	public static string ToStringWithDot(double aDouble)
+	public static string ToStringWithDot(this double aDouble)
 	{
 		string result = string.Empty;
 		string anzString = aDouble.ToString();
@@ -366,7 +366,7 @@ static class Extensions {
 	/// <summary>
 	/// Compares with Visual Basic equality semantics, so 1 and "1" compare equal.
 	/// </summary>
-	public static bool Contains(DataGridViewColumn Col, object Value)
+	public static bool Contains(this DataGridViewColumn Col, object Value)
 	{
 		for (int i = 0; i <= Col.DataGridView.RowCount - 1; i++) {
 			if (Operators.ConditionalCompareObjectEqual(Col.DataGridView[Col.Index, i].Value, Value, false)) {
@@ -380,7 +380,7 @@ static class Extensions {
 	/// Compares each cell's file name without its extension to Value and returns the first matching
 	/// row, or -1.
 	/// </summary>
-	public static int GetIndexOf(DataGridViewColumn Col, object Value)
+	public static int GetIndexOf(this DataGridViewColumn Col, object Value)
 	{
 		for (int i = 0; i <= Col.DataGridView.RowCount - 1; i++) {
 			if (Operators.ConditionalCompareObjectEqual(System.IO.Path.GetFileNameWithoutExtension(Conversions.ToString(Col.DataGridView[Col.Index, i].Value)), Value, false)) {
@@ -399,7 +399,7 @@ static class Extensions {
 	{
 		DirectShow Video = My.MyProject.Forms.frmMain.Video;
 
-		TrackbarControl.B((int)Math.Round(Math.Round((double)TimeInMillis / ((double)Video.DurationInMillis / Video.DurationInFrames), 0)));
+		TrackbarControl.CurrentFrame = (int)Math.Round(Math.Round((double)TimeInMillis / ((double)Video.DurationInMillis / Video.DurationInFrames), 0));
 	}
 
 	/// <summary>

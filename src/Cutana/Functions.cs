@@ -261,7 +261,18 @@ namespace Cutana
 
 		public static bool LoadCutlistToForm = true;
 
-		private static KeysConverter KeyConv = new KeysConverter();
+		private static KeysConverter KeyConv = new BlankKeysConverter();
+
+		/// <summary>
+		/// Reads an empty key box as no key, as the Windows KeysConverter does; Mono's throws there.
+		/// </summary>
+		private class BlankKeysConverter : KeysConverter
+		{
+			public override object ConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+			{
+				return value is string text && text.Trim().Length == 0 ? null : base.ConvertFrom(context, culture, value);
+			}
+		}
 		private static ColorConverter ColorConv = new ColorConverter();
 
 		public static System.Windows.Forms.Keys KeyPlayPause = System.Windows.Forms.Keys.Space;

@@ -165,40 +165,40 @@ namespace Cutana
                 Video = My.MyProject.Forms.frmMain.Video;
             }
             string SearchString = string.Empty;
-            // ffdShow and any unlisted type leave SearchString empty, so the lookup key becomes
+            // NoVideo and any unlisted type leave SearchString empty, so the lookup key becomes
             // "config/Codecs//Text".
             switch (Video.VideoType)
             {
-                case DirectShow.VideoTypes.AVICodec:
+                case Functions.VideoType.AVI:
                     {
                         SearchString = "CodecAVIs";
                         break;
                     }
-                case DirectShow.VideoTypes.HQ_AVICodec:
+                case Functions.VideoType.HQ_AVI:
                     {
                         SearchString = "CodecHQAVIs";
                         break;
                     }
-                case DirectShow.VideoTypes.HD_AVICodec:
+                case Functions.VideoType.HD_AVI:
                     {
                         SearchString = "CodecHDAVIs";
                         break;
                     }
-                case DirectShow.VideoTypes.Other:
+                case Functions.VideoType.Other:
                     {
                         SearchString = "CodecOther";
                         break;
                     }
-                case DirectShow.VideoTypes.ffdShow:
+                case Functions.VideoType.NoVideo:
                     {
                         break;
                     }
-                case DirectShow.VideoTypes.HQ_MP4Codec:
+                case Functions.VideoType.HQ_MP4:
                     {
                         SearchString = "CodecHQMP4";
                         break;
                     }
-                case DirectShow.VideoTypes.HD_MP4Codec:
+                case Functions.VideoType.HD_MP4:
                     {
                         SearchString = "CodecHDMP4";
                         break;
@@ -223,36 +223,36 @@ namespace Cutana
             string CodecSearchString = string.Empty;
             switch (Video.VideoType)
             {
-                case DirectShow.VideoTypes.AVICodec:
+                case Functions.VideoType.AVI:
                     {
                         CodecSearchString = "CodecAVIs";
                         break;
                     }
-                case DirectShow.VideoTypes.HQ_AVICodec:
+                case Functions.VideoType.HQ_AVI:
                     {
                         CodecSearchString = "CodecHQAVIs";
                         break;
                     }
-                case DirectShow.VideoTypes.HD_AVICodec:
+                case Functions.VideoType.HD_AVI:
                     {
                         CodecSearchString = "CodecHDAVIs";
                         break;
                     }
-                case DirectShow.VideoTypes.Other:
+                case Functions.VideoType.Other:
                     {
                         CodecSearchString = "CodecOther";
                         break;
                     }
-                case DirectShow.VideoTypes.ffdShow:
+                case Functions.VideoType.NoVideo:
                     {
                         break;
                     }
-                case DirectShow.VideoTypes.HQ_MP4Codec:
+                case Functions.VideoType.HQ_MP4:
                     {
                         CodecSearchString = "CodecHQMP4";
                         break;
                     }
-                case DirectShow.VideoTypes.HD_MP4Codec:
+                case Functions.VideoType.HD_MP4:
                     {
                         CodecSearchString = "CodecHDMP4";
                         break;

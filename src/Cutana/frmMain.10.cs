@@ -21,7 +21,7 @@ namespace Cutana
             // Widths are saved only after the form is shown and while the Series category is
             // selected, so other categories never overwrite the series layout. SelectedRows[0]
             // assumes a row is selected.
-            if (MainFormShown && dgvCategory.SelectedRows[0].Index == (int)Functions.dgvRenamerCategory.Series)
+            if (MainFormShown && dgvCategory.SelectedRows[0].Index == (int)Functions.dgvRenamerCategory.RenameOTR)
             {
                 var SummarizedWidth = 0;
 
@@ -237,15 +237,15 @@ namespace Cutana
                             {
                                 if(Convert.ToInt32(gotoFrame.Text.Substring(0, gotoFrame.TextLength - 1)) < trbTrackbar.Maximum)
                                 {
-                                    trbTrackbar.Value = Convert.ToInt32(gotoFrame.Text.Substring(0, gotoFrame.TextLength - 1));
-                                    Functions.AlignVideoToTrackbar(Video, trbTrackbar.Value);
+                                    trbTrackbar.CurrentFrame = Convert.ToInt32(gotoFrame.Text.Substring(0, gotoFrame.TextLength - 1));
+                                    Functions.AlignVideoToTrackbar(Video, trbTrackbar.CurrentFrame);
                                     trbTrackbar_ValueChanged(sender, new EventArgs());
                                 }
                             }
                             else
                             {
-                                trbTrackbar.Value = 0;
-                                Functions.AlignVideoToTrackbar(Video, trbTrackbar.Value);
+                                trbTrackbar.CurrentFrame = 0;
+                                Functions.AlignVideoToTrackbar(Video, trbTrackbar.CurrentFrame);
                                 trbTrackbar_ValueChanged(sender, new EventArgs());
                             }
                         }
@@ -257,8 +257,8 @@ namespace Cutana
                 }
                 else if(Convert.ToInt32(gotoFrame.Text + Convert.ToString(e.KeyChar)) < trbTrackbar.Maximum)
                 {
-                    trbTrackbar.Value = Convert.ToInt32(gotoFrame.Text + Convert.ToString(e.KeyChar));
-                    Functions.AlignVideoToTrackbar(Video, trbTrackbar.Value);
+                    trbTrackbar.CurrentFrame = Convert.ToInt32(gotoFrame.Text + Convert.ToString(e.KeyChar));
+                    Functions.AlignVideoToTrackbar(Video, trbTrackbar.CurrentFrame);
                     trbTrackbar_ValueChanged(sender, new EventArgs());
                 }
                 else
@@ -361,7 +361,7 @@ namespace Cutana
 				}
 				else if(Equals(batchOperation, Functions.BatchOperation.Cut))
 				{
-					Cut(Functions.BatchMode.BatchOperation);
+					CutFile(Functions.BatchMode.BatchOperation);
 				}
 				else if(Equals(batchOperation, Functions.BatchOperation.CheckCuts))
 				{
@@ -380,7 +380,7 @@ namespace Cutana
 				// shown.
 				if(Cutana.My.MyProject.Forms.frmSettings.chkPlaySound.Checked)
 				{
-					Functions.PlaySound("SystemExclamation", System.UIntPtr.Zero, Functions.PlaySoundFlags.SND_ALIAS | Functions.PlaySoundFlags.SND_ASYNC);
+					Functions.PlaySound("SystemExclamation", System.UIntPtr.Zero, (int)(Functions.SoundFlags.SND_ALIAS | Functions.SoundFlags.SND_ASYNC));
 				}
 			}
         }

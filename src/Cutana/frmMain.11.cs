@@ -80,7 +80,7 @@ namespace Cutana
                     // twice.
                     tsbCutCut.Enabled = false;
                     mnuMainCutlistCut.Enabled = false;
-                    Cut(Functions.BatchMode.SingleFile);
+                    CutFile(Functions.BatchMode.SingleFile);
                     tsbCutCut.Enabled = true;
                     mnuMainCutlistCut.Enabled = true;
                 }
@@ -317,7 +317,7 @@ namespace Cutana
                     // Play sound if checked
                     if (Cutana.My.MyProject.Forms.frmSettings.chkPlaySound.Checked)
                     {
-                        Functions.PlaySound("SystemExclamation", UIntPtr.Zero, 0x1u);
+                        Functions.PlaySound("SystemExclamation", UIntPtr.Zero, 0x1);
                     }
                 }
 
@@ -707,8 +707,8 @@ namespace Cutana
                 {
                     Console.WriteLine(e1.Message);
                 }
-                Cutana.My.MyProject.Forms.frmUnhandledException.SetErrorTitle("Custom Error");
-                Cutana.My.MyProject.Forms.frmUnhandledException.SetErrorText(therest);
+                Cutana.My.MyProject.Forms.frmUnhandledException.SetEmailSubject("Custom Error");
+                Cutana.My.MyProject.Forms.frmUnhandledException.SetLogText(therest);
                 Cutana.My.MyProject.Forms.frmUnhandledException.ShowDialog(this);
             }
         }

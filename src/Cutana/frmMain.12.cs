@@ -78,8 +78,8 @@ namespace Cutana
                 // is appended directly.
                 string cutlistAtUploadAdress = My.MyProject.Forms.frmSettings.txtCutlistURL.Text + "index.php?upload=2";
                 CutlistDownloader CurlRequest = new CutlistDownloader(cutlistAtUploadAdress, Encoding.GetEncoding("ISO-8859-1"));
-                CurlRequest.Method(CutlistDownloader.RequestOption.post);
-                CurlRequest.Form().AddFile("userfile[]", Video.Cutlist.Path);
+                CurlRequest.SetRequestOption(RequestOption.Post);
+                CurlRequest.GetPostParameters().AddFile("userfile[]", Video.Cutlist.Path);
                 try
                 {
                     antwort = CurlRequest.ExecuteToText();
@@ -323,8 +323,8 @@ namespace Cutana
                     // needs no jump.
                     if (firstFrame > 0 && firstFrame <= Video.DurationInFrames)
                     {
-                        trbTrackbar.CurrentFrame(firstFrame);
-                        Functions.AlignVideoToTrackbar(Video, trbTrackbar.CurrentFrame());
+                        trbTrackbar.CurrentFrame = firstFrame;
+                        Functions.AlignVideoToTrackbar(Video, trbTrackbar.CurrentFrame);
                         var frameLabel = lblFrame;
                         Functions.UpdateCurrentFrameLabel(Video, ref frameLabel, kfList);
                         lblFrame = frameLabel;

@@ -598,7 +598,7 @@ namespace Cutana {
             this.trbTrackbar.Name = "trbTrackbar";
             this.trbTrackbar.Size = new System.Drawing.Size(796, 40);
             this.trbTrackbar.TabIndex = 13;
-            this.trbTrackbar.Value = 0;
+            this.trbTrackbar.CurrentFrame = 0;
             // 
             // chkCheckCuts
             // 

@@ -303,7 +303,7 @@ namespace Cutana
         private void bgwCut_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             var args = (Dictionary<string, string>)NewLateBinding.LateIndexGet(e.Argument, new object[] { 0 }, null);
-            VideoInfo theVideo = (VideoInfo)NewLateBinding.LateIndexGet(e.Argument, new object[] { 2 }, null);
+            DirectShow theVideo = (DirectShow)NewLateBinding.LateIndexGet(e.Argument, new object[] { 2 }, null);
             var Mode = (Functions.BatchMode)args["Mode"].ToInteger();
             if (theVideo is object)
             {
@@ -475,7 +475,7 @@ namespace Cutana
                                 cutlistPath = theVideo.Cutlist.Path;
                             // A new VideoInfo is built at the moved location, and the cut list
                             // path from the old object is attached again.
-                            theVideo = new VideoInfo(folderOriginals + theVideo.Filename);
+                            theVideo = new DirectShow(folderOriginals + theVideo.Filename);
                             if (!string.IsNullOrEmpty(cutlistPath))
                                 theVideo.Cutlist = new Cutlist(cutlistPath);
                             // Result is set only after a successful move; any failure in this
@@ -579,9 +579,9 @@ namespace Cutana
 
                 // The filters obtained from the graph are released before the graph itself is
                 // disposed.
-                if (SrcFilter is object)
+                if (SrcFilter is object && Marshal.IsComObject(SrcFilter))
                     Marshal.ReleaseComObject(SrcFilter);
-                if (Splitter is object)
+                if (Splitter is object && Marshal.IsComObject(Splitter))
                     Marshal.ReleaseComObject(Splitter);
                 video.Dispose();
                 video = null;

@@ -173,9 +173,9 @@ namespace Cutana
 			TmdbSearchResult result = null;
 			{
 				var withBlock = My.MyProject.Forms.frmTmdbResultChooser;
-				withBlock.searchResult = searchResult;
+				withBlock.SetSearchResult(searchResult);
 				if (withBlock.ShowDialog(this) == DialogResult.OK) {
-					result = withBlock.correctSeries;
+					result = withBlock.GetSelectedResult();
 				}
 			}
 			return result;
@@ -293,7 +293,7 @@ namespace Cutana
 					} else {
 						// When the current frame lies past the end of kfList, jump to the last
 						// keyframe in the list. LastIndexOf returns -1 if the list holds no 0.
-						trbTrackbar.SetValue(kfList.LastIndexOf(0));
+						trbTrackbar.CurrentFrame = kfList.LastIndexOf(0);
 					}
 				}
 			}
@@ -365,11 +365,11 @@ namespace Cutana
 					for (int i = 0; i <= loopTo; i++) {
 						Cut cut = Cuts[i];
 						if (currentFrame < cut.StartFrame) {
-							trbTrackbar.SetValue(cut.StartFrame);
+							trbTrackbar.CurrentFrame = cut.StartFrame;
 							found = true;
 							Log.Info("Jumped to beginning of cut " + System.Convert.ToString(i + 1) + ". Frame: " + Conversions.ToString(cut.StartFrame));
 						} else if (currentFrame < cut.EndFrame) {
-							trbTrackbar.SetValue(cut.EndFrame);
+							trbTrackbar.CurrentFrame = cut.EndFrame;
 							found = true;
 							Log.Info("Jumped to end of cut " + System.Convert.ToString(i + 1) + ". Frame: " + Conversions.ToString(cut.EndFrame));
 						}
@@ -377,7 +377,7 @@ namespace Cutana
 						// trackbar, video, labels, grid selection and the from/to fields are all
 						// set from the same cut.
 						if (found) {
-							Functions.AlignVideoToTrackbar(Video, trbTrackbar.GetValue());
+							Functions.AlignVideoToTrackbar(Video, trbTrackbar.CurrentFrame);
 							Label label = lblFrame;
 							Functions.UpdateCurrentFrameLabel(Video, ref label, kfList);
 							lblFrame = label;
@@ -417,16 +417,16 @@ namespace Cutana
 					for (int i = Cuts.Count - 1; i >= loopTo; i += -1) {
 						Cut cut = Cuts[i];
 						if (currentFrame > cut.EndFrame) {
-							trbTrackbar.SetValue(cut.EndFrame);
+							trbTrackbar.CurrentFrame = cut.EndFrame;
 							found = true;
 							Log.Info("Jumped to end of cut " + System.Convert.ToString(i + 1) + ". Frame: " + Conversions.ToString(cut.EndFrame));
 						} else if (currentFrame > cut.StartFrame) {
-							trbTrackbar.SetValue(cut.StartFrame);
+							trbTrackbar.CurrentFrame = cut.StartFrame;
 							found = true;
 							Log.Info("Jumped to beginning of cut " + System.Convert.ToString(i + 1) + ". Frame: " + Conversions.ToString(cut.StartFrame));
 						}
 						if (found) {
-							Functions.AlignVideoToTrackbar(Video, trbTrackbar.GetValue());
+							Functions.AlignVideoToTrackbar(Video, trbTrackbar.CurrentFrame);
 							Label label = lblFrame;
 							Functions.UpdateCurrentFrameLabel(Video, ref label, kfList);
 							lblFrame = label;
@@ -449,9 +449,62 @@ namespace Cutana
 				}
 			}
 		}
+		/// <summary>
+		/// Fills the preview window with 20 frames at the mark of the clicked box: from the mark on
+		/// (left button), up to the mark (right button) or around it (middle button).
+		/// </summary>
 		private void LoadPrevPics(object sender, MouseEventArgs e)
 		{
-			
+			using (CallEnder _callender1 = Log.InfoCall("LoadPrevPics")) {
+				if (Video == null) {
+					return;
+				}
+				TextBox txtMark = (TextBox)sender;
+				int markFrame = Conversions.ToInteger(NewLateBinding.LateIndexGet(txtMark.Tag, new object[] { 0 }, null));
+				int firstFrame;
+				switch (e.Button) {
+					case MouseButtons.Left:
+						firstFrame = markFrame;
+						break;
+					case MouseButtons.Right:
+						firstFrame = markFrame - 19;
+						break;
+					case MouseButtons.Middle:
+						firstFrame = markFrame - 10;
+						break;
+					default:
+						return;
+				}
+				firstFrame = Math.Max(0, Math.Min(firstFrame, Video.DurationInFrames - 20));
+				var frames = Enumerable.Range(firstFrame, 20).Select(f => Math.Min(f, Video.DurationInFrames - 1)).ToList();
+
+				imgGrab grabber = new imgGrab(Video.Path);
+				grabber.Initialize();
+				var images = grabber.GetBitmapsAtSpecificPositions(frames);
+				grabber.Dispose();
+				if (images.Count < frames.Count) {
+					Log.Warn("Only " + images.Count + " preview frames grabbed");
+					return;
+				}
+
+				foreach (Bitmap old in PrevPictureList) {
+					old.Dispose();
+				}
+				PrevPictureList.Clear();
+				frmPreviews previews = My.MyProject.Forms.frmPreviews;
+				for (int i = 0; i < frames.Count; i++) {
+					Bitmap picture = images[i].getBitmap();
+					PrevPictureList.Add(picture);
+					PictureBox box = (PictureBox)previews.Controls["PictureBox" + Conversions.ToString(i + 1)];
+					box.BackgroundImage = picture;
+					// [time stamp, mark box, frame, seconds], as frmPreviews reads it.
+					box.Tag = new object[] { Functions.GetTime(frames[i].ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp), txtMark.Name, frames[i], Functions.GetTime(frames[i].ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.Seconds) };
+				}
+				txtMark.BackColor = Color.FromKnownColor(KnownColor.Highlight);
+				txtMark.ForeColor = Color.FromKnownColor(KnownColor.HighlightText);
+				previews.Show();
+				previews.Activate();
+			}
 		}
 		
 		/// <summary>

@@ -1,5 +1,4 @@
 using Microsoft.VisualBasic.CompilerServices;
-using StringLib;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -382,10 +381,10 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
                 int k = 0;
                 for (i = 0; i <= Macros.Count - 1; i++)
                 {
-                    Functions.Settings.SetValue("config/Renamer/Macros/Macro" + Conversions.ToString(i + 1) + "/Name", Macros[i].A());
-                    for (k = 0; k <= Macros[i].B().Count - 1; k++)
+                    Functions.Settings.SetValue("config/Renamer/Macros/Macro" + Conversions.ToString(i + 1) + "/Name", Macros[i].GetName());
+                    for (k = 0; k <= Macros[i].GetSteps().Count - 1; k++)
                     {
-                        Functions.Settings.SetValue("config/Renamer/Macros/Macro" + Conversions.ToString(i + 1) + "/Steps/Step" + Conversions.ToString(k + 1), Macros[i].B()[k]);
+                        Functions.Settings.SetValue("config/Renamer/Macros/Macro" + Conversions.ToString(i + 1) + "/Steps/Step" + Conversions.ToString(k + 1), Macros[i].GetSteps()[k]);
                     }
                 }
 
@@ -395,8 +394,8 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
                 for (l = 0; l <= OTRPatterns.Count - 1; l++)
                 {
                     string p = "config/Renamer/OTRPatterns/Pattern" + Convert.ToString(l + 1);
-                    Functions.Settings.SetValue(p + "/Name", OTRPatterns[l].A());
-                    Functions.Settings.SetValue(p + "/Pattern", OTRPatterns[l].a());
+                    Functions.Settings.SetValue(p + "/Name", OTRPatterns[l].GetName());
+                    Functions.Settings.SetValue(p + "/Pattern", OTRPatterns[l].GetPattern());
                 }
             }
         }
@@ -536,7 +535,7 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
 
                         btnPlayPause.Image = My.Resources.Resources.icon_play16;
 
-                        trbTrackbar.B(Video.GetCurrentFrame());
+                        trbTrackbar.CurrentFrame = Video.GetCurrentFrame();
 
                     } else {
 
@@ -574,7 +573,7 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
                         Video.StopPlayback(true);
                         tmrPlay.Stop();
                         btnPlayPause.Image = My.Resources.Resources.icon_play16;
-                        trbTrackbar.B(0);
+                        trbTrackbar.CurrentFrame = 0;
                         Label frameLabel = lblFrame;
                         Functions.UpdateCurrentFrameLabel(Video, ref frameLabel, kfList);
                         lblFrame = frameLabel;

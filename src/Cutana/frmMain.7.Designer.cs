@@ -64,103 +64,103 @@ namespace Cutana
             string strFieldname = string.Empty;
             switch (e.RowIndex)
             {
-                case (int)Functions.RenamerSeriesPatternFields.Title:
+                case (int)Functions.dgvRenamerSeriesFields.Seriesname:
                     {
                         strFieldname = "<title>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Season:
+                case (int)Functions.dgvRenamerSeriesFields.Season:
                     {
                         strFieldname = "<season>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Episode:
+                case (int)Functions.dgvRenamerSeriesFields.Episode:
                     {
                         strFieldname = "<episode>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.EpisodeNo:
+                case (int)Functions.dgvRenamerSeriesFields.EpisodeAbsolut:
                     {
                         strFieldname = "<episodeabsolute>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Episodetitle:
+                case (int)Functions.dgvRenamerSeriesFields.Episodename:
                     {
                         strFieldname = "<episodetitle>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Quality:
+                case (int)Functions.dgvRenamerSeriesFields.Quality:
                     {
                         strFieldname = "<quality>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Date:
+                case (int)Functions.dgvRenamerSeriesFields.AirDate:
                     {
                         strFieldname = "<date>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Day:
+                case (int)Functions.dgvRenamerSeriesFields.AirDay:
                     {
                         strFieldname = "<day>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Month:
+                case (int)Functions.dgvRenamerSeriesFields.AirMonth:
                     {
                         strFieldname = "<month>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Yearshort:
+                case (int)Functions.dgvRenamerSeriesFields.AirYearShort:
                     {
                         strFieldname = "<yearshort>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Yearlong:
+                case (int)Functions.dgvRenamerSeriesFields.AirYearLong:
                     {
                         strFieldname = "<yearlong>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.YearMovie:
+                case (int)Functions.dgvRenamerSeriesFields.YearMovie:
                     {
                         strFieldname = "<yearmovie>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Time:
+                case (int)Functions.dgvRenamerSeriesFields.AirTime:
                     {
                         strFieldname = "<time>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Hour:
+                case (int)Functions.dgvRenamerSeriesFields.AirHour:
                     {
                         strFieldname = "<hour>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Minute:
+                case (int)Functions.dgvRenamerSeriesFields.AirMinute:
                     {
                         strFieldname = "<minute>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.Station:
+                case (int)Functions.dgvRenamerSeriesFields.Station:
                     {
                         strFieldname = "<station>";
                         break;
                     }
 
-                case (int)Functions.RenamerSeriesPatternFields.SourceName:
+                case (int)Functions.dgvRenamerSeriesFields.SourceName:
                     {
                         strFieldname = "<sourcename>";
                         break;

@@ -1,7 +1,6 @@
 using Cutana.My;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.Win32;
-using NReco.VideoConverter;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -219,11 +219,11 @@ namespace Cutana
                 Log.Info("Macro name: " + MakroName);
                 for (int i = 0; i <= Macros.Count - 1; i++)
                 {
-                    if (Macros[i].A() == MakroName)
+                    if (Macros[i].GetName() == MakroName)
                     {
                         // All steps are checked before any step runs. This way an NFL step with an
                         // empty list aborts the macro without leaving names partly renamed.
-                        foreach (string s in Macros[i].B())
+                        foreach (string s in Macros[i].GetSteps())
                         {
                             if ((s == "NFL()") && (txtRenamerNameFromList.Text == ""))
                             {
@@ -236,9 +236,9 @@ namespace Cutana
                             }
                         }
 
-                        for (int i2 = 0; i2 <= Macros[i].B().Count - 1; i2++)
+                        for (int i2 = 0; i2 <= Macros[i].GetSteps().Count - 1; i2++)
                         {
-                            string s = Macros[i].B()[i2];
+                            string s = Macros[i].GetSteps()[i2];
                             // currentPosition moves past each '?' so that every value is read from
                             // its own key:value pair. For "ReplaceChars(s:a?r:b?c:True)", the
                             // values read are "a", "b" and "True".
@@ -383,7 +383,7 @@ namespace Cutana
                                 {
                                     for (int i = 0; i <= Macros.Count - 1; i++)
                                     {
-                                        if (Macros[i].A() == input.txtInput.Text)
+                                        if (Macros[i].GetName() == input.txtInput.Text)
                                         {
                                             foundMakro = true;
                                             MessageBox.Show("Es existiert bereits ein Makro mit dem Namen '" + input.txtInput.Text + "'." + Environment.NewLine + "Bitte geben Sie einen anderen Namen ein.", "Cutana", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -395,7 +395,7 @@ namespace Cutana
                                     {
                                         Macro makro = new Macro(input.txtInput.Text);
                                         for (int i = 0; i <= this.MakroActions.Count - 1; i++)
-                                            makro.B().Add(MakroActions[i]);
+                                            makro.GetSteps().Add(MakroActions[i]);
 
                                         Macros.Add(makro);
                                         // The list is kept sorted, presumably by name through the
@@ -556,11 +556,11 @@ namespace Cutana
             // Renamer-Schritte abarbeiten
             for (int i = 0; i <= Macros.Count - 1; i++)
             {
-                if (Macros[i].A() == Macroname)
+                if (Macros[i].GetName() == Macroname)
                 {
-                    for (int i2 = 0; i2 <= Macros[i].B().Count - 1; i2++)
+                    for (int i2 = 0; i2 <= Macros[i].GetSteps().Count - 1; i2++)
                     {
-                        string s = Macros[i].B()[i2];
+                        string s = Macros[i].GetSteps()[i2];
                         int currentPosition = 0;
 
                         switch (s.Substring(0, s.IndexOf("(")))

@@ -23,11 +23,11 @@ namespace Cutana
             MacrosChanged += new MacrosChangedEventHandler(frmMain_MacrosChanged);
             OTRPatternsChanged += new OTRPatternsChangedEventHandler(frmMain_OTRPatternsChanged);
 
-            _kfList = new List<int>();
-            _VDubMod = new Process();
+            kfList = new List<int>();
+            VDubMod = new Process();
             VirtualDubProcess2 = new Process();
             snapShot = new ScreenFromWindow();
-            _OTRStations = new List<string>(new string[]
+            OTRStations = new List<string>(new string[]
             {
                 "3PLUS", "3SAT", "ANIXE", "ARD", "ARDEINSFESTIVAL", "ARDEINSPLUS", "ARTE", "ATV",
                 "BAY3", "BIBELTV", "BRALPHA", "COMEDYCENTRAL", "DAS4", "DELUXEMUSIC", "DMAX", "ERF",
@@ -46,14 +46,14 @@ namespace Cutana
             });
             PrevPictureList = new List<Bitmap>();
             FilesToMove = new List<string>();
-            _StopBatchOperation = false;
+            StopBatchOperation = false;
             KeyConv = new KeysConverter();
             Fades = new List<Fade>();
             PicBoxOverlay = new PictureBox();
             LineOverlay = new Label();
             this.TransparentOverlay = new TransparentOverlay();
             MovePicBoxOverlay = false;
-            _CutlistRated = true;
+            CutlistRated = true;
             RecordingMakro = false;
             MakroActions = new List<string>();
             _BatchOperationWorking = false;
@@ -70,14 +70,14 @@ namespace Cutana
             cancelIndexingButton.Visible = false;
             tsbCancelIndexing = cancelIndexingButton;
 
-            _Cuts = new List<Cut>();
-            _Macros = new List<Cutana.Errors.Macro>();
-            _RenameEntries = new List<OTRFile>();
-            _OTRPatterns = new List<Cutana.Errors.OtrPattern>();
-            _CutlistUserRating = -1;
-            _CutlistAuthorRating = -1;
-            _BatchCheckCutsWorking = false;
-            _OTRFile = null;
+            Cuts = new List<Cut>();
+            Macros = new List<Cutana.Errors.Macro>();
+            RenameEntries = new List<OTRFile>();
+            OTRPatterns = new List<Cutana.Errors.OtrPattern>();
+            CutlistUserRating = -1;
+            CutlistAuthorRating = -1;
+            BatchCheckCutsWorking = false;
+            OTRFile = null;
             _DIRSEP = System.IO.Path.DirectorySeparatorChar;
             SeasonAndEpisodeRegexString = "((^|\\s|S|_|-|\\()(?<season>\\d{1,2})(\\.|x|E)(?<episode>\\d{1,2})(\\s|_|-|\\)|$)|(\\()(?<season>\\d{1,2})(-|\\.|x)(?<episode>\\d{1,2})(\\)))";
 
@@ -107,6 +107,9 @@ namespace Cutana
             {
                 if (disposing && components != null)
                 {
+                    // Mono's DataGridView clears its selection while it is disposed; the renamer
+                    // must not react to that.
+                    dgvCategory.SelectionChanged -= dgvCategory_SelectionChanged;
                     components.Dispose();
                 }
             }

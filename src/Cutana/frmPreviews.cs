@@ -22,10 +22,10 @@ namespace Cutana
 			System.Windows.Forms.PictureBox PictureBox = (System.Windows.Forms.PictureBox)sender;
 			// Tag index 2 holds the frame number; the trackbar moves first and the video is
 			// aligned to the trackbar value, so both show the same frame.
-			Cutana.My.MyProject.Forms.frmMain.trbTrackbar.B(Conversions.ToInteger(NewLateBinding.LateIndexGet(PictureBox.Tag, new object[] {
+			Cutana.My.MyProject.Forms.frmMain.trbTrackbar.CurrentFrame = Conversions.ToInteger(NewLateBinding.LateIndexGet(PictureBox.Tag, new object[] {
 				2
-			}, null)));
-			Functions.AlignVideoToTrackbar(Cutana.My.MyProject.Forms.frmMain.Video, Cutana.My.MyProject.Forms.frmMain.trbTrackbar.B());
+			}, null));
+			Functions.AlignVideoToTrackbar(Cutana.My.MyProject.Forms.frmMain.Video, Cutana.My.MyProject.Forms.frmMain.trbTrackbar.CurrentFrame);
 			DirectShow _Video = Cutana.My.MyProject.Forms.frmMain.Video;
 			frmMain _with1 = Cutana.My.MyProject.Forms.frmMain;
 			var _with2 = _with1.lblFrame;

@@ -265,7 +265,6 @@ namespace Shell32 {
         private System.Collections.ArrayList m_aEventSinkHelpers;
         private IConnectionPoint m_ConnectionPoint;
         public void Dispose() {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
     }

@@ -55,6 +55,15 @@ namespace Cutana.Errors
             }
             return codecs;
         }
+
+        /// <summary>
+        /// The installed video codecs, each shown in the settings as "[VideoType] Codec".
+        /// </summary>
+        public List<CodecEntry> CreateX264ProfileHashTable()
+        {
+            return EnumerateCodecs();
+        }
+
         /// <summary>
         /// Gets information about a specific codec
         /// </summary>
@@ -324,6 +333,20 @@ namespace Cutana.Errors
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
             public string Driver;
             public string HandlerName;
+
+            /// <summary>
+            /// The codec's FourCC, which the VirtualDub script reads back from characters 1 to 4
+            /// of "[VideoType] Codec".
+            /// </summary>
+            public string VideoType
+            {
+                get { return HandlerName; }
+            }
+
+            public string Codec
+            {
+                get { return Description; }
+            }
         }
 
 

@@ -24,6 +24,16 @@ namespace Cutana.Errors
             _Name = value;
         }
 
+        public string Name
+        {
+            get { return _Name; }
+        }
+
+        public List<string> Steps
+        {
+            get { return _Steps; }
+        }
+
         public int GetIndex()
         {
             return _Index;

@@ -11,6 +11,18 @@ namespace Cutana.Errors
         {
         }
         
+        public string Name
+        {
+            get { return this._Name; }
+            set { this._Name = value; }
+        }
+
+        public string Pattern
+        {
+            get { return this._Pattern; }
+            set { this._Pattern = value; }
+        }
+
         public string GetName()
         {
             return this._Name;

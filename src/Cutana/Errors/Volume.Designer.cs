@@ -127,6 +127,24 @@ namespace Cutana.Errors {
             set { _ColorFont = value; }
         }
 
+        public System.Drawing.Color BarBackColor {
+            get { return ColorBackground; }
+            set { ColorBackground = value; }
+        }
+
+        public System.Drawing.Color BarFillColor {
+            get { return ColorVolume; }
+            set { ColorVolume = value; }
+        }
+
+        public System.Drawing.Color BarBorderColor { get; set; }
+
+        public bool Muted { get; set; }
+
+        public int B() {
+            return Value;
+        }
+
         private bool _MouseDown;
         public new bool MouseDown {
             get {

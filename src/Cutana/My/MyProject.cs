@@ -518,6 +518,42 @@ namespace Cutana.My
             }
 
             /// <summary>
+            /// Default-instance factory: a missing or disposed form is replaced by a new T, any
+            /// other comes back unchanged. m_FormBeingCreated holds the types under construction on
+            /// this thread, so a form whose constructor reads its own default instance fails
+            /// instead of recursing.
+            /// </summary>
+            [DebuggerHidden()]
+            private static T Create__Instance__<T>(T Instance) where T : Form, new()
+            {
+                if (Instance != null && !Instance.IsDisposed)
+                {
+                    return Instance;
+                }
+                if (m_FormBeingCreated == null)
+                {
+                    m_FormBeingCreated = new System.Collections.Hashtable();
+                }
+                else if (m_FormBeingCreated.ContainsKey(typeof(T)))
+                {
+                    throw new InvalidOperationException("The form " + typeof(T).Name + " refers to itself while it is being created.");
+                }
+                m_FormBeingCreated.Add(typeof(T), null);
+                try
+                {
+                    return new T();
+                }
+                catch (System.Reflection.TargetInvocationException ex) when (ex.InnerException != null)
+                {
+                    throw new InvalidOperationException("An error occurred creating the form " + typeof(T).Name + ": " + ex.InnerException.Message, ex.InnerException);
+                }
+                finally
+                {
+                    m_FormBeingCreated.Remove(typeof(T));
+                }
+            }
+
+            /// <summary>
             /// Precondition: instance is not null, because Dispose is called without a check. The
             /// setters ensure this only through their ReferenceEquals test.
             /// </summary>
