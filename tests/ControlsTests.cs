@@ -15,6 +15,7 @@ namespace Cutana.Tests
 
         public void Dispose()
         {
+            Functions.Settings.OpenOrCreate(Path.Combine(Application.StartupPath, "settings.xml"), "config");
             if (Directory.Exists(dir))
                 Directory.Delete(dir, true);
         }

@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Cutana.Errors;
 using Xunit;
@@ -15,25 +13,12 @@ namespace Cutana.Tests
     {
         private static readonly string SettingsFile = Path.Combine(Application.StartupPath, "settings.xml");
 
-        private static frmMain Start()
-        {
-            Exception error = null;
-            ThreadExceptionEventHandler keep = (s, e) => error = e.Exception;
-            Application.ThreadException += keep;
-            frmMain form = My.MyProject.Forms.frmMain;
-            form.Show();
-            Application.DoEvents();
-            Application.ThreadException -= keep;
-            Assert.Null(error);
-            return form;
-        }
-
         [Fact]
         public void StartCreatesTheSettingsAndFillsTheRenamerGrids()
         {
             File.Delete(SettingsFile);
 
-            frmMain form = Start();
+            frmMain form = TestSupport.StartMain();
 
             Assert.True(File.Exists(SettingsFile));
             Assert.Equal(8, form.dgvCategory.RowCount);
@@ -48,7 +33,7 @@ namespace Cutana.Tests
         public void ClosingWritesTheStateThatTheNextStartRestores()
         {
             File.Delete(SettingsFile);
-            frmMain form = Start();
+            frmMain form = TestSupport.StartMain();
             form.Bounds = new System.Drawing.Rectangle(40, 30, 900, 700);
             form.tabContainer.SelectedIndex = (int)Functions.TabPage.Batch;
             form.tsiCut.PerformClick();
@@ -63,7 +48,7 @@ namespace Cutana.Tests
             form.OTRPatterns.Add(new OtrPattern { Name = "Standard", Pattern = "<title> S<season>E<episode>" });
             form.Close();
 
-            form = Start();
+            form = TestSupport.StartMain();
 
             Assert.Equal(new System.Drawing.Rectangle(40, 30, 900, 700), form.Bounds);
             Assert.Equal((int)Functions.TabPage.Batch, form.tabContainer.SelectedIndex);

@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using Xunit;
 
@@ -19,19 +17,15 @@ namespace Cutana.Tests
 
         public ServerTests()
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            server = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server.exe"), port + " \"" + Path.Combine(dir, "data") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            server.StandardOutput.ReadLine();
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            server = TestSupport.StartServer(Path.Combine(dir, "data"));
             My.MyProject.Forms.frmSettings.txtCutlistURL.Text = "http://www.cutlist.at/";
             My.MyProject.Forms.frmSettings.chkOrdnerstruktur.Checked = false;
         }
 
         public void Dispose()
         {
+            My.MyProject.Forms.frmMain.Video = null;
+            My.MyProject.Forms.frmMain.Cuts.Clear();
             server.Kill();
             server.Dispose();
             Directory.Delete(dir, true);
@@ -84,6 +78,85 @@ namespace Cutana.Tests
             var grid = My.MyProject.Forms.frmCutlists.dgvCutlists;
             Assert.Equal("5", grid["colCLUserRating", 0].Value);
             Assert.Equal("1", grid["colCLUserRatingCount", 0].Value);
+        }
+
+        [Fact]
+        public void SavedCutlistOpensWithItsVideoAndChangesAreSavedBeforeACopyDownloadsIt()
+        {
+            var main = My.MyProject.Forms.frmMain;
+            var settings = My.MyProject.Forms.frmSettings;
+            string first = MakeVideo("a", "Film.avi", 4);
+            string second = Path.Combine(dir, "b", "Film.avi");
+            Directory.CreateDirectory(Path.GetDirectoryName(second));
+            File.Copy(first, second);
+            settings.txtVDubPath.Text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VirtualDub.exe");
+            settings.chkOpenCutlistDownloadAfterOpenVideo.Checked = false;
+            settings.chkAlwaysSaveChangesInCutlist.Checked = false;
+
+            Assert.True(main.CutOpenVideo(first));
+            main.AddCut(new Cut(0.4, 1.2));
+            main.AddCut(new Cut(2d, 3d));
+            var info = My.MyProject.Forms.frmCutlistInfo;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) => { if (info.Visible) info.btnOK.PerformClick(); };
+            timer.Start();
+            main.mnuMainCutlistSave.PerformClick();
+            Assert.True(main.CutlistUpload(Functions.BatchMode.BatchOperation));
+
+            Assert.True(main.CutOpenVideo(first));
+            Assert.Equal(2, main.Cuts.Count);
+            Assert.Equal(2d, main.Cuts[1].StartSecond, 2);
+
+            settings.chkAlwaysSaveChangesInCutlist.Checked = true;
+            settings.chkOpenCutlistDownloadAfterOpenVideo.Checked = true;
+            main.DeleteCut(0);
+            Assert.True(main.CutOpenVideo(second));
+            Assert.Equal("1", Functions.IniFile.WertLesen("General", "NoOfCuts", "", Path.ChangeExtension(first, ".cutlist")));
+            Assert.True(My.MyProject.Forms.frmCutlists.Visible);
+            Assert.Equal(1, My.MyProject.Forms.frmCutlists.dgvCutlists.RowCount);
+            My.MyProject.Forms.frmCutlists.Close();
+            timer.Dispose();
+            settings.chkAlwaysSaveChangesInCutlist.Checked = false;
+            settings.chkOpenCutlistDownloadAfterOpenVideo.Checked = false;
+        }
+
+        [Fact]
+        public void BatchUploadsAndDownloadsTheListOfAWhitelistedOrElseTheFirstNotBlacklistedCutter()
+        {
+            var main = My.MyProject.Forms.frmMain;
+            var files = main.dgvFiles;
+            string video = MakeVideo("a", "Film.avi", 2);
+            files.Rows.Clear();
+            foreach (string author in new[] { "Anna", "Bernd", "Carl" })
+            {
+                string list = Path.Combine(dir, author + ".cutlist");
+                File.WriteAllText(list, "[General]\r\nApplyToFile=Film.avi\r\nNoOfCuts=1\r\n\r\n[Info]\r\nAuthor=" + author + "\r\n\r\n[Cut0]\r\nStart=0\r\nDuration=1\r\n");
+                int row = files.Rows.Add();
+                files["colPath", row].Value = video;
+                files["colCutlistPath", row].Value = list;
+            }
+            main.tsiCutlistUpload.PerformClick();
+            main.mnuMainBatchStart.PerformClick();
+            Assert.All(new[] { 0, 1, 2 }, row => Assert.Equal("Erfolgreich", files["colStatus", row].Value));
+
+            Assert.Equal("Bernd", BatchDownload(video, "", "anna"));
+            Assert.Equal("Carl", BatchDownload(video, "Carl", "anna"));
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CutterWhitelist.txt"));
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CutterBlacklist.txt"));
+        }
+
+        private string BatchDownload(string video, string whitelist, string blacklist)
+        {
+            var main = My.MyProject.Forms.frmMain;
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CutterWhitelist.txt"), whitelist);
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CutterBlacklist.txt"), blacklist);
+            File.Delete(Path.ChangeExtension(video, ".cutlist"));
+            My.MyProject.Forms.frmSettings.rdbCutlistSearchByName.Checked = true;
+            main.dgvFiles.Rows.Clear();
+            main.dgvFiles["colPath", main.dgvFiles.Rows.Add()].Value = video;
+            main.tsiCutlistDownload.PerformClick();
+            main.mnuMainBatchStart.PerformClick();
+            return Functions.IniFile.WertLesen("Info", "Author", "", (string)main.dgvFiles["colCutlistPath", 0].Value);
         }
 
         [Fact]

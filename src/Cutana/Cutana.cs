@@ -173,7 +173,11 @@ namespace Cutana
 				// Hotkeys are tied to this handle, so they are unregistered while the handle is
 				// still valid.
 				this.UnregisterHotkeys();
-				base.DestroyHandle();
+				// Mono's X11 driver destroys only the windows of controls; there the handle is let go.
+				if (Type.GetType("Mono.Runtime") != null)
+					this.ReleaseHandle();
+				else
+					base.DestroyHandle();
 			}
 
 			#endregion

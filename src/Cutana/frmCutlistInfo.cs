@@ -591,12 +591,12 @@ namespace Cutana
 
         /// <summary>
         /// Closing by the title bar or Alt+F4 reports Abort, which lets the caller tell it apart
-        /// from the Cancel button. Hide from the buttons does not raise FormClosing, so their
-        /// results stand.
+        /// from the Cancel button. Under Mono setting DialogResult in a modal dialog raises
+        /// FormClosing as UserClosing too, so the OK result is kept.
         /// </summary>
         private void frmCutlistRating_FormClosing(object sender, global::System.Windows.Forms.FormClosingEventArgs e)
         {
-            if (e.CloseReason == global::System.Windows.Forms.CloseReason.UserClosing)
+            if (e.CloseReason == global::System.Windows.Forms.CloseReason.UserClosing && DialogResult != global::System.Windows.Forms.DialogResult.OK)
             {
                 DialogResult = global::System.Windows.Forms.DialogResult.Abort;
             }

@@ -107,7 +107,7 @@ namespace Cutana
             dgvCutlists.Name = "dgvCutlists";
             dgvCutlists.ReadOnly = true;
             dgvCutlists.RowHeadersVisible = false;
-            dgvCutlists.RowTemplate.Height = 16;
+            dgvCutlists.RowTemplate.Height = 18;
             dgvCutlists.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgvCutlists.Size = new Size(746, 150);
             dgvCutlists.TabIndex = 0;

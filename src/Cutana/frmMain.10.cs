@@ -361,7 +361,7 @@ namespace Cutana
 				}
 				else if(Equals(batchOperation, Functions.BatchOperation.Cut))
 				{
-					CutFile(Functions.BatchMode.BatchOperation);
+					Cut(Functions.BatchMode.BatchOperation);
 				}
 				else if(Equals(batchOperation, Functions.BatchOperation.CheckCuts))
 				{
@@ -470,6 +470,7 @@ namespace Cutana
 						RenameEntries[i].Path = NewPath;
 						RenameEntries[i].Filename = Path.GetFileName(NewPath);
 						RenameEntries[i].FilenameWithoutExtension = Path.GetFileNameWithoutExtension(NewPath);
+						RenameEntries[i].Extension = Path.GetExtension(NewPath);
 
 						// After a successful move the entry points at its new location, and its
 						// output equals its current name, so a second run leaves it in place.

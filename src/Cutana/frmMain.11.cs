@@ -80,7 +80,7 @@ namespace Cutana
                     // twice.
                     tsbCutCut.Enabled = false;
                     mnuMainCutlistCut.Enabled = false;
-                    CutFile(Functions.BatchMode.SingleFile);
+                    Cut(Functions.BatchMode.SingleFile);
                     tsbCutCut.Enabled = true;
                     mnuMainCutlistCut.Enabled = true;
                 }

@@ -416,6 +416,18 @@ namespace Cutana
 				};
 
 				pluginForm.FormClosing += this.pluginFormClosing;
+				// Mono closes no owned window with its owner; here the plugin window keeps its place as on Windows.
+				if (Type.GetType("Mono.Runtime") != null)
+				{
+					this.FormClosing += (s, e) =>
+					{
+						if (!e.Cancel && !pluginForm.IsDisposed)
+						{
+							pluginFormClosing(pluginForm, new FormClosingEventArgs(CloseReason.FormOwnerClosing, false));
+							pluginForm.Dispose();
+						}
+					};
+				}
 
 				panel.Dock = DockStyle.Fill;
 				pluginForm.Controls.Add(panel);
@@ -496,12 +508,11 @@ namespace Cutana
 
 		private void tsbLoading_Click(object sender, EventArgs e)
 		{
-			if (thdLoadEpisodeDetails.IsAlive)
+			if (bgwSearchTmdbTvShows.IsBusy || bgwSearchTmdbMovies.IsBusy)
 			{
-				// Abort then Join waits until the thread has really ended before Output is reset,
-				// so the thread cannot write its own result afterwards.
-				thdLoadEpisodeDetails.Abort();
-				thdLoadEpisodeDetails.Join();
+				// A running lookup cannot be stopped; its completion handler drops the result.
+				bgwSearchTmdbTvShows.CancelAsync();
+				bgwSearchTmdbMovies.CancelAsync();
 
 				OTRFile.Output = OTRFile.Filename;
 				txtRenameAfterCutting.Text = OTRFile.Output;

@@ -659,7 +659,7 @@ namespace Cutana {
             this.dgvCuts.Name = "dgvCuts";
             this.dgvCuts.ReadOnly = true;
             this.dgvCuts.RowHeadersVisible = false;
-            this.dgvCuts.RowTemplate.Height = 16;
+            this.dgvCuts.RowTemplate.Height = 17;
             this.dgvCuts.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.dgvCuts.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvCuts.Size = new System.Drawing.Size(264, 140);
@@ -1190,7 +1190,7 @@ namespace Cutana {
             this.dgvRenamerOTRPatterns.Name = "dgvRenamerOTRPatterns";
             this.dgvRenamerOTRPatterns.ReadOnly = true;
             this.dgvRenamerOTRPatterns.RowHeadersVisible = false;
-            this.dgvRenamerOTRPatterns.RowTemplate.Height = 16;
+            this.dgvRenamerOTRPatterns.RowTemplate.Height = 17;
             this.dgvRenamerOTRPatterns.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvRenamerOTRPatterns.Size = new System.Drawing.Size(34, 33);
             this.dgvRenamerOTRPatterns.TabIndex = 6;
@@ -1249,7 +1249,7 @@ namespace Cutana {
             this.dgvRenamerSeriesFields.Name = "dgvRenamerSeriesFields";
             this.dgvRenamerSeriesFields.ReadOnly = true;
             this.dgvRenamerSeriesFields.RowHeadersVisible = false;
-            this.dgvRenamerSeriesFields.RowTemplate.Height = 16;
+            this.dgvRenamerSeriesFields.RowTemplate.Height = 17;
             this.dgvRenamerSeriesFields.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvRenamerSeriesFields.Size = new System.Drawing.Size(33, 33);
             this.dgvRenamerSeriesFields.TabIndex = 1;
@@ -1498,7 +1498,7 @@ namespace Cutana {
             this.dgvMakroSteps.Name = "dgvMakroSteps";
             this.dgvMakroSteps.ReadOnly = true;
             this.dgvMakroSteps.RowHeadersVisible = false;
-            this.dgvMakroSteps.RowTemplate.Height = 16;
+            this.dgvMakroSteps.RowTemplate.Height = 17;
             this.dgvMakroSteps.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvMakroSteps.Size = new System.Drawing.Size(37, 30);
             this.dgvMakroSteps.TabIndex = 3;
@@ -1533,7 +1533,7 @@ namespace Cutana {
             this.dgvMakros.Name = "dgvMakros";
             this.dgvMakros.ReadOnly = true;
             this.dgvMakros.RowHeadersVisible = false;
-            this.dgvMakros.RowTemplate.Height = 16;
+            this.dgvMakros.RowTemplate.Height = 17;
             this.dgvMakros.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvMakros.Size = new System.Drawing.Size(12, 30);
             this.dgvMakros.TabIndex = 2;

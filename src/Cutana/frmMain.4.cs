@@ -244,9 +244,10 @@ namespace Cutana
                             return false;
                         }
 
-                        // Blocks until VirtualDub ends; the result is taken as written only if the
-                        // batch was not stopped meanwhile.
-                        VirtualDubProcess.WaitForExit();
+                        // Waits for VirtualDub while the window stays responsive, so the batch can be
+                        // stopped; the result is taken as written only if it was not stopped meanwhile.
+                        while (!VirtualDubProcess.HasExited)
+                            Application.DoEvents();
                         Log.Info("VirtualDub exited");
                         // A short pause after the process exits, before the source file is
                         // touched.

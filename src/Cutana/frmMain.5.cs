@@ -163,6 +163,7 @@ namespace Cutana
             if (OTRFile.Episodename.Count != 0) {
 				e.Result = true;
 			}
+			e.Cancel = bgwSearchTmdbTvShows.CancellationPending;
 		}
 		/// <summary>
 		/// Called through Invoke from the workers. It returns null when the dialog is not closed
@@ -182,6 +183,7 @@ namespace Cutana
 		}
 		private void bgwSearchTmdb_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Cancelled) return;
 			// A null Result converts to false, so failed or cancelled lookups fall back to the
 			// plain filename.
 			if (Conversions.ToBoolean(e.Result)) {
@@ -202,9 +204,11 @@ namespace Cutana
 			if (OTRFile.ReleaseDate.CompareTo(new DateTime()) != 0) {
 				e.Result = true;
 			}
+			e.Cancel = bgwSearchTmdbMovies.CancellationPending;
 		}
 		private void bgwSearchTmdbMovies_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Cancelled) return;
 			if (Conversions.ToBoolean(e.Result)) {
 				createOtrFileOutput();
 			} else {

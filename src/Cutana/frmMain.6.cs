@@ -507,8 +507,7 @@ namespace Cutana
 		}
 		private void BatchCheckCuts()
 		{
-			// BatchCheckCutsWorking is set here and never cleared in this method. Each file opens
-			// a modal dialog, so the rows are reviewed one at a time in grid order.
+			// Each file opens a modal dialog, so the rows are reviewed one at a time in grid order.
 			BatchCheckCutsWorking = true;
 
 			int firstRow = 0;
@@ -520,6 +519,8 @@ namespace Cutana
 				MyProject.Forms.frmCheckCuts.InitializeVideo(Video.Path);
 				MyProject.Forms.frmCheckCuts.ShowDialog();
 			}
+			BatchCheckCutsWorking = false;
+			BatchOperationWorking = false;
 		}
 
 		private void btnChooseBatchOperation_Click(System.Object sender, System.EventArgs e)

@@ -116,10 +116,8 @@ namespace Cutana
                     }
                     else
                     {
-                        // RowIndex is a grid row index but is used here to index AddVideos. The
-                        // two only line up when the video rows were added to an empty grid in the
-                        // same order.
-                        AddVideos[RowIndex].Cutlist = Cutlist;
+                        foreach (DirectShow Video in AddVideos.Where(v => v.Path == Convert.ToString(dgvMain["colPath", RowIndex].Value)))
+                            Video.Cutlist = Cutlist;
 
                         dgvMain["colCutlist", RowIndex].Value = Cutlist.Filename;
                         dgvMain["colCutlistPath", RowIndex].Value = Cutlist.Path;
@@ -405,6 +403,7 @@ namespace Cutana
                     TSItem.Text = Macros[i].Name;
                     tsbRenameMakros.DropDownItems.Add(TSItem);
                 }
+                dgvMakros.CurrentCell = null;
                 dgvMakros.ClearSelection();
 
                 My.MyProject.Forms.frmSettings.RenewMacrosInPostCut();
@@ -542,7 +541,7 @@ namespace Cutana
                         case 4:
                             {
                                 // Numbering is always recorded, because it has no "empty" state.
-                                MakroActions.Add("Num(Pos:" + Conversions.ToString(nupNumPosition.Value) + "?Start:" + Conversions.ToString(nupNumStartAt.Value) + "?Count:" + Conversions.ToString(nupNumCount.Value) + "?Beg:" + rdbNumBeginning.Checked + ")");
+                                MakroActions.Add("Num(Pos:" + Conversions.ToString(nupNumPosition.Value) + "?Count:" + Conversions.ToString(nupNumCount.Value) + "?Start:" + Conversions.ToString(nupNumStartAt.Value) + "?Beg:" + rdbNumBeginning.Checked + ")");
                                 break;
                             }
 

@@ -551,7 +551,7 @@ namespace Cutana
             for (int i = 0; i <= RenameEntries.Count - 1; i++)
                 currentRenameEntries.Add(RenameEntries[i]);
             RenameEntries.Clear();
-            RenameEntries.Add(OTRFile);
+            RenameEntries.Add((OTRFile)OTRFile.Clone());
 
             // Renamer-Schritte abarbeiten
             for (int i = 0; i <= Macros.Count - 1; i++)

@@ -279,7 +279,6 @@ namespace Cutana
         private List<string> RenamerInputList;
         private ScreenFromWindow snapShot;
         private List<OTRFile> tempRenameEntries;
-        private System.Threading.Thread thdLoadEpisodeDetails;
         private Process VirtualDubProcess2;
         private TransparentOverlay TransparentOverlay;
     }

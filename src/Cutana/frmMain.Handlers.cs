@@ -49,6 +49,15 @@ namespace Cutana
                 LineOverlay.MouseUp += (s, args) => MovePicBoxOverlay = false;
                 LineOverlay.MouseMove += (s, args) => tabCut_MouseMove(LineOverlay, new MouseEventArgs(args.Button, args.Clicks, LineOverlay.Left + args.X, LineOverlay.Top + args.Y, args.Delta));
                 stsStatusStrip.Items.Add(tsbCancelIndexing);
+                mnuMainGo.DropDownClosed += FocusToTrackbar;
+                // Mono keeps the old row selected when code selects another one, whatever MultiSelect says.
+                DataGridViewRow[] selectedCut = new DataGridViewRow[0];
+                dgvCuts.SelectionChanged += (s, args) =>
+                {
+                    foreach (DataGridViewRow row in selectedCut.Where(r => r.Selected && dgvCuts.SelectedRows.Count > 1))
+                        row.Selected = false;
+                    selectedCut = dgvCuts.SelectedRows.Cast<DataGridViewRow>().ToArray();
+                };
 
                 // Batch
                 btnChooseBatchOperation.Tag = Functions.BatchOperation.NotChosen;
@@ -60,6 +69,11 @@ namespace Cutana
                 }
 
                 // Renamer
+                foreach (Panel panel in spcRenamer.Panel1.Controls.OfType<Panel>())
+                {
+                    panel.Bounds = new Rectangle(dgvCategory.Right + 6, dgvCategory.Top, spcRenamer.Panel1.ClientSize.Width - dgvCategory.Right - 9, dgvCategory.Height);
+                    panel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+                }
                 dgvCategory.Rows.Add(8);
                 dgvCategory[0, (int)Functions.dgvRenamerCategory.ReplaceChars].Value = "Zeichen ersetzen";
                 dgvCategory[0, (int)Functions.dgvRenamerCategory.InsertChars].Value = "Zeichen einfügen";
@@ -372,8 +386,9 @@ namespace Cutana
                 if (!chkSplitVideo.Checked || Video == null)
                     return;
 
-                Point origin = pnlVideo.PointToScreen(Point.Empty);
-                PicBoxOverlay.Image = snapShot.GetFromRect(Process.GetCurrentProcess(), origin.X - Left, origin.Y - Top, pnlVideo.Width, pnlVideo.Height);
+                var still = new Bitmap(pnlVideo.Width, pnlVideo.Height);
+                pnlVideo.DrawToBitmap(still, pnlVideo.ClientRectangle);
+                PicBoxOverlay.Image = still;
                 PicBoxOverlay.Bounds = new Rectangle(pnlVideo.Left, pnlVideo.Top, pnlVideo.Width / 2, pnlVideo.Height);
                 LineOverlay.BackColor = Color.Red;
                 LineOverlay.Cursor = Cursors.VSplit;
@@ -462,13 +477,13 @@ namespace Cutana
         {
             int tab = e.TabPageIndex;
             bool cut = tab == (int)Functions.TabPage.Cut;
-            foreach (ToolStripItem item in new ToolStripItem[] { tsbCutOpenVideo, tssCut1, tsbCutOpenCutlist, tsbCutSaveCutlist, tsbCutDownloadCutlist, tsbCutUploadCutlist, tsbCutCutlistInfo, tsbCutRateCutlist, tssCut2, tsbCutCut, tsbCutCheckCuts, tsbCutCheckThisCut })
+            foreach (ToolStripItem item in new ToolStripItem[] { mnuMainFileOpenCut, tsbCutOpenVideo, tssCut1, tsbCutOpenCutlist, tsbCutSaveCutlist, tsbCutDownloadCutlist, tsbCutUploadCutlist, tsbCutCutlistInfo, tsbCutRateCutlist, tssCut2, tsbCutCut, tsbCutCheckCuts, tsbCutCheckThisCut })
                 item.Visible = cut;
             foreach (ToolStripItem item in new ToolStripItem[] { tssRenameAfterCutting, lblRenameAfterCutting, txtRenameAfterCutting, tsbSearchTmdb })
                 item.Visible = cut && My.MyProject.Forms.frmSettings.chkRenameAfterCutting.Checked;
-            foreach (ToolStripItem item in new ToolStripItem[] { tsbBatchOpen, tsbBatchLoadList, tssBatch1, tsbBatchStart, tsbBatchStop })
+            foreach (ToolStripItem item in new ToolStripItem[] { mnuMainFileOpenBatch, tsbBatchOpen, tsbBatchLoadList, tssBatch1, tsbBatchStart, tsbBatchStop })
                 item.Visible = tab == (int)Functions.TabPage.Batch;
-            foreach (ToolStripItem item in new ToolStripItem[] { tsbRenameOpen, tsbRenameSaveOTRPattern, tssRename2, tsbRenameMakros, tsbRenameRename, tslRenamer })
+            foreach (ToolStripItem item in new ToolStripItem[] { mnuMainFileOpenRename, tsbRenameOpen, tsbRenameSaveOTRPattern, tssRename2, tsbRenameMakros, tsbRenameRename, tslRenamer })
                 item.Visible = tab == (int)Functions.TabPage.Renamer;
             stsCutButtons.Visible = cut;
 
@@ -676,7 +691,7 @@ namespace Cutana
         {
             if (Video != null)
             {
-                Process.Start(Video.PathToFolder);
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + Video.PathToFolder + "\"");
             }
         }
 

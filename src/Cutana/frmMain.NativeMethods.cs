@@ -7,8 +7,5 @@ namespace Cutana
     {
         [DllImport("user32.dll")]
         private static extern IntPtr SendMessage(IntPtr hWnd, int Msg, int wParam, IntPtr lParam);
-
-        [DllImport("user32.dll")]
-        internal static extern IntPtr GetForegroundWindow();
     }
 }

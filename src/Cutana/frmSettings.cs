@@ -122,6 +122,13 @@ namespace Cutana
             cbbCodecHQ_Mp4 = AddCombo(pnlCodecs, "HQ-MP4:", "config/Codecs/CodecHQMP4/Text");
             cbbCodecHD_Mp4 = AddCombo(pnlCodecs, "HD-MP4:", "config/Codecs/CodecHDMP4/Text");
             cbbCodecOther = AddCombo(pnlCodecs, "Andere:", "config/Codecs/CodecOther/Text");
+            foreach (var codec in new[] { cbbCodecAVIs, cbbCodecHQ_AVIs, cbbCodecHD_AVIs, cbbCodecHQ_Mp4, cbbCodecHD_Mp4, cbbCodecOther })
+            {
+                codec.Width = 220;
+                var configure = new Button { Text = "Konfigurieren...", Location = new Point(codec.Right + 8, codec.Top - 1), AutoSize = true, Tag = codec };
+                configure.Click += btnConfigureCodec_Click;
+                pnlCodecs.Controls.Add(configure);
+            }
             chkUseSmartRendering = AddCheck(pnlCodecs, "Smart Rendering verwenden", "config/Settings/SmartRendering");
 
             pnlTrackbar = Page();
@@ -340,6 +347,22 @@ namespace Cutana
             }
             cbbPostCutMacroForSeries.Text = Functions.Settings.getValue("config/Settings/ActivePostCutMacroForSeries", "");
             cbbPostCutMacroForMovies.Text = Functions.Settings.getValue("config/Settings/ActivePostCutMacroForMovies", "");
+        }
+
+        /// <summary>
+        /// Opens the chosen codec's own dialog and keeps the codec with its state as the data that
+        /// VirtualDub gets for it (config/Codecs/.../CodecSettings and CodecSettingsSize).
+        /// </summary>
+        private void btnConfigureCodec_Click(object sender, EventArgs e)
+        {
+            var codec = (ComboBox)((Button)sender).Tag;
+            if (codec.Text.Length < 5)
+                return;
+            string key = Stored.First(s => s.Key == codec).Value.Replace("/Text", "");
+            byte[] state = Errors.CodecList.ProcessFrame(null, codec.Text.Substring(1, 4), Handle);
+            Functions.Settings.SetValue(key + "/Text", codec.Text);
+            Functions.Settings.SetValue(key + "/CodecSettings", Convert.ToBase64String(state));
+            Functions.Settings.SetValue(key + "/CodecSettingsSize", state.Length.ToString());
         }
 
         private static string ValueOf(Control control)

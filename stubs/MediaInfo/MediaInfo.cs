@@ -46,7 +46,8 @@ namespace Cutana
 
         public int Open(string fileName)
         {
-            return (int)MediaInfoA_Open(_handle, Utf8(fileName)).ToUInt32();
+            // The program builds paths with '\', which the library here does not read as a separator.
+            return (int)MediaInfoA_Open(_handle, Utf8(fileName.Replace('\\', System.IO.Path.DirectorySeparatorChar))).ToUInt32();
         }
 
         public void Close()

@@ -120,7 +120,9 @@ namespace VirtualDub
                     Ranges.Clear();
                     break;
                 case "subset.AddRange":
-                    Ranges.Add(new[] { Num(a[0]), Num(a[1]) });
+                    int first = Math.Max(0, Num(a[0])), count = Num(a[1]) + Num(a[0]) - first;
+                    if (count > 0)
+                        Ranges.Add(new[] { first, count });
                     break;
                 case "video.SetMode":
                     VideoMode = Num(a[0]);

@@ -11,7 +11,6 @@ void keybd_event(unsigned char vk, unsigned char scan, int flags, int extra) { }
 int EnumWindows(void *callback, int lParam) { return 1; }
 int IsWindowVisible(void *hwnd) { return 0; }
 void *GetShellWindow(void) { return 0; }
-void *GetForegroundWindow(void) { return 0; }
 int GetWindowTextLength(void *hwnd) { return 0; }
 int PrintWindow(void *hwnd, void *hdc, unsigned flags) { return 0; }
 int GetWindowRect(void *hwnd, void *rect) { return 0; }

@@ -116,7 +116,7 @@ namespace Cutana.Errors
             dgvNames.Name = "dgvNames";
             dgvNames.ReadOnly = true;
             dgvNames.RowHeadersVisible = false;
-            dgvNames.RowTemplate.Height = 16;
+            dgvNames.RowTemplate.Height = 17;
             dgvNames.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgvNames.Size = new Size(560, 153);
             dgvNames.TabIndex = 2;

@@ -60,6 +60,13 @@ namespace Cutana.My
 
         public void MyApplication_UnhandledException(object sender, Microsoft.VisualBasic.ApplicationServices.UnhandledExceptionEventArgs e)
         {
+            // Every thread that reads MyProject.Application builds its own MyApplication; Mono raises
+            // Application.ThreadException for all of them, so only the thread's own one reports.
+            if (!ReferenceEquals(this, MyProject.Application))
+            {
+                e.ExitApplication = false;
+                return;
+            }
             List<string> arrLogFiles = Directory.GetFiles((Application.StartupPath + @"\Log")).ToList();
             if (arrLogFiles.Count > 0)
             {

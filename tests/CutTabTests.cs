@@ -1,0 +1,308 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Cutana.Tests
+{
+    /// <summary>
+    /// The jobs of the Cut tab on a 2 s video of 50 frames in which frame n is one grey (luma 16 + 4n,
+    /// so its RGB value is about 4.66 n) with a key frame every 10 frames.
+    /// </summary>
+    public class CutTabTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "cutana-cuttab-" + Guid.NewGuid().ToString("N"));
+        private readonly string video;
+        private readonly frmMain form;
+
+        public CutTabTests()
+        {
+            Directory.CreateDirectory(dir);
+            video = TestSupport.MakeVideo(Path.Combine(dir, "grau.mp4"), "color=c=black:size=64x48:rate=25:duration=2,geq=lum='16+N*4':cb=128:cr=128", "-c:v mpeg4 -q:v 1 -g 10 -bf 0");
+            form = TestSupport.StartMain();
+            // Only the indexing test indexes; it waits for the worker's end.
+            My.MyProject.Forms.frmSettings.chkIndexing.Checked = false;
+            form.chkCheckCuts.Checked = false;
+            form.chkSplitVideo.Checked = false;
+        }
+
+        public void Dispose()
+        {
+            My.MyProject.Forms.frmPreviews.Close();
+            form.Cuts.Clear();
+            form.Close();
+            Directory.Delete(dir, true);
+        }
+
+        private static bool WaitFor(Func<bool> condition, int ms = 5000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        private static int FrameOf(Image image)
+        {
+            return image == null ? -1 : (int)Math.Round(((Bitmap)image).GetPixel(image.Width / 2, image.Height / 2).G / 4.66);
+        }
+
+        /// <summary>The frame that the video window shows (the stand-in renderer paints it as the panel's background).</summary>
+        private bool Shows(int frame)
+        {
+            return WaitFor(() => FrameOf(form.pnlVideo.BackgroundImage) == frame);
+        }
+
+        private static void Raise(Control control, string method, EventArgs args)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+        }
+
+        /// <summary>Delivers WM_HOTKEY for key to the window of the main form's HotkeyControl, as the desktop does.</summary>
+        private void PressHotkey(Keys key)
+        {
+            var window = (NativeWindow)typeof(HotkeyControl).GetField("m_HotkeyWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.HotkeyInput);
+            int modifiers = ((key & Keys.Alt) != 0 ? 1 : 0) | ((key & Keys.Control) != 0 ? 2 : 0) | ((key & Keys.Shift) != 0 ? 4 : 0);
+            Message message = Message.Create(window.Handle, 0x312, IntPtr.Zero, (IntPtr)(((int)(key & Keys.KeyCode) << 16) | modifiers));
+            window.GetType().GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { message });
+        }
+
+        private void MarkCut(int from, int to)
+        {
+            form.gotoFrame(from);
+            form.btnSetCurrentFrom.PerformClick();
+            form.gotoFrame(to);
+            form.btnSetCurrentTo.PerformClick();
+        }
+
+        [Fact]
+        public void OpensByArgumentAndByDropOnTheTab()
+        {
+            form.tabContainer.SelectedTab = form.tabBatch;
+            Functions.CheckForArguments(new[] { "-x", video });
+
+            Assert.Same(form.tabCut, form.tabContainer.SelectedTab);
+            Assert.Equal("grau.mp4", form.Video.Filename);
+            Assert.Equal(50, form.trbTrackbar.Maximum);
+            Assert.Equal("0 | 50", form.lblFrame.Text);
+            Assert.True(Shows(0));
+
+            form.mnuMainFileClose.PerformClick();
+            Raise(form.tabCut, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { video }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+
+            Assert.Equal(video, form.Video.Path);
+            Assert.Contains("[grau.mp4]", form.Text);
+        }
+
+        [Fact]
+        public void PlaysShowingThePositionPausesAndStops()
+        {
+            Assert.True(form.CutOpenVideo(video));
+
+            form.btnPlayPause.PerformClick();
+            Assert.True(WaitFor(() => form.trbTrackbar.CurrentFrame >= 15));
+            Assert.StartsWith(form.trbTrackbar.CurrentFrame + " | 50", form.lblFrame.Text);
+            form.btnPlayPause.PerformClick();
+
+            Assert.Equal(Functions.PlayState.Paused, form.Video.PlayState);
+            int paused = form.Video.GetCurrentFrame();
+            Assert.Equal(paused, form.trbTrackbar.CurrentFrame);
+            Assert.True(Shows(paused));
+
+            form.btnStop.PerformClick();
+            Assert.Equal(Functions.PlayState.Stopped, form.Video.PlayState);
+            Assert.Equal(0, form.Video.GetCurrentFrame());
+            Assert.True(Shows(0));
+        }
+
+        [Fact]
+        public void SeeksByTimelineSecondsSeekerGotoFrameAndHotkeys()
+        {
+            Assert.True(form.CutOpenVideo(video));
+
+            form.trbTrackbar.CurrentFrame = 12;
+            Assert.True(Shows(12));
+            form.nupSeconds.Value = 1;
+            form.btnSecondsForward.PerformClick();
+            Assert.Equal(37, form.Video.GetCurrentFrame());
+            form.txtSeeker.Text = "8";
+            form.btnSeekerBackward.PerformClick();
+            Assert.Equal(33, form.Video.GetCurrentFrame());
+            form.mnuMainGoGotoFrame.Text = "4";
+            Raise(form.mnuMainGoGotoFrame.TextBox, "OnKeyPress", new KeyPressEventArgs('1'));
+            Assert.Equal(41, form.Video.GetCurrentFrame());
+            Assert.True(Shows(41));
+
+            // Hotkeys are registered while the Cut tab holds the focus.
+            PressHotkey(Functions.KeyFrameStepOnArrowBackward);
+            PressHotkey(Functions.KeyFrameStepOnArrowBackward);
+            Assert.Equal(39, form.Video.GetCurrentFrame());
+            PressHotkey(Functions.KeySecondsBackward);
+            Assert.Equal(14, form.trbTrackbar.CurrentFrame);
+            Assert.True(Shows(14));
+            Assert.Equal("14 | 50", form.lblFrame.Text);
+        }
+
+        [Fact]
+        public void IndexingFindsTheKeyFramesOfFfprobeAndJumpsToThem()
+        {
+            My.MyProject.Forms.frmSettings.chkIndexing.Checked = true;
+            var ffprobe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -select_streams v:0 -show_entries packet=pts_time,flags -of csv=p=0 \"" + video + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            int[] keyFrames = ffprobe.StandardOutput.ReadToEnd().Split('\n').Where(l => l.Contains(",K")).Select(l => (int)Math.Round(double.Parse(l.Split(',')[0], System.Globalization.CultureInfo.InvariantCulture) * 25)).ToArray();
+
+            Assert.True(form.CutOpenVideo(video));
+            ToolStripItem cancel = form.stsStatusStrip.Items["tsbCancelIndexing"];
+            Assert.True(cancel.Visible);
+            Assert.True(WaitFor(() => !form.bgwIndexing.IsBusy && !cancel.Visible));
+
+            Assert.Equal(50, form.kfList.Count);
+            Assert.Equal(keyFrames, Enumerable.Range(0, 50).Where(i => form.kfList[i] == 0));
+            form.gotoFrame(keyFrames[1] + 1);
+            form.JumpToKeyframeForward();
+            Assert.Equal(keyFrames[2], form.Video.GetCurrentFrame());
+            form.JumpToKeyframeBackward();
+            Assert.Equal(keyFrames[1], form.Video.GetCurrentFrame());
+        }
+
+        [Fact]
+        public void AddsSelectsReplacesDeletesAndJumpsBetweenCuts()
+        {
+            Assert.True(form.CutOpenVideo(video));
+            MarkCut(5, 14);
+            form.btnAddCut.PerformClick();
+            MarkCut(30, 39);
+            form.btnAddCut.PerformClick();
+
+            Assert.Equal(new[] { 5, 30 }, form.Cuts.Select(c => c.StartFrame));
+            Assert.Equal(new[] { 14, 39 }, form.Cuts.Select(c => c.EndFrame));
+            Assert.Equal(new[] { "00:00:00:200", "00:00:01:200" }, form.dgvCuts.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colFrom"].Value));
+            Assert.Equal("00:00:00:400", form.dgvCuts[2, 1].Value);
+
+            form.gotoFrame(0);
+            Keys next = Functions.KeyJumpCutForward, previous = Functions.KeyJumpCutBackward;
+            Functions.KeyJumpCutForward = Keys.Control | Keys.F8;
+            Functions.KeyJumpCutBackward = Keys.Control | Keys.F7;
+            try
+            {
+                PressHotkey(Keys.Control | Keys.F8);
+                Assert.Equal(5, form.Video.GetCurrentFrame());
+                PressHotkey(Keys.Control | Keys.F8);
+                Assert.Equal(14, form.Video.GetCurrentFrame());
+                PressHotkey(Keys.Control | Keys.F7);
+                Assert.Equal(5, form.Video.GetCurrentFrame());
+            }
+            finally
+            {
+                Functions.KeyJumpCutForward = next;
+                Functions.KeyJumpCutBackward = previous;
+            }
+
+            form.StatusCutButton_MouseUp(form.stsCutButtons.Items[1], new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+            Assert.Equal(30, form.Video.GetCurrentFrame());
+            Assert.Equal(1, Assert.Single(form.dgvCuts.SelectedRows.Cast<DataGridViewRow>()).Index);
+            form.gotoFrame(44);
+            form.btnSetCurrentTo.PerformClick();
+            form.btnReplaceCut.PerformClick();
+            Assert.Equal(44, form.Cuts[1].EndFrame);
+
+            form.StatusCutButton_MouseUp(form.stsCutButtons.Items[0], new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+            form.btnJumpTo.PerformClick();
+            Assert.Equal(14, form.Video.GetCurrentFrame());
+            form.btnDeleteCut.PerformClick();
+            Assert.Equal(30, Assert.Single(form.Cuts).StartFrame);
+            Assert.Equal(1, form.dgvCuts.RowCount);
+        }
+
+        [Fact]
+        public void CheckOnTheFlySkipsToTheCutAndPausesAfterIt()
+        {
+            Assert.True(form.CutOpenVideo(video));
+            form.AddCut(new Cut(25, 30));
+            form.chkCheckCuts.Checked = true;
+
+            form.btnPlayPause.PerformClick();
+            Assert.True(WaitFor(() => form.Video.PlayState == Functions.PlayState.Paused, 3000));
+
+            Assert.InRange(form.Video.GetCurrentFrame(), 31, 49);
+            form.chkCheckCuts.Checked = false;
+        }
+
+        [Fact]
+        public void PreviewsHoldTheTwentyFramesFromTheMark()
+        {
+            Assert.True(form.CutOpenVideo(video));
+            form.gotoFrame(20);
+            form.btnSetCurrentFrom.PerformClick();
+
+            Raise(form.txtFrom, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+
+            frmPreviews previews = My.MyProject.Forms.frmPreviews;
+            Assert.True(previews.Visible);
+            for (int i = 1; i <= 20; i++)
+            {
+                var box = (PictureBox)previews.Controls["PictureBox" + i];
+                Assert.Equal(19 + i, ((object[])box.Tag)[2]);
+                Assert.Equal(19 + i, FrameOf(box.BackgroundImage));
+            }
+        }
+
+        [Fact]
+        public void SplitViewKeepsTheStillBesideTheVideoAndItsLineMoves()
+        {
+            Assert.True(form.CutOpenVideo(video));
+            form.gotoFrame(10);
+            Assert.True(Shows(10));
+
+            form.chkSplitVideo.Checked = true;
+            form.gotoFrame(40);
+            Assert.True(Shows(40));
+
+            PictureBox still = form.tabCut.Controls.OfType<PictureBox>().Single();
+            Assert.Equal(form.pnlVideo.Width / 2, still.Width);
+            Assert.Equal(10, FrameOf(still.Image));
+            Label line = form.tabCut.Controls.OfType<Label>().Single(l => l.Left == still.Right);
+            Raise(line, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 5, 0));
+            Raise(line, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, -50, 5, 0));
+            Assert.Equal(form.pnlVideo.Width / 2 - 50, still.Width);
+            Assert.Equal(still.Right, line.Left);
+            form.chkSplitVideo.Checked = false;
+        }
+
+        [Fact]
+        public void VolumeAndMuteSetTheGraph()
+        {
+            form.volVolume.Value = 50;
+            Assert.True(form.CutOpenVideo(video));
+
+            Assert.Equal(-3000, form.Video.GetAudioVolume());
+            form.btnMuteAudio.PerformClick();
+            Assert.True(form.Video.MuteAudio());
+            form.btnMuteAudio.PerformClick();
+            Assert.Equal(0, form.Video.GetAudioVolume());
+        }
+
+        [Fact]
+        public void OpensTheVideoFolderAndClosesTheVideo()
+        {
+            Assert.True(form.CutOpenVideo(video));
+            // The desktop's file manager: xdg-open hands the folder to $BROWSER when nothing else opens it.
+            Environment.SetEnvironmentVariable("BROWSER", "true");
+            form.mnuMainOpenVideoFolder.PerformClick();
+
+            form.mnuMainFileClose.PerformClick();
+
+            Assert.Null(form.Video);
+            Assert.Equal("0 | 0", form.lblFrame.Text);
+            Assert.Equal(My.MyProject.Application.Info.Title, form.Text);
+            Assert.False(form.tsbCutOpenCutlist.Enabled);
+        }
+    }
+}
