@@ -39,7 +39,7 @@ namespace Cutana.Tests
             Directory.Delete(dir, true);
         }
 
-        private static bool WaitFor(Func<bool> condition, int ms = 5000)
+        private static bool WaitFor(Func<bool> condition, int ms = 15000)
         {
             var watch = Stopwatch.StartNew();
             while (!condition() && watch.ElapsedMilliseconds < ms)

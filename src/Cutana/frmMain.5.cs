@@ -464,7 +464,8 @@ namespace Cutana
 					return;
 				}
 				TextBox txtMark = (TextBox)sender;
-				int markFrame = Conversions.ToInteger(NewLateBinding.LateIndexGet(txtMark.Tag, new object[] { 0 }, null));
+				// Until a mark is set, the Tag is the designer's text "frame,second".
+				int markFrame = Conversions.ToInteger(txtMark.Tag is string text ? text.Split(',')[0] : NewLateBinding.LateIndexGet(txtMark.Tag, new object[] { 0 }, null));
 				int firstFrame;
 				switch (e.Button) {
 					case MouseButtons.Left:
