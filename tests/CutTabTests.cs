@@ -25,6 +25,8 @@ namespace Cutana.Tests
             Directory.CreateDirectory(dir);
             video = TestSupport.MakeVideo(Path.Combine(dir, "grau.mp4"), "color=c=black:size=64x48:rate=25:duration=2,geq=lum='16+N*4':cb=128:cr=128", "-c:v mpeg4 -q:v 1 -g 10 -bf 0");
             form = TestSupport.StartMain();
+            // The play buttons answer on the Cut tab only; the last run may have closed on another.
+            form.tabContainer.SelectedTab = form.tabCut;
             // Only the indexing test indexes; it waits for the worker's end.
             My.MyProject.Forms.frmSettings.chkIndexing.Checked = false;
             form.chkCheckCuts.Checked = false;

@@ -46,15 +46,44 @@ namespace Cutana.Tests
             }
         }
 
+        /// <summary>
+        /// Makes $BROWSER a script that writes the page it is given to the returned file: xdg-open
+        /// hands a web page to it when the desktop names no program for it.
+        /// </summary>
+        private string BrowserOutput()
+        {
+            string browser = Path.Combine(dir, "browser"), opened = Path.Combine(dir, "opened");
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > \"" + opened + "\"\n");
+            Process.Start("chmod", "+x \"" + browser + "\"").WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", browser);
+            return opened;
+        }
+
+        private static string Opened(string output)
+        {
+            WaitUntil(() => File.Exists(output) && File.ReadAllText(output).EndsWith("\n"));
+            return File.ReadAllText(output).Trim();
+        }
+
         [Fact]
         public void UpdateCheckAtStartOffersANewerVersionUntilItIsDismissed()
         {
             File.WriteAllLines(Path.Combine(dir, "version.txt"), new[] { "99.1", "http://versioncheck.example/download" });
 
+            string opened = BrowserOutput();
+            // The check leaves its answer open, holding one of the connections to the proxy until
+            // it is collected; the program checks once, this test three times.
+            System.Net.ServicePointManager.DefaultConnectionLimit = 3;
             frmMain main = TestSupport.StartMain();
             UpdateForm update = null;
             WaitUntil(() => (update = Application.OpenForms.OfType<UpdateForm>().FirstOrDefault(f => f.Visible)) != null);
             Assert.Contains("99.1", update.lblText.Text);
+            update.Invoke(new MethodInvoker(() => update.btnYes.PerformClick()));
+            Assert.Equal("http://versioncheck.example/download", Opened(opened));
+            WaitUntil(() => !main.bgwUpdater.IsBusy);
+
+            main.bgwUpdater.RunWorkerAsync();
+            WaitUntil(() => (update = Application.OpenForms.OfType<UpdateForm>().FirstOrDefault(f => f.Visible)) != null);
             update.Invoke(new MethodInvoker(() =>
             {
                 update.chkDontShow.Checked = true;
@@ -65,6 +94,16 @@ namespace Cutana.Tests
 
             main.bgwUpdater.RunWorkerAsync();
             WaitUntil(() => !main.bgwUpdater.IsBusy);
+        }
+
+        [Fact]
+        public void ChangelogOpensItsPage()
+        {
+            string opened = BrowserOutput();
+
+            TestSupport.StartMain().mnuMainHelpChangelog.PerformClick();
+
+            Assert.Equal("http://versioncheck.example/?do=changelog", Opened(opened));
         }
 
         [Fact]

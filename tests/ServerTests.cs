@@ -26,6 +26,8 @@ namespace Cutana.Tests
         {
             My.MyProject.Forms.frmMain.Video = null;
             My.MyProject.Forms.frmMain.Cuts.Clear();
+            // The next test starts with a new main form, without this test's batch rows.
+            My.MyProject.Forms.frmMain = null;
             server.Kill();
             server.Dispose();
             Directory.Delete(dir, true);

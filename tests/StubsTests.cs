@@ -16,6 +16,8 @@ namespace Cutana.Tests
 
         public void Dispose()
         {
+            // The next test starts with a new main form, without the video set here.
+            My.MyProject.Forms.frmMain = null;
             Directory.Delete(dir, true);
         }
 

@@ -261,18 +261,7 @@ namespace Cutana
 
 		public static bool LoadCutlistToForm = true;
 
-		private static KeysConverter KeyConv = new BlankKeysConverter();
-
-		/// <summary>
-		/// Reads an empty key box as no key, as the Windows KeysConverter does; Mono's throws there.
-		/// </summary>
-		private class BlankKeysConverter : KeysConverter
-		{
-			public override object ConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
-			{
-				return value is string text && text.Trim().Length == 0 ? null : base.ConvertFrom(context, culture, value);
-			}
-		}
+		private static KeysConverter KeyConv = new KeysConverter();
 		private static ColorConverter ColorConv = new ColorConverter();
 
 		public static System.Windows.Forms.Keys KeyPlayPause = System.Windows.Forms.Keys.Space;
@@ -2834,6 +2823,18 @@ namespace Cutana
 		public static void ErrMsgBatchFolderNotSet()
 		{
 			MessageBox.Show("Sie müssen in den Einstellungen unter Pfade einen Batch-Ordner angeben um diese Funktion nutzen zu können.", "Batch-Ordner", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+		}
+
+		/// <summary>
+		/// Opens a web page or a folder with the desktop's program for it. Mono's Process.Start opens
+		/// no URL, so on Unix the target is handed to xdg-open.
+		/// </summary>
+		public static void OpenWithShell(string Target)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				Process.Start("xdg-open", "\"" + Target + "\"");
+			else
+				Process.Start(Target);
 		}
 
 	}

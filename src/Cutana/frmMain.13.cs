@@ -241,7 +241,7 @@ namespace Cutana
 							{
 								// AbsoluteUri is the normalized form of the link validated above,
 								// not the raw server string.
-								Process.Start(linkUri.AbsoluteUri);
+								Functions.OpenWithShell(linkUri.AbsoluteUri);
 							}
 						}
 					}

@@ -691,7 +691,7 @@ namespace Cutana
         {
             if (Video != null)
             {
-                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", "\"" + Video.PathToFolder + "\"");
+                Functions.OpenWithShell(Video.PathToFolder);
             }
         }
 
@@ -702,7 +702,7 @@ namespace Cutana
 
         private void mnuMainHelpChangelog_Click(object sender, EventArgs e)
         {
-            Process.Start("http://versioncheck.example/?do=changelog");
+            Functions.OpenWithShell("http://versioncheck.example/?do=changelog");
         }
 
         private void mnuMainHelpAbout_Click(object sender, EventArgs e)
@@ -712,7 +712,7 @@ namespace Cutana
 
         private void mnuMainDonate_Click(object sender, EventArgs e)
         {
-            Process.Start("http://versioncheck.example/?do=donate");
+            Functions.OpenWithShell("http://versioncheck.example/?do=donate");
         }
 
         private void mnuMainDevRaiseError_Click(object sender, EventArgs e)

@@ -537,7 +537,7 @@ namespace Cutana.Errors
             // link). The link text is handed to the shell to open.
             if (e.ColumnIndex == 2)
             {
-                Process.Start(Convert.ToString(dgvNames.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+                Functions.OpenWithShell(Convert.ToString(dgvNames.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
             }
         }
 

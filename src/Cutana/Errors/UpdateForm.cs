@@ -301,7 +301,9 @@ public class UpdateForm : global::System.Windows.Forms.Form
     /// </summary>
     private void frmUpdate_FormClosing(object sender, global::System.Windows.Forms.FormClosingEventArgs e)
     {
-        if (e.CloseReason == global::System.Windows.Forms.CloseReason.UserClosing)
+        // Mono closes a modal form with UserClosing as soon as btnYes sets DialogResult; that
+        // answer stays.
+        if (e.CloseReason == global::System.Windows.Forms.CloseReason.UserClosing && DialogResult != global::System.Windows.Forms.DialogResult.Yes)
             CloseForm();
     }
 
