@@ -77,7 +77,8 @@ namespace Cutana.Tests
             frmMain main = TestSupport.StartMain();
             UpdateForm update = null;
             WaitUntil(() => (update = Application.OpenForms.OfType<UpdateForm>().FirstOrDefault(f => f.Visible)) != null);
-            Assert.Contains("99.1", update.lblText.Text);
+            // The dialog runs on the check's thread; its text is set once it has loaded.
+            Assert.Contains("99.1", (string)update.Invoke(new Func<string>(() => update.lblText.Text)));
             update.Invoke(new MethodInvoker(() => update.btnYes.PerformClick()));
             Assert.Equal("http://versioncheck.example/download", Opened(opened));
             WaitUntil(() => !main.bgwUpdater.IsBusy);
