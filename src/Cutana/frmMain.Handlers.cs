@@ -337,13 +337,8 @@ namespace Cutana
                 }
             }
 
+            // trbTrackbar_ValueChanged updates the labels when the frame changes.
             trbTrackbar.CurrentFrame = frame;
-            Label label = lblFrame;
-            Functions.UpdateCurrentFrameLabel(Video, ref label, kfList);
-            lblFrame = label;
-            label = lblTime;
-            Functions.UpdateCurrentTimeLabel(Video, ref label);
-            lblTime = label;
         }
 
         private void chkCheckCuts_CheckedChanged(object sender, EventArgs e)
