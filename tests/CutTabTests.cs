@@ -68,13 +68,14 @@ namespace Cutana.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
         }
 
-        /// <summary>Delivers WM_HOTKEY for key to the window of the main form's HotkeyControl, as the desktop does.</summary>
+        /// <summary>Presses key on the X display with the pointer over the main form, as a user does, and lets the program's message loop handle it.</summary>
         private void PressHotkey(Keys key)
         {
-            var window = (NativeWindow)typeof(HotkeyControl).GetField("m_HotkeyWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.HotkeyInput);
-            int modifiers = ((key & Keys.Alt) != 0 ? 1 : 0) | ((key & Keys.Control) != 0 ? 2 : 0) | ((key & Keys.Shift) != 0 ? 4 : 0);
-            Message message = Message.Create(window.Handle, 0x312, IntPtr.Zero, (IntPtr)(((int)(key & Keys.KeyCode) << 16) | modifiers));
-            window.GetType().GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { message });
+            Point at = form.lblFrame.PointToScreen(Point.Empty);
+            string name = ((key & Keys.Control) != 0 ? "ctrl+" : "") + ((key & Keys.Shift) != 0 ? "shift+" : "") + ((key & Keys.Alt) != 0 ? "alt+" : "") + (key & Keys.KeyCode);
+            using (var xdotool = Process.Start(new ProcessStartInfo("xdotool", "mousemove " + at.X + " " + at.Y + " key " + name) { UseShellExecute = false }))
+                xdotool.WaitForExit();
+            WaitFor(() => false, 300);
         }
 
         private void MarkCut(int from, int to)
@@ -143,7 +144,7 @@ namespace Cutana.Tests
             Assert.Equal(41, form.Video.GetCurrentFrame());
             Assert.True(Shows(41));
 
-            // Hotkeys are registered while the Cut tab holds the focus.
+            // Hotkeys are registered while the Cut tab holds the focus; the keys are pressed on the display.
             PressHotkey(Functions.KeyFrameStepOnArrowBackward);
             PressHotkey(Functions.KeyFrameStepOnArrowBackward);
             Assert.Equal(39, form.Video.GetCurrentFrame());
@@ -151,6 +152,12 @@ namespace Cutana.Tests
             Assert.Equal(14, form.trbTrackbar.CurrentFrame);
             Assert.True(Shows(14));
             Assert.Equal("14 | 50", form.lblFrame.Text);
+
+            // Unregistered, as when the form loses the foreground, Right is the tabs' key again.
+            form.UnregisterHotkeys();
+            PressHotkey(Functions.KeyFrameStepOnArrowForward);
+            Assert.Equal(14, form.Video.GetCurrentFrame());
+            Assert.Same(form.tabBatch, form.tabContainer.SelectedTab);
         }
 
         [Fact]
@@ -168,9 +175,9 @@ namespace Cutana.Tests
             Assert.Equal(50, form.kfList.Count);
             Assert.Equal(keyFrames, Enumerable.Range(0, 50).Where(i => form.kfList[i] == 0));
             form.gotoFrame(keyFrames[1] + 1);
-            form.JumpToKeyframeForward();
+            PressHotkey(Functions.KeyJumpKeyframeForward);
             Assert.Equal(keyFrames[2], form.Video.GetCurrentFrame());
-            form.JumpToKeyframeBackward();
+            PressHotkey(Functions.KeyJumpKeyframeBackward);
             Assert.Equal(keyFrames[1], form.Video.GetCurrentFrame());
         }
 
@@ -190,8 +197,10 @@ namespace Cutana.Tests
 
             form.gotoFrame(0);
             Keys next = Functions.KeyJumpCutForward, previous = Functions.KeyJumpCutBackward;
+            form.UnregisterHotkeys();
             Functions.KeyJumpCutForward = Keys.Control | Keys.F8;
             Functions.KeyJumpCutBackward = Keys.Control | Keys.F7;
+            form.RegisterHotkeys();
             try
             {
                 PressHotkey(Keys.Control | Keys.F8);

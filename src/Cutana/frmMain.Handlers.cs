@@ -24,6 +24,7 @@ namespace Cutana
                 Functions.loadSettingsWindow();
                 My.MyProject.Forms.frmSettings.ApplyTrackbarSettings();
                 HotkeyInput = new HotkeyControl();
+                components.Add(HotkeyInput);
 
                 // Fenster wie beim letzten Beenden
                 Width = Functions.Settings.getValue("config/MainForm/Width", Width.ToString()).ToInteger();

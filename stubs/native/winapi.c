@@ -1,6 +1,7 @@
 /* Stand-in for the Windows DLLs the program imports (user32, winmm, MSVFW32), mapped with
- * <dllmap> in src/App.config. It answers as a desktop with no other windows and with the
- * x264vfw (x264) and XviD (xvid) video codecs installed. Built by src/Cutana.csproj with gcc. */
+ * <dllmap> in src/App.config. It answers as a desktop with no other windows, keeps its hotkey
+ * registrations, and has the x264vfw (x264) and XviD (xvid) video codecs installed. Built by
+ * src/Cutana.csproj with gcc. */
 #include <ctype.h>
 #include <stdint.h>
 #include <string.h>
@@ -15,8 +16,6 @@ int GetWindowTextLength(void *hwnd) { return 0; }
 int PrintWindow(void *hwnd, void *hdc, unsigned flags) { return 0; }
 int GetWindowRect(void *hwnd, void *rect) { return 0; }
 intptr_t SendMessage(void *hwnd, int msg, int wParam, intptr_t lParam) { return 0; }
-int RegisterHotKey(void *hwnd, int id, unsigned modifiers, unsigned vk) { return 1; }
-int UnregisterHotKey(void *hwnd, int id) { return 1; }
 
 int GetWindowText(void *hwnd, char *text, int max)
 {
@@ -27,6 +26,45 @@ int GetWindowText(void *hwnd, char *text, int max)
 unsigned GetWindowThreadProcessId(void *hwnd, unsigned *pid)
 {
     if (pid) *pid = 0;
+    return 0;
+}
+
+/* Hotkeys: the registrations, which the message filter of stubs/WinForms/Hotkeys.cs asks with
+ * FindHotKey when a key is pressed. A combination that is held already is refused. */
+typedef struct { void *hwnd; int id; unsigned modifiers, vk; } HotKey;
+static HotKey hotkeys[256];
+static int hotkeyCount;
+
+void *FindHotKey(unsigned modifiers, unsigned vk, int *id)
+{
+    int i;
+    for (i = 0; i < hotkeyCount; i++)
+        if (hotkeys[i].modifiers == modifiers && hotkeys[i].vk == vk) {
+            *id = hotkeys[i].id;
+            return hotkeys[i].hwnd;
+        }
+    return 0;
+}
+
+int RegisterHotKey(void *hwnd, int id, unsigned modifiers, unsigned vk)
+{
+    int held;
+    if (hotkeyCount == 256 || FindHotKey(modifiers & 0xf, vk, &held)) return 0;
+    hotkeys[hotkeyCount].hwnd = hwnd;
+    hotkeys[hotkeyCount].id = id;
+    hotkeys[hotkeyCount].modifiers = modifiers & 0xf;
+    hotkeys[hotkeyCount++].vk = vk;
+    return 1;
+}
+
+int UnregisterHotKey(void *hwnd, int id)
+{
+    int i;
+    for (i = 0; i < hotkeyCount; i++)
+        if (hotkeys[i].hwnd == hwnd && hotkeys[i].id == id) {
+            hotkeys[i] = hotkeys[--hotkeyCount];
+            return 1;
+        }
     return 0;
 }
 
