@@ -99,10 +99,13 @@ namespace Cutana.Tests
             Assert.True(Shows(0));
 
             form.mnuMainFileClose.PerformClick();
+            // A cut copy beside the video, as the cut leaves it.
+            File.Copy(video, Path.Combine(dir, "grau.CUT.mp4"));
             Raise(form.tabCut, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { video }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
 
             Assert.Equal(video, form.Video.Path);
             Assert.Contains("[grau.mp4]", form.Text);
+            Assert.True(form.Video.HasCuttedVideo);
         }
 
         [Fact]

@@ -300,9 +300,9 @@ namespace Cutana
                     // text added before the file name or before the extension.
                     if (My.MyProject.Forms.frmSettings.rdbFilenameExtensionBefore.Checked)
                     {
-                        if (System.IO.File.Exists(System.IO.Path.GetFullPath(Path) + "\\" + My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + System.IO.Path.GetFileName(Path)))
+                        if (System.IO.File.Exists(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Path)) + "\\" + My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + System.IO.Path.GetFileName(Path)))
                         {
-                            this._CuttedVideoPath = System.IO.Path.GetFullPath(Path) + "\\" + My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + System.IO.Path.GetFileName(Path);
+                            this._CuttedVideoPath = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Path)) + "\\" + My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + System.IO.Path.GetFileName(Path);
                             this._HasCuttedVideo = true;
                         }
                         else
@@ -312,9 +312,9 @@ namespace Cutana
                     }
                     else if (My.MyProject.Forms.frmSettings.rdbFilenameExtensionAfter.Checked)
                     {
-                        if (System.IO.File.Exists(System.IO.Path.GetFullPath(Path) + "\\" + System.IO.Path.GetFileNameWithoutExtension(Path) + My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + System.IO.Path.GetExtension(Path)))
+                        if (System.IO.File.Exists(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Path)) + "\\" + System.IO.Path.GetFileNameWithoutExtension(Path) + My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + System.IO.Path.GetExtension(Path)))
                         {
-                            this._CuttedVideoPath = System.IO.Path.GetFullPath(Path) + "\\" + System.IO.Path.GetFileNameWithoutExtension(Path) + My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + System.IO.Path.GetExtension(Path);
+                            this._CuttedVideoPath = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Path)) + "\\" + System.IO.Path.GetFileNameWithoutExtension(Path) + My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + System.IO.Path.GetExtension(Path);
                             this._HasCuttedVideo = true;
                         }
                         else
