@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -150,7 +151,7 @@ namespace Cutana.Tests
             foreach (string name in new[] { "eins", "zwei" })
             {
                 MakeVideo(name + ".avi");
-                File.WriteAllText(Path.Combine(dir, name + ".cutlist"), "[General]\nNoOfCuts=1\n[Cut0]\nStart=0.4\nDuration=0.8\n");
+                File.WriteAllText(Path.Combine(dir, name + ".cutlist"), "[General]\nNoOfCuts=1\n[Cut0]\nStart=0.4\nDuration=" + (name == "eins" ? "0.8" : "1.2") + "\n");
             }
             settings.txtBatchFolder.Text = dir;
             form.mnuMainBatchLoadList.PerformClick();
@@ -159,9 +160,29 @@ namespace Cutana.Tests
             form.mnuMainBatchStart.PerformClick();
 
             Assert.Equal(20, Frames(Path.Combine(dir, "eins.CUT.avi")));
-            Assert.Equal(20, Frames(Path.Combine(dir, "zwei.CUT.avi")));
+            Assert.Equal(30, Frames(Path.Combine(dir, "zwei.CUT.avi")));
             Assert.Equal(new object[] { "Erfolgreich", "Erfolgreich" }, form.dgvFiles.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colStatus"].Value));
             Assert.True(form.mnuMain.Enabled);
+
+            // Schnitte Prüfen then shows each row's cut video with the cuts of its cutlist laid end to end.
+            var shown = new System.Collections.Generic.List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                frmCheckCuts check = My.MyProject.Forms.frmCheckCuts;
+                timer.Tick += (s, e) =>
+                {
+                    if (!check.Visible)
+                        return;
+                    var video = (DirectShow)typeof(frmCheckCuts).GetField("Video", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(check);
+                    shown.Add(video.Path.Replace('\\', '/') + " " + string.Join(" ", check.lstCuts.Items.Cast<string>()));
+                    check.Close();
+                };
+                timer.Start();
+                form.tsiCheckCuts.PerformClick();
+
+                form.mnuMainBatchStart.PerformClick();
+            }
+            Assert.Equal(new[] { dir + "/eins.CUT.avi Schnitt 1: 00:00:00:000 Ende: 00:00:00:760", dir + "/zwei.CUT.avi Schnitt 1: 00:00:00:000 Ende: 00:00:01:160" }, shown.OrderBy(line => line));
         }
 
         [Fact]

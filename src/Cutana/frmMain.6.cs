@@ -507,17 +507,33 @@ namespace Cutana
 		}
 		private void BatchCheckCuts()
 		{
-			// Each file opens a modal dialog, so the rows are reviewed one at a time in grid order.
+			// Each file opens a modal dialog, so the rows are reviewed one at a time in grid order:
+			// the row's cut video with the cuts of the row's cutlist, read as LoadCutlist reads them.
+			// The row's video is the form's meanwhile, as the cuts' times are converted through it.
 			BatchCheckCutsWorking = true;
+			DisposeVideo();
 
 			int firstRow = 0;
 			int lastRow = dgvFiles.RowCount - 1;
 			for (int loopcounter = firstRow; loopcounter <= lastRow; loopcounter++)
 			{
-				DirectShow Video = new DirectShow(dgvFiles["colPath", loopcounter].Value.ToString());
+				Video = new DirectShow(dgvFiles["colPath", loopcounter].Value.ToString());
+				string cutlist = System.Convert.ToString(dgvFiles["colCutlistPath", loopcounter].Value);
+				var cuts = new List<Cut>();
+				for (int i = 0; i < Functions.IniFile.WertLesen("General", "NoOfCuts", "0", cutlist).ToInteger(); i++)
+				{
+					double start = Functions.IniFile.WertLesen("Cut" + i, "Start", "0", cutlist).ToDouble();
+					cuts.Add(new Cut(start, start + Functions.IniFile.WertLesen("Cut" + i, "Duration", "0", cutlist).ToDouble() - Video.AverageTimePerFrame));
+				}
 
-				MyProject.Forms.frmCheckCuts.InitializeVideo(Video.Path);
-				MyProject.Forms.frmCheckCuts.ShowDialog();
+				// A row without a cut video has nothing to check.
+				if (Video.HasCuttedVideo)
+				{
+					MyProject.Forms.frmCheckCuts.InitializeVideo(Video.CuttedVideoPath, cuts);
+					MyProject.Forms.frmCheckCuts.ShowDialog();
+				}
+				Video.Dispose();
+				Video = null;
 			}
 			BatchCheckCutsWorking = false;
 			BatchOperationWorking = false;
