@@ -133,7 +133,7 @@ namespace Cutana.Tests
                 Assert.False(File.Exists(video));
                 for (int i = 0; i < 50 && !File.Exists(Path.Combine(dir, "script.txt")); i++)
                     System.Threading.Thread.Sleep(100);
-                Assert.EndsWith("Serie S01E02.avi", File.ReadAllText(Path.Combine(dir, "script.txt")));
+                Assert.Equal(Path.Combine(dir, "out", "Serie S01E02.avi"), File.ReadAllText(Path.Combine(dir, "script.txt")));
                 Assert.True(My.MyProject.Forms.frmCheckCuts.Visible);
             }
             finally

@@ -726,7 +726,8 @@ namespace Cutana
                     MessageBox.Show("Bitte geben Sie in den Einstellungen ein Skript für nach dem Schneiden an.", "Cutana", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                Process.Start(script, Video != null && Video.HasCuttedVideo ? "\"" + Video.CuttedVideoPath + "\"" : "");
+                // The cut code joins the path with backslashes; the script gets this system's separator.
+                Process.Start(script, Video != null && Video.HasCuttedVideo ? "\"" + Video.CuttedVideoPath.Replace('\\', DIRSEP) + "\"" : "");
             }
         }
 
