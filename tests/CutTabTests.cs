@@ -197,6 +197,10 @@ namespace Cutana.Tests
             Assert.Equal(new[] { 14, 39 }, form.Cuts.Select(c => c.EndFrame));
             Assert.Equal(new[] { "00:00:00:200", "00:00:01:200" }, form.dgvCuts.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colFrom"].Value));
             Assert.Equal("00:00:00:400", form.dgvCuts[2, 1].Value);
+            // A click on a row loads its cut (Mono raises CellClick before it selects the row).
+            Rectangle row = form.dgvCuts.GetCellDisplayRectangle(0, 0, false);
+            Raise(form.dgvCuts, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, row.X + 2, row.Y + 2, 0));
+            Assert.Equal("00:00:00:560", form.txtTo.Text);
 
             form.gotoFrame(0);
             Keys next = Functions.KeyJumpCutForward, previous = Functions.KeyJumpCutBackward;

@@ -547,9 +547,9 @@ namespace Cutana
         private void dgvCuts_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             using var _enter = Log.InfoCall("dgvCuts_CellClick");
-            if (dgvCuts.RowCount > 0)
+            if (dgvCuts.RowCount > 0 && e.RowIndex >= 0)
             {
-                int index = dgvCuts.SelectedRows[0].Index;
+                int index = e.RowIndex;
                 Log.Info("Rowindex: " + Conversions.ToString(index));
                 var cut = Cuts[index];
                 txtFrom.Text = cut.StartTimeStamp;
