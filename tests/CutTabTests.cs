@@ -106,6 +106,22 @@ namespace Cutana.Tests
             Assert.Equal(video, form.Video.Path);
             Assert.Contains("[grau.mp4]", form.Text);
             Assert.True(form.Video.HasCuttedVideo);
+
+            // A path that is no video is refused with the program's message (closed here by a timer).
+            string shown = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                    shown = box?.Text ?? shown;
+                    box?.Close();
+                };
+                timer.Start();
+                Functions.CheckForArguments(new[] { "-x", Path.Combine(dir, "fehlt.avi") });
+            }
+            Assert.Equal("Cutana", shown);
+            Assert.Null(form.Video);
         }
 
         [Fact]

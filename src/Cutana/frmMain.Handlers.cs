@@ -198,10 +198,17 @@ namespace Cutana
                 DisposeVideo();
                 Cursor = Cursors.WaitCursor;
 
-                Video = new DirectShow(path);
-                if (!Video.RenderFile(pnlVideo))
+                try
                 {
-                    Video.Dispose();
+                    Video = new DirectShow(path);
+                }
+                catch (FormatException)
+                {
+                    // MediaInfo gives no duration for a file that is no video or is missing.
+                }
+                if (Video == null || !Video.RenderFile(pnlVideo))
+                {
+                    Video?.Dispose();
                     Video = null;
                     Cursor = Cursors.Default;
                     MessageBox.Show("Das Video '" + Path.GetFileName(path) + "' konnte nicht geöffnet werden.", "Cutana", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
