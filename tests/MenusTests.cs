@@ -182,6 +182,9 @@ namespace Cutana.Tests
 
             window.Location = new Point(50, 60);
             main.DeleteCut(0);
+            // The picture at the last frame comes from the end of the video.
+            ((Button)window.Controls.Find("btnLast", true)[0]).PerformClick();
+            Assert.Equal(100, main.Video.GetCurrentFrame());
             main.Close();
             main = TestSupport.StartMain();
             window = Assert.Single(main.OwnedForms, f => f.Name == "plgExamplePlugin");
