@@ -256,6 +256,24 @@ namespace Cutana.Tests
         }
 
         [Fact]
+        public void CutButtonMenuDeletesItsCut()
+        {
+            Assert.True(form.CutOpenVideo(video));
+            form.AddCut(new Cut(5, 14));
+            form.AddCut(new Cut(30, 39));
+
+            // The arrow of "Cut 1" opens the menu that all cut buttons share.
+            Rectangle arrow = ((ToolStripSplitButton)form.stsCutButtons.Items[0]).Bounds;
+            var press = new MouseEventArgs(MouseButtons.Left, 1, arrow.Right - 3, arrow.Top + arrow.Height / 2, 0);
+            Raise(form.stsCutButtons, "OnMouseMove", press);
+            Raise(form.stsCutButtons, "OnMouseDown", press);
+            Assert.True(form.ctxCutButtons.Visible);
+            form.tsiDeleteCut.PerformClick();
+
+            Assert.Equal(30, Assert.Single(form.Cuts).StartFrame);
+        }
+
+        [Fact]
         public void CheckOnTheFlySkipsToTheCutAndPausesAfterIt()
         {
             Assert.True(form.CutOpenVideo(video));

@@ -709,7 +709,8 @@ namespace Cutana
                         withBlock.Tag = new[] { Cuts[index].StartFrame, Cuts[index].EndFrame };
                         withBlock.DropDown = ctxCutButtons;
                         withBlock.MouseUp += StatusCutButton_MouseUp;
-                        withBlock.DropDownItemClicked += StatusCutButton_DropDownItemClicked;
+                        // The shared menu's click is passed on to the button that opened it (see tsiDeleteCut.Click).
+                        withBlock.DropDownOpening += (s, a) => ctxCutButtons.OwnerItem = (ToolStripItem)s;
                         withBlock.Click += FocusToTrackbar;
                         stsCutButtons.Items.Add(nButton);
                     }

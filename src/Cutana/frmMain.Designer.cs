@@ -90,6 +90,8 @@ namespace Cutana
             bgwSearchTmdbMovies = CreateWorker();
 
             InitializeComponent();
+            // Mono does not pass a click in the shared cut button menu on to the button that opened it.
+            tsiDeleteCut.Click += (sender, e) => StatusCutButton_DropDownItemClicked(ctxCutButtons.OwnerItem, new ToolStripItemClickedEventArgs(tsiDeleteCut));
         }
 
         private static BackgroundWorker CreateWorker()
