@@ -23,9 +23,8 @@ namespace Cutana
         private static void ForegroundChanged(object sender, EventArgs e)
         {
             Form focused = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
-            frmMain main = Application.OpenForms.OfType<frmMain>().FirstOrDefault();
-            if (focused == null && foreground != null && !foreground.Visible && main != null && main.Enabled)
-                main.ActiveControl?.Focus();
+            if (focused == null && foreground != null && !foreground.Visible)
+                Application.OpenForms.OfType<frmMain>().FirstOrDefault(main => main.Enabled)?.ActiveControl?.Focus();
             if (focused == foreground)
                 return;
             (foreground as frmMain)?.OnDeactivate(EventArgs.Empty);
