@@ -54,6 +54,16 @@ namespace Cutana.Tests
             Assert.False(settings.txtOutputFolder.Enabled);
         }
 
+        [Fact]
+        public void CodecStateIsSetAndReadBack()
+        {
+            // Konfigurieren asks with no state and keeps what the codec gives back.
+            byte[] state = { 1, 2, 3 };
+            Assert.Equal(state, CodecList.ProcessFrame(state, "XVID", IntPtr.Zero));
+            Assert.Equal(state, CodecList.ProcessFrame(null, "XVID", IntPtr.Zero));
+            Assert.Equal(state, CodecList.GetConfigBytes("XVID"));
+        }
+
         private class Timeline : FrameTrackBar
         {
             public void Key(Keys key) => OnKeyDown(new KeyEventArgs(key));

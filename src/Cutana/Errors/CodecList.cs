@@ -139,10 +139,10 @@ namespace Cutana.Errors
                 // The caller's bytes reach the codec before the Configure message and are read
                 // back after it by the Query below.
                 Marshal.Copy(state, 0, Buffer, size);
-                NativeMethods.ICSendMessage(handle, (int)CodecMessage.SetBuffer, (int)Buffer, size);
+                NativeMethods.ICSendMessage(handle, (int)CodecMessage.SetBuffer, Buffer, size);
             }
             NativeMethods.ICSendMessage(handle, (int)CodecMessage.Configure, (int)hwnd, 0);
-            NativeMethods.ICSendMessage(handle, (int)CodecMessage.Query, (int)Buffer, size);
+            NativeMethods.ICSendMessage(handle, (int)CodecMessage.Query, Buffer, size);
             // state.Length equals size on both branches. When the caller passed an array, that
             // same array is overwritten and returned.
             Marshal.Copy(Buffer, state, 0, state.Length);
@@ -164,7 +164,7 @@ namespace Cutana.Errors
             int Size = NativeMethods.ICSendMessage(handle, (int)CodecMessage.Query, 0, 0);
             IntPtr buffer = Marshal.AllocHGlobal(Size);
             byte[] State = new byte[Size];
-            NativeMethods.ICSendMessage(handle, (int)CodecMessage.Query, (int)buffer, Size);
+            NativeMethods.ICSendMessage(handle, (int)CodecMessage.Query, buffer, Size);
             Marshal.Copy(buffer, State, 0, State.Length);
             NativeMethods.ICClose(handle);
             Marshal.FreeHGlobal(buffer);
