@@ -62,6 +62,9 @@ namespace Cutana.Tests
             Assert.Equal(state, CodecList.ProcessFrame(state, "XVID", IntPtr.Zero));
             Assert.Equal(state, CodecList.ProcessFrame(null, "XVID", IntPtr.Zero));
             Assert.Equal(state, CodecList.GetConfigBytes("XVID"));
+            // A codec that answers the state query with an error code has no state.
+            Assert.Empty(CodecList.ProcessFrame(null, "NONE", IntPtr.Zero));
+            Assert.Empty(CodecList.GetConfigBytes("NONE"));
         }
 
         private class Timeline : FrameTrackBar

@@ -123,8 +123,8 @@ namespace Cutana.Errors
             if (state == null)
             {
                 // A Query with both parameters zero returns the size of the state in bytes, not
-                // the state itself.
-                size = NativeMethods.ICSendMessage(handle, (int)CodecMessage.Query, 0, 0);
+                // the state itself; an error code (negative) counts as no state.
+                size = Math.Max(0, NativeMethods.ICSendMessage(handle, (int)CodecMessage.Query, 0, 0));
             }
             else
                 size = state.Length;
@@ -160,8 +160,8 @@ namespace Cutana.Errors
         {
             IntPtr handle = OpenCodec(fccHandler, IcMode.Query);
             // Two-step read: a Query with zero parameters gives the size, then a second Query with
-            // a buffer of that size fills it.
-            int Size = NativeMethods.ICSendMessage(handle, (int)CodecMessage.Query, 0, 0);
+            // a buffer of that size fills it. An error code (negative) counts as no state.
+            int Size = Math.Max(0, NativeMethods.ICSendMessage(handle, (int)CodecMessage.Query, 0, 0));
             IntPtr buffer = Marshal.AllocHGlobal(Size);
             byte[] State = new byte[Size];
             NativeMethods.ICSendMessage(handle, (int)CodecMessage.Query, buffer, Size);
