@@ -30,15 +30,15 @@ namespace Cutana.Errors
                     try
                     {
                         NativeMethods.ICGetInfo(handle, ref entry, Marshal.SizeOf(entry));
+                        // OpenCodec converts handler strings with the UpperCase flag, so the
+                        // name stored here is already in that form.
+                        entry.HandlerName = FourCc.FourCcToString((int)entry.Handler).ToUpper();
+                        entry.Name = entry.Name.Trim();
                         // Contains compares the struct field by field, HandlerName included, so an
                         // entry is skipped only when it equals one already added in every field.
                         if (!codecs.Contains(entry))
                         {
-                            // OpenCodec converts handler strings with the UpperCase flag, so the
-                            // name stored here is already in that form.
-                            entry.HandlerName = FourCc.FourCcToString((int)entry.Handler).ToUpper();
                             SupportsConfigure(entry.HandlerName);
-                            entry.Name = entry.Name.Trim();
                             // CodecEntry is a struct, so Add stores a copy. The next iteration's
                             // overwrite of entry leaves the listed codec unchanged.
                             codecs.Add(entry);
