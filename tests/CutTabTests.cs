@@ -161,6 +161,7 @@ namespace Cutana.Tests
             form.mnuMainGoGotoFrame.Text = "4";
             Raise(form.mnuMainGoGotoFrame.TextBox, "OnKeyPress", new KeyPressEventArgs('1'));
             Assert.Equal(41, form.Video.GetCurrentFrame());
+            Assert.Equal(1640, form.Video.GetCurrentPositionInMillis(), 3);
             Assert.True(Shows(41));
 
             // Hotkeys are registered while the Cut tab holds the focus; the keys are pressed on the display.

@@ -748,7 +748,7 @@ namespace Cutana
             long CurrentPos = 0;
             mediaSeek.GetCurrentPosition(out CurrentPos); //the resulting value is here still in some high precision format
             CurrentMillis = Convert.ToDouble(CurrentPos); //convert it to double
-            CurrentMillis = CurrentMillis * 1000;
+            CurrentMillis = CurrentMillis / 10000;
 
             return CurrentMillis;
         }
