@@ -25,9 +25,9 @@ namespace Cutana
 		public Bitmap GetFromRect(System.Diagnostics.Process WindowProcess, int xPosition, int yPosition, int Width, int Height)
 		{
 			var bmp = new Bitmap(Width, Height);
-			var g1 = Graphics.FromImage(bmp);
+			using var g1 = Graphics.FromImage(bmp);
 
-			var capture = GetFromAll(WindowProcess);
+			using var capture = GetFromAll(WindowProcess);
 			g1.DrawImage(capture, new Rectangle(0, 0, Width, Height), xPosition, yPosition, Width, Height,
 				GraphicsUnit.Pixel);
 
