@@ -172,8 +172,8 @@ namespace Cutana
 		{
 			System.Windows.Forms.PictureBox PictureBox = (System.Windows.Forms.PictureBox)sender;
 
-			System.Drawing.Graphics Graphics = PictureBox.CreateGraphics();
-			System.Drawing.SolidBrush SolidBrush = new System.Drawing.SolidBrush(Color.FromArgb(150, 0, 0, 0));
+			using System.Drawing.Graphics Graphics = PictureBox.CreateGraphics();
+			using System.Drawing.SolidBrush SolidBrush = new System.Drawing.SolidBrush(Color.FromArgb(150, 0, 0, 0));
 
 			// A 44-pixel translucent band centred vertically holds two text lines, the frame at
 			// band top plus 2 and the time 22 pixels lower.
@@ -197,7 +197,7 @@ namespace Cutana
 		private void DeleteOverlay(object sender, System.EventArgs e)
 		{
 			System.Windows.Forms.PictureBox PictureBox = (System.Windows.Forms.PictureBox)sender;
-			System.Drawing.Graphics Graphics = PictureBox.CreateGraphics();
+			using System.Drawing.Graphics Graphics = PictureBox.CreateGraphics();
 			Graphics.Clear(PictureBox.BackColor);
 			// The overlay is drawn straight onto the control, so leaving redraws the stretched
 			// background image to erase it.
