@@ -896,8 +896,6 @@ namespace Cutana
                         baseFilters[0].QueryFilterInfo(out FilterInfo);
 
                         BaseFilters.Add(baseFilters[0]);
-
-                        ReleaseComObject(baseFilters[0]);
                     }
                 }
                 while (baseFilters[0] != null);
@@ -909,6 +907,7 @@ namespace Cutana
                 for (int i = 0; i <= BaseFilters.Count - 1; i++)
                 {
                     hr = graphBuilder.RemoveFilter(BaseFilters[i]);
+                    ReleaseComObject(BaseFilters[i]);
                 }
                 BaseFilters.Clear();
 
