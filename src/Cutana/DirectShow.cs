@@ -551,6 +551,9 @@ namespace Cutana
                 if (baseFilters[0] != null)
                 {
                     baseFilters[0].QueryFilterInfo(out FilterInfo);
+                    // QueryFilterInfo adds a reference to the graph in pGraph, and that reference is
+                    // released for each filter fetched.
+                    ReleaseComObject(FilterInfo.pGraph);
 
                     switch (Type)
                     {
@@ -587,9 +590,6 @@ namespace Cutana
                             break;
                     }
                 }
-                // QueryFilterInfo adds a reference to the graph in pGraph, and that reference is
-                // released on every iteration.
-                ReleaseComObject(FilterInfo.pGraph);
             }
             while (baseFilters[0] != null);
 
