@@ -517,6 +517,10 @@ namespace Cutana
                 if (baseFilters[0] != null)
                 {
                     baseFilters[0].QueryFilterInfo(out FilterInfo);
+                    // Only the name is kept, so the filter and the graph reference that
+                    // QueryFilterInfo added are released at once.
+                    ReleaseComObject(FilterInfo.pGraph);
+                    ReleaseComObject(baseFilters[0]);
 
                     string name = FilterInfo.achName.ToLower();
 
@@ -525,12 +529,14 @@ namespace Cutana
                     // and the method then returns an empty string.
                     if (name.Contains("decoder") && (name.Contains("audio") == false) && (name.Contains("mp3") == false) && (name.Contains("aac") == false))
                     {
+                        ReleaseComObject(enumFilters);
                         return FilterInfo.achName;
                     }
                     name = null;
                 }
             }
             while (baseFilters[0] != null);
+            ReleaseComObject(enumFilters);
             return string.Empty;
         }
 
@@ -589,6 +595,8 @@ namespace Cutana
                             b = null;
                             break;
                     }
+                    // A filter that is not returned is released.
+                    ReleaseComObject(baseFilters[0]);
                 }
             }
             while (baseFilters[0] != null);
