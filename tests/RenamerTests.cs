@@ -164,11 +164,13 @@ namespace Cutana.Tests
             {
                 chooser.txtSearch.Text = "Who";
                 chooser.btnSearch.PerformClick();
-                chooser.dgvNames.Rows[1].Selected = true;
-                chooser.btnOk.PerformClick();
+                chooser.dgvNames.CurrentCell = chooser.dgvNames[1, 0];
+                chooser.dgvNames.Focus();
+                System.Drawing.Point at = chooser.dgvNames.PointToScreen(new System.Drawing.Point(50, 30));
+                Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " key Return").WaitForExit();
             });
             Drop("Die_Simpsons_S01E02_21.01.01_20-15_pro7_30_TVOON_DE.mpg.mkv", "Doctor_Who_S01E01_21.02.03_18-00_zdf_45_TVOON_DE.mpg.mkv");
-            Assert.Contains("<id>57243</id>", File.ReadAllText(Path.Combine(Application.StartupPath, "renamer", "tvshows.xml")));
+            Assert.Contains("<id>121</id>", File.ReadAllText(Path.Combine(Application.StartupPath, "renamer", "tvshows.xml")));
 
             Category(Functions.dgvRenamerCategory.RenameOTR);
             form.txtRenamerOTRPattern.Text = @"..\Serien\<title> S<season>E<episode> ";
@@ -180,7 +182,7 @@ namespace Cutana.Tests
             Raise(form.dgvRenamerOTRPatterns, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
             form.tsbRenameRename.PerformClick();
 
-            Assert.Equal(new[] { "Die Simpsons S01E02 Bart wird ein Genie.mkv", "Doctor Who S01E01 Rose.mkv" }, Directory.GetFiles(Path.Combine(dir, "Serien")).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "Die Simpsons S01E02 Bart wird ein Genie.mkv", "Doctor Who S01E01 An Unearthly Child.mkv" }, Directory.GetFiles(Path.Combine(dir, "Serien")).Select(Path.GetFileName).OrderBy(n => n));
             form.tsiOTRPatternsDelete.PerformClick();
             Assert.Empty(form.OTRPatterns);
         }

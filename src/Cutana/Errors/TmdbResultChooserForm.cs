@@ -246,12 +246,12 @@ namespace Cutana.Errors
                 // old grid and attached to the new one.
                 DataGridViewCellEventHandler handler = dgvNames_CellDoubleClick;
                 DataGridViewCellEventHandler handler1 = dgvNames_CellContentClick;
-                KeyEventHandler handler2 = dgvNames_KeyUp;
+                KeyEventHandler handler2 = dgvNames_KeyDown;
                 if (_dgvNames != null)
                 {
                     _dgvNames.CellDoubleClick -= handler;
                     _dgvNames.CellContentClick -= handler1;
-                    _dgvNames.KeyUp -= handler2;
+                    _dgvNames.KeyDown -= handler2;
                 }
 
                 _dgvNames = value;
@@ -259,7 +259,7 @@ namespace Cutana.Errors
                 {
                     _dgvNames.CellDoubleClick += handler;
                     _dgvNames.CellContentClick += handler1;
-                    _dgvNames.KeyUp += handler2;
+                    _dgvNames.KeyDown += handler2;
                 }
             }
         }
@@ -522,11 +522,13 @@ namespace Cutana.Errors
             btnOk.PerformClick();
         }
 
-        private void dgvNames_KeyUp(object sender, KeyEventArgs e)
+        private void dgvNames_KeyDown(object sender, KeyEventArgs e)
         {
-            // Enter in the grid confirms the current row, the same way a double-click does.
+            // Enter in the grid confirms the current row, the same way a double-click does, before
+            // the grid would move the selection to the next row.
             if (e.KeyCode == Keys.Return)
             {
+                e.Handled = true;
                 btnOk.PerformClick();
             }
         }
