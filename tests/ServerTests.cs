@@ -69,6 +69,14 @@ namespace Cutana.Tests
             Assert.True(Search(false));
             Assert.Equal("Prüfer", My.MyProject.Forms.frmCutlists.dgvCutlists["colCLAuthor", 0].Value);
 
+            // A failed download leaves neither the wait cursor nor the marquee behind.
+            var id = My.MyProject.Forms.frmCutlists.dgvCutlists["colCLID", 0];
+            object found = id.Value;
+            id.Value = "0";
+            Assert.Throws<ArgumentOutOfRangeException>(() => My.MyProject.Forms.frmCutlists.btnOK_Click(null, EventArgs.Empty));
+            Assert.Equal(System.Windows.Forms.ProgressBarStyle.Continuous, main.pgbProgress.Style);
+            Assert.Equal(System.Windows.Forms.Cursors.Default, My.MyProject.Forms.frmCutlists.Cursor);
+            id.Value = found;
             My.MyProject.Forms.frmCutlists.btnOK_Click(null, EventArgs.Empty);
             Assert.Equal(Path.ChangeExtension(second, ".cutlist"), main.Video.Cutlist.Path);
             Assert.Equal(2, main.Cuts.Count);

@@ -98,101 +98,107 @@ namespace Cutana
                     return;
 
             Cursor = Cursors.WaitCursor;
-            // The marquee style is used only if no determinate progress is showing. The style is
-            // set back to Continuous at the end.
-            if (My.MyProject.Forms.frmMain.pgbProgress.Value == 0)
-                My.MyProject.Forms.frmMain.pgbProgress.Style = ProgressBarStyle.Marquee;
-            Cutana.Errors.CutlistDownloader Request;
-            System.IO.FileStream fscutlist;
-            System.IO.StreamWriter Dateischreiben;
-
-            // The grid has MultiSelect off, so at most one row is selected. With no selection the
-            // first row is chosen, and this throws if the grid is empty.
-            if (dgvCutlists.SelectedRows.Count == 0)
-                dgvCutlists.Rows[0].Selected = true;
-            // now loading cutlist
-            string Filecontent = "http://cutlist.at/getfile.php?id=" + dgvCutlists["colCLID", dgvCutlists.SelectedRows[0].Index].Value.ToString();
-            // The download is decoded as ISO-8859-1, and the file is written back with the same
-            // encoding, so non-ASCII characters keep their bytes.
-            Request = new Cutana.Errors.CutlistDownloader(Filecontent, Encoding.GetEncoding("ISO-8859-1"));
-            Filecontent = Request.GetResponseContentAsString();
-            // checking cutlist
-            int i;
-            int cY = 0;
-            int cAnzCuts = 0;
-            // The entry count is read as two characters, with a fallback to one, so counts above
-            // 99 are not supported. If the key is missing, cY is -1 and the read starts at offset
-            // 8 of the file.
-            cY = Filecontent.ToLower().IndexOf("noofcuts=");
-
             try
             {
-                // With a single-digit count the two characters include the line break. The
-                // conversion then throws, and the catch rereads a single digit. A count such as
-                // "5x" also falls back to 5.
-                cAnzCuts = Convert.ToInt32(Filecontent.Substring(cY + "noofcuts=".Length, 2));
-            }
-            catch
-            {
-                cAnzCuts = Convert.ToInt32(Filecontent.Substring(cY + "noofcuts=".Length, 1));
+                // The marquee style is used only if no determinate progress is showing. The style is
+                // set back to Continuous at the end, also when the download or the check fails.
+                if (My.MyProject.Forms.frmMain.pgbProgress.Value == 0)
+                    My.MyProject.Forms.frmMain.pgbProgress.Style = ProgressBarStyle.Marquee;
+                Cutana.Errors.CutlistDownloader Request;
+                System.IO.FileStream fscutlist;
+                System.IO.StreamWriter Dateischreiben;
 
-            }
+                // The grid has MultiSelect off, so at most one row is selected. With no selection the
+                // first row is chosen, and this throws if the grid is empty.
+                if (dgvCutlists.SelectedRows.Count == 0)
+                    dgvCutlists.Rows[0].Selected = true;
+                // now loading cutlist
+                string Filecontent = "http://cutlist.at/getfile.php?id=" + dgvCutlists["colCLID", dgvCutlists.SelectedRows[0].Index].Value.ToString();
+                // The download is decoded as ISO-8859-1, and the file is written back with the same
+                // encoding, so non-ASCII characters keep their bytes.
+                Request = new Cutana.Errors.CutlistDownloader(Filecontent, Encoding.GetEncoding("ISO-8859-1"));
+                Filecontent = Request.GetResponseContentAsString();
+                // checking cutlist
+                int i;
+                int cY = 0;
+                int cAnzCuts = 0;
+                // The entry count is read as two characters, with a fallback to one, so counts above
+                // 99 are not supported. If the key is missing, cY is -1 and the read starts at offset
+                // 8 of the file.
+                cY = Filecontent.ToLower().IndexOf("noofcuts=");
 
-            // A blank line goes before [Info] and before each [CutN] section, so that sections are
-            // spaced out in the saved file. If a section is missing, IndexOf returns -1 and
-            // Substring throws, which aborts the save after the wait cursor has been set.
-            cY = Filecontent.ToLower().IndexOf("[info]");
-            Filecontent = Filecontent.Substring(0, cY) + Environment.NewLine + Filecontent.Substring(cY, Filecontent.Length - cY);
-            var loopTo = cAnzCuts - 1;
-            // Sections are looked up as [Cut0] through [Cut(n-1)], matched without case. An extra
-            // blank line is added before each one found.
-            for (i = 0; i <= loopTo; i++)
-            {
-                cY = Filecontent.ToLower().IndexOf("[cut" + i + "]");
-                Filecontent = Filecontent.Substring(0, cY) + Environment.NewLine + Filecontent.Substring(cY, Filecontent.Length - cY);
-            }
-
-            // A [Server] section holding the grid's ID, rating and rating count is added at the
-            // end. These values come from the selected row, not from the downloaded text.
-            Filecontent = Filecontent + Environment.NewLine + "[Server]" + Environment.NewLine + "ID=" + dgvCutlists["colCLID", dgvCutlists.SelectedRows[0].Index].Value + Environment.NewLine + "Rating=" + dgvCutlists["colCLUserRating", dgvCutlists.SelectedRows[0].Index].Value + Environment.NewLine + "RatingCount=" + dgvCutlists["colCLUserRatingCount", dgvCutlists.SelectedRows[0].Index].Value;
-
-
-            // detecting path and create cutlist
-
-            if (My.MyProject.Forms.frmSettings.chkOrdnerstruktur.Checked)
-            {
-                // shoud i save all cutlists seperately?
-                Pfad = My.MyProject.Forms.frmSettings.txtCutlistFolder.Text;
-                if (!Pfad.EndsWith(@"\"))
-                    Pfad += @"\";
-                if (!System.IO.Directory.Exists(Pfad))
-                    System.IO.Directory.CreateDirectory(Pfad);
-                fscutlist = System.IO.File.Create(Pfad + v.FilenameWithoutExtension + ".cutlist");
-            }
-            else
-                fscutlist = System.IO.File.Create(v.Path.Replace(v.Extension, ".cutlist"));
-
-            // The writer is closed before the Cutlist is built from the file name, so the content
-            // is flushed to disk before it is read back.
-            Dateischreiben = new System.IO.StreamWriter(fscutlist, Encoding.GetEncoding("ISO-8859-1"));
-            Dateischreiben.WriteLine(Filecontent);
-            Dateischreiben.Close();
-            v.Cutlist = new Cutlist(fscutlist.Name);
-            fscutlist.Dispose();
-
-            // add cutlist to list (if enabled)
-            if (Functions.LoadCutlistToForm == true) 
-            {
-                My.MyProject.Forms.frmMain.Text = My.MyProject.Application.Info.Title + " [" + v.Filename + "]" + " [" + v.Cutlist.Filename + @"]";
-                My.MyProject.Forms.frmMain.LoadCutlist();
-                My.MyProject.Forms.frmMain.CutlistRated = false;
-                if (My.MyProject.Forms.frmMain.OTRFile != null) 
+                try
                 {
-                    My.MyProject.Forms.frmMain.setCurrentPart();
+                    // With a single-digit count the two characters include the line break. The
+                    // conversion then throws, and the catch rereads a single digit. A count such as
+                    // "5x" also falls back to 5.
+                    cAnzCuts = Convert.ToInt32(Filecontent.Substring(cY + "noofcuts=".Length, 2));
+                }
+                catch
+                {
+                    cAnzCuts = Convert.ToInt32(Filecontent.Substring(cY + "noofcuts=".Length, 1));
+
+                }
+
+                // A blank line goes before [Info] and before each [CutN] section, so that sections are
+                // spaced out in the saved file. If a section is missing, IndexOf returns -1 and
+                // Substring throws, which aborts the save; the finally below resets the cursor.
+                cY = Filecontent.ToLower().IndexOf("[info]");
+                Filecontent = Filecontent.Substring(0, cY) + Environment.NewLine + Filecontent.Substring(cY, Filecontent.Length - cY);
+                var loopTo = cAnzCuts - 1;
+                // Sections are looked up as [Cut0] through [Cut(n-1)], matched without case. An extra
+                // blank line is added before each one found.
+                for (i = 0; i <= loopTo; i++)
+                {
+                    cY = Filecontent.ToLower().IndexOf("[cut" + i + "]");
+                    Filecontent = Filecontent.Substring(0, cY) + Environment.NewLine + Filecontent.Substring(cY, Filecontent.Length - cY);
+                }
+
+                // A [Server] section holding the grid's ID, rating and rating count is added at the
+                // end. These values come from the selected row, not from the downloaded text.
+                Filecontent = Filecontent + Environment.NewLine + "[Server]" + Environment.NewLine + "ID=" + dgvCutlists["colCLID", dgvCutlists.SelectedRows[0].Index].Value + Environment.NewLine + "Rating=" + dgvCutlists["colCLUserRating", dgvCutlists.SelectedRows[0].Index].Value + Environment.NewLine + "RatingCount=" + dgvCutlists["colCLUserRatingCount", dgvCutlists.SelectedRows[0].Index].Value;
+
+
+                // detecting path and create cutlist
+
+                if (My.MyProject.Forms.frmSettings.chkOrdnerstruktur.Checked)
+                {
+                    // shoud i save all cutlists seperately?
+                    Pfad = My.MyProject.Forms.frmSettings.txtCutlistFolder.Text;
+                    if (!Pfad.EndsWith(@"\"))
+                        Pfad += @"\";
+                    if (!System.IO.Directory.Exists(Pfad))
+                        System.IO.Directory.CreateDirectory(Pfad);
+                    fscutlist = System.IO.File.Create(Pfad + v.FilenameWithoutExtension + ".cutlist");
+                }
+                else
+                    fscutlist = System.IO.File.Create(v.Path.Replace(v.Extension, ".cutlist"));
+
+                // The writer is closed before the Cutlist is built from the file name, so the content
+                // is flushed to disk before it is read back.
+                Dateischreiben = new System.IO.StreamWriter(fscutlist, Encoding.GetEncoding("ISO-8859-1"));
+                Dateischreiben.WriteLine(Filecontent);
+                Dateischreiben.Close();
+                v.Cutlist = new Cutlist(fscutlist.Name);
+                fscutlist.Dispose();
+
+                // add cutlist to list (if enabled)
+                if (Functions.LoadCutlistToForm == true) 
+                {
+                    My.MyProject.Forms.frmMain.Text = My.MyProject.Application.Info.Title + " [" + v.Filename + "]" + " [" + v.Cutlist.Filename + @"]";
+                    My.MyProject.Forms.frmMain.LoadCutlist();
+                    My.MyProject.Forms.frmMain.CutlistRated = false;
+                    if (My.MyProject.Forms.frmMain.OTRFile != null) 
+                    {
+                        My.MyProject.Forms.frmMain.setCurrentPart();
+                    }
                 }
             }
-            Cursor = Cursors.Default;
-            My.MyProject.Forms.frmMain.pgbProgress.Style = ProgressBarStyle.Continuous;
+            finally
+            {
+                Cursor = Cursors.Default;
+                My.MyProject.Forms.frmMain.pgbProgress.Style = ProgressBarStyle.Continuous;
+            }
             Close();
         }
     }
