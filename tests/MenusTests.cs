@@ -145,11 +145,15 @@ namespace Cutana.Tests
                 var args = new Microsoft.VisualBasic.ApplicationServices.UnhandledExceptionEventArgs(true, error);
                 My.MyProject.Application.MyApplication_UnhandledException(My.MyProject.Application, args);
                 Assert.False(args.ExitApplication);
+                // With no log file the report still comes, without a log.
+                foreach (string log in Directory.GetFiles(Path.Combine(Application.StartupPath, "Log")))
+                    File.Delete(log);
+                My.MyProject.Application.MyApplication_UnhandledException(My.MyProject.Application, args);
             }
             dialog.Dispose();
 
-            Assert.Equal(2, shown.Count);
-            Assert.All(shown, text => Assert.Contains("Log:", text));
+            Assert.Equal(3, shown.Count);
+            Assert.All(shown.Take(2), text => Assert.Contains("Log:", text));
             Assert.All(shown, text => Assert.Contains("User settings:" + Environment.NewLine + "<config>", text));
             string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "reports"))));
             Assert.Contains("subject: Cutana Error - " + My.MyProject.Application.Info.Version + " - " + error.Message, report);

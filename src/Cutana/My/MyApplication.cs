@@ -68,10 +68,10 @@ namespace Cutana.My
                 return;
             }
             List<string> arrLogFiles = Directory.GetFiles((Application.StartupPath + @"\Log")).ToList();
+            var dtNewestFile = new DateTime(1900, 1, 1);
+            string newestFile = "";
             if (arrLogFiles.Count > 0)
             {
-                var dtNewestFile = new DateTime(1900, 1, 1);
-                string newestFile = "";
                 foreach (var file in arrLogFiles)
                 {
                     if (file.EndsWith(".txt"))
@@ -84,57 +84,57 @@ namespace Cutana.My
                         }
                     }
                 }
+            }
 
-                string strErrorMessageDetails = "";
+            string strErrorMessageDetails = "";
 
-                try
+            try
+            {
+                strErrorMessageDetails = strErrorMessageDetails + "Error message: " + Environment.NewLine + e.Exception.Message + Environment.NewLine + Environment.NewLine + "Stack trace: " + Environment.NewLine + e.Exception.StackTrace + Environment.NewLine + Environment.NewLine;
+
+                if ((newestFile ?? "") != "")
                 {
-                    strErrorMessageDetails = strErrorMessageDetails + "Error message: " + Environment.NewLine + e.Exception.Message + Environment.NewLine + Environment.NewLine + "Stack trace: " + Environment.NewLine + e.Exception.StackTrace + Environment.NewLine + Environment.NewLine;
-
-                    if ((newestFile ?? "") != "")
-                    {
-                        File.Copy(newestFile, Path.GetDirectoryName(newestFile) + @"\temp.txt", true);
-                        using (FileStream fs = File.OpenRead(Path.GetDirectoryName(newestFile) + @"\temp.txt"))
-                        {
-                            using (StreamReader reader = new StreamReader(fs))
-                            {
-                                var s = new List<string>();
-                                reader.BaseStream.Position = 0;
-                                while (!reader.EndOfStream)
-                                {
-                                    s.Add(reader.ReadLine());
-                                }
-                                s.Reverse();
-                                strErrorMessageDetails = strErrorMessageDetails + "Log:" + Environment.NewLine;
-                                strErrorMessageDetails = strErrorMessageDetails + string.Join(Environment.NewLine, s.ToArray());
-                            }
-                        }
-                        File.Delete(Path.GetDirectoryName(newestFile) + @"\temp.txt");
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine(ex.Message);
-                }
-
-                try
-                {
-                    using (FileStream fs = File.OpenRead(Application.StartupPath + Path.DirectorySeparatorChar + "settings.xml"))
+                    File.Copy(newestFile, Path.GetDirectoryName(newestFile) + @"\temp.txt", true);
+                    using (FileStream fs = File.OpenRead(Path.GetDirectoryName(newestFile) + @"\temp.txt"))
                     {
                         using (StreamReader reader = new StreamReader(fs))
                         {
-                            strErrorMessageDetails = strErrorMessageDetails + Environment.NewLine + Environment.NewLine + "User settings:" + Environment.NewLine + reader.ReadToEnd();
+                            var s = new List<string>();
+                            reader.BaseStream.Position = 0;
+                            while (!reader.EndOfStream)
+                            {
+                                s.Add(reader.ReadLine());
+                            }
+                            s.Reverse();
+                            strErrorMessageDetails = strErrorMessageDetails + "Log:" + Environment.NewLine;
+                            strErrorMessageDetails = strErrorMessageDetails + string.Join(Environment.NewLine, s.ToArray());
                         }
                     }
+                    File.Delete(Path.GetDirectoryName(newestFile) + @"\temp.txt");
                 }
-                catch (Exception)
-                {
-                }
-
-                MyProject.Forms.frmUnhandledException.SetEmailSubject(e.Exception.Message);
-                MyProject.Forms.frmUnhandledException.SetLogText(strErrorMessageDetails);
-                MyProject.Forms.frmUnhandledException.ShowDialog(MyProject.Forms.frmMain);
             }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
+
+            try
+            {
+                using (FileStream fs = File.OpenRead(Application.StartupPath + Path.DirectorySeparatorChar + "settings.xml"))
+                {
+                    using (StreamReader reader = new StreamReader(fs))
+                    {
+                        strErrorMessageDetails = strErrorMessageDetails + Environment.NewLine + Environment.NewLine + "User settings:" + Environment.NewLine + reader.ReadToEnd();
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+            MyProject.Forms.frmUnhandledException.SetEmailSubject(e.Exception.Message);
+            MyProject.Forms.frmUnhandledException.SetLogText(strErrorMessageDetails);
+            MyProject.Forms.frmUnhandledException.ShowDialog(MyProject.Forms.frmMain);
 
             e.ExitApplication = false;
         }
