@@ -114,6 +114,7 @@ namespace Cutana.Tests
             UnhandledExceptionForm dialog = My.MyProject.Forms.frmUnhandledException;
             var shown = new System.Collections.Generic.List<string>();
             CutanaException error;
+            Form reportWindow = null;
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 bool busy = false;
@@ -121,7 +122,7 @@ namespace Cutana.Tests
                 {
                     Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && f != dialog);
                     if (box != null)
-                        box.Close();
+                        (box.Name == "frmErrorReport" ? reportWindow = box : box).Close();
                     else if (dialog.Visible && !busy)
                     {
                         busy = true;
@@ -130,6 +131,7 @@ namespace Cutana.Tests
                         {
                             if (shown.Count == 2)
                             {
+                                dialog.btnShowErrorReport.PerformClick();
                                 dialog.txtCustomErrorMessage.Text = "Beim Prüfen gefunden";
                                 dialog.btnSendReportViaEmail.PerformClick();
                             }
@@ -153,6 +155,7 @@ namespace Cutana.Tests
             dialog.Dispose();
 
             Assert.Equal(3, shown.Count);
+            Assert.True(reportWindow.IsDisposed);
             Assert.All(shown.Take(2), text => Assert.Contains("Log:", text));
             Assert.All(shown, text => Assert.Contains("User settings:" + Environment.NewLine + "<config>", text));
             string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "reports"))));

@@ -553,8 +553,9 @@ namespace Cutana.Errors
             reportBox.Select(0, 0);
             reportForm.Controls.Add(reportBox);
             // Shown modally and owned by this dialog, so the user must close the report before
-            // going back to the error form.
+            // going back to the error form; closed, it is released with its text box.
             reportForm.ShowDialog(this);
+            reportForm.Dispose();
         }
     }
 
