@@ -188,9 +188,9 @@ namespace Cutana.Errors {
         }
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e) {
             Graphics g = e.Graphics;
-            SolidBrush V = new SolidBrush(this.ColorVolume);
-            SolidBrush B = new SolidBrush(this.ColorBackground);
-            Font F = new Font(FontFamily.GenericSansSerif.Name, 8.0f);
+            using SolidBrush V = new SolidBrush(this.ColorVolume);
+            using SolidBrush B = new SolidBrush(this.ColorBackground);
+            using Font F = new Font(FontFamily.GenericSansSerif.Name, 8.0f);
 
             List<Point> Points_V = new List<Point>();
             List<Point> Points_B = new List<Point>();
