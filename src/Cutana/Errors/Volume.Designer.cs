@@ -195,8 +195,8 @@ namespace Cutana.Errors {
             List<Point> Points_V = new List<Point>();
             List<Point> Points_B = new List<Point>();
             Points_V.Add(new Point(1, this.Height - 1));
-            Points_V.Add(new Point(Convert.ToInt32(Math.Round(this.Width * this.Value / 100d - 2d)), Convert.ToInt32(Math.Round(this.Height - ((double)this.Height / (double)this.Width * (this.Width * this.Value / 100d) - 1d)))));
-            Points_V.Add(new Point(Convert.ToInt32(Math.Round(this.Width * this.Value / 100d - 2d)), this.Height - 1));
+            Points_V.Add(new Point(Convert.ToInt32(Math.Round(this.Width * (this.Value - this.Minimum) / (double)(this.Maximum - this.Minimum) - 2d)), Convert.ToInt32(Math.Round(this.Height - ((double)this.Height / (double)this.Width * (this.Width * (this.Value - this.Minimum) / (double)(this.Maximum - this.Minimum)) - 1d)))));
+            Points_V.Add(new Point(Convert.ToInt32(Math.Round(this.Width * (this.Value - this.Minimum) / (double)(this.Maximum - this.Minimum) - 2d)), this.Height - 1));
 
             Points_B.Add(new Point(1, this.Height - 1));
             Points_B.Add(new Point(this.Width - 2, 1));
