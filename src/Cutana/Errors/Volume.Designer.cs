@@ -216,7 +216,7 @@ namespace Cutana.Errors {
             double temp_ratio = (double)this.Height / (double)this.Width;
             if (temp_Y < temp_ratio * this.PointToClient(System.Windows.Forms.Control.MousePosition).X - 1d) {
                 //it's in a triangle
-                this.Value = Convert.ToInt32(Math.Round((double)this.PointToClient(System.Windows.Forms.Control.MousePosition).X / (double)this.Width * 100d + 1d));
+                this.Value = Convert.ToInt32(Math.Round(this.Minimum + (double)this.PointToClient(System.Windows.Forms.Control.MousePosition).X / (double)this.Width * (this.Maximum - this.Minimum) + 1d));
                 this.Invalidate();
                 //RaiseEvent
                 if (ValueChangedEvent != null) {
@@ -233,7 +233,7 @@ namespace Cutana.Errors {
         protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e) {
             if (this.MouseDown) {
                 if (this.ClientRectangle.Contains(this.PointToClient(System.Windows.Forms.Control.MousePosition))) {
-                    this.Value = Convert.ToInt32(Math.Round((double)this.PointToClient(System.Windows.Forms.Control.MousePosition).X / (double)this.Width * 100d + 1d));
+                    this.Value = Convert.ToInt32(Math.Round(this.Minimum + (double)this.PointToClient(System.Windows.Forms.Control.MousePosition).X / (double)this.Width * (this.Maximum - this.Minimum) + 1d));
                     this.Invalidate();
                     if (ValueChangedEvent != null) {
                         ValueChangedEvent();
