@@ -94,7 +94,10 @@ namespace Cutana.Errors {
                 int result = _Value;
                 return result;
             }
-            set { _Value = value; }
+            set {
+                _Value = value;
+                this.Invalidate();
+            }
         }
 
         private System.Drawing.Color _ColorVolume;
