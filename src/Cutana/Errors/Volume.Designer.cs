@@ -229,9 +229,11 @@ namespace Cutana.Errors {
         }
         protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e) {
             this.MouseDown = true;
+            base.OnMouseDown(e);
         }
         protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e) {
             this.MouseDown = false;
+            base.OnMouseUp(e);
         }
         protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e) {
             if (this.MouseDown) {
