@@ -128,6 +128,13 @@ namespace Cutana.Tests
             timer.Dispose();
             settings.chkAlwaysSaveChangesInCutlist.Checked = false;
             settings.chkOpenCutlistDownloadAfterOpenVideo.Checked = false;
+
+            // A cutlist without cuts opens while the jump to the first cut is on.
+            settings.chkJumpToFirstCutAfterCutlistDownload.Checked = true;
+            File.WriteAllText(Path.ChangeExtension(first, ".cutlist"), "[General]\r\nApplyToFile=Film.avi\r\nNoOfCuts=0\r\n");
+            Assert.True(main.CutOpenVideo(first));
+            settings.chkJumpToFirstCutAfterCutlistDownload.Checked = false;
+            Assert.Empty(main.Cuts);
         }
 
         [Fact]

@@ -316,7 +316,7 @@ namespace Cutana
 
                 }
                 // Optionen prüfen
-                if (My.MyProject.Forms.frmSettings.chkJumpToFirstCutAfterCutlistDownload.Checked == true)
+                if (My.MyProject.Forms.frmSettings.chkJumpToFirstCutAfterCutlistDownload.Checked == true && Cuts.Count > 0)
                 {
                     int firstFrame = Cuts[0].StartFrame;
                     // The first cut is jumped to only if its frame lies inside the video; frame 0
