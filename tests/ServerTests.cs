@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Cutana.Tests
@@ -155,6 +157,18 @@ namespace Cutana.Tests
             main.tsiCutlistUpload.PerformClick();
             main.mnuMainBatchStart.PerformClick();
             Assert.All(new[] { 0, 1, 2 }, row => Assert.Equal("Erfolgreich", files["colStatus", row].Value));
+
+            // An upload that throws (here on a server address without its scheme) fails; its message is closed by a timer.
+            My.MyProject.Forms.frmSettings.txtCutlistURL.Text = "www.cutlist.at/";
+            files["colStatus", 0].Value = "";
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal)?.Close();
+                timer.Start();
+                main.mnuMainBatchStart.PerformClick();
+            }
+            Assert.Equal("Upload fehlgeschlagen", files["colStatus", 0].Value);
+            My.MyProject.Forms.frmSettings.txtCutlistURL.Text = "http://www.cutlist.at/";
 
             Assert.Equal("Bernd", BatchDownload(video, "", "anna"));
             Assert.Equal("Carl", BatchDownload(video, "Carl", "anna"));

@@ -138,6 +138,7 @@ namespace Cutana
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    return false;
                 }
             }
             return true;
