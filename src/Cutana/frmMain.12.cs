@@ -438,8 +438,8 @@ namespace Cutana
             {
                 // Dateiname auseinander nehmen.
                 string fileNameWithoutPath = System.IO.Path.GetFileName(pathToExistingShowXML);
-                // nach dem ersten . suchen
-                int firstPointpos = fileNameWithoutPath.IndexOf(".");
+                // der . nach dem Titel (der Titel selbst kann Punkte enthalten)
+                int firstPointpos = OTRFile.Title.Length;
                 // Das zweite Vorkommen finden.
                 int secondPointPos = fileNameWithoutPath.IndexOf(".", firstPointpos + 1);
                 // die ID abholen (eindeutiges Erkennungsmerkmal)
