@@ -71,9 +71,6 @@ namespace Cutana.Tests
             File.WriteAllLines(Path.Combine(dir, "version.txt"), new[] { "99.1", "http://versioncheck.example/download" });
 
             string opened = BrowserOutput();
-            // The check leaves its answer open, holding one of the connections to the proxy until
-            // it is collected; the program checks once, this test three times.
-            System.Net.ServicePointManager.DefaultConnectionLimit = 3;
             frmMain main = TestSupport.StartMain();
             UpdateForm update = null;
             WaitUntil(() => (update = Application.OpenForms.OfType<UpdateForm>().FirstOrDefault(f => f.Visible)) != null);

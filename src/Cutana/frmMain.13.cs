@@ -197,12 +197,14 @@ namespace Cutana
 				}
 
 				// Reached only when GetResponse succeeded, so response is not null here. The
-				// stream and reader are not disposed in this method.
-				Stream responseStream = response.GetResponseStream();
-
-				StreamReader sr = new StreamReader(responseStream);
-
-				string jsonString = sr.ReadToEnd();
+				// response, stream and reader are closed once the answer is read.
+				string jsonString;
+				using (response)
+				using (Stream responseStream = response.GetResponseStream())
+				using (StreamReader sr = new StreamReader(responseStream))
+				{
+					jsonString = sr.ReadToEnd();
+				}
 
 				System.Web.Script.Serialization.JavaScriptSerializer ser = new System.Web.Script.Serialization.JavaScriptSerializer();
 				versionCheckJson jsonObject = ser.Deserialize<versionCheckJson>(jsonString);
