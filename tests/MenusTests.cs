@@ -71,27 +71,40 @@ namespace Cutana.Tests
             File.WriteAllLines(Path.Combine(dir, "version.txt"), new[] { "99.1", "http://versioncheck.example/download" });
 
             string opened = BrowserOutput();
-            frmMain main = TestSupport.StartMain();
-            UpdateForm update = null;
-            WaitUntil(() => (update = Application.OpenForms.OfType<UpdateForm>().FirstOrDefault(f => f.Visible)) != null);
-            // The dialog runs on the check's thread; its text is set once it has loaded.
-            Assert.Contains("99.1", (string)update.Invoke(new Func<string>(() => update.lblText.Text)));
-            update.Invoke(new MethodInvoker(() => update.btnYes.PerformClick()));
-            Assert.Equal("http://versioncheck.example/download", Opened(opened));
-            WaitUntil(() => !main.bgwUpdater.IsBusy);
-
-            main.bgwUpdater.RunWorkerAsync();
-            WaitUntil(() => (update = Application.OpenForms.OfType<UpdateForm>().FirstOrDefault(f => f.Visible)) != null);
-            update.Invoke(new MethodInvoker(() =>
+            // The dialog is shown on the main form's thread while the check waits; a timer there reads and answers it.
+            string text = null;
+            Action<UpdateForm> answer = f => f.btnYes.PerformClick();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
-                update.chkDontShow.Checked = true;
-                update.btnNo.PerformClick();
-            }));
-            WaitUntil(() => !main.bgwUpdater.IsBusy);
-            Assert.Equal("99.1", Functions.Settings.getValue("config/Settings/ShowUpdateMessage", ""));
+                timer.Tick += (s, e) =>
+                {
+                    UpdateForm update = Application.OpenForms.OfType<UpdateForm>().FirstOrDefault(f => f.Visible && !f.InvokeRequired);
+                    if (update == null)
+                        return;
+                    text = update.lblText.Text;
+                    answer(update);
+                };
+                timer.Start();
+                frmMain main = TestSupport.StartMain();
+                WaitUntil(() => text != null);
+                Assert.Contains("99.1", text);
+                Assert.Equal("http://versioncheck.example/download", Opened(opened));
+                WaitUntil(() => !main.bgwUpdater.IsBusy);
 
-            main.bgwUpdater.RunWorkerAsync();
-            WaitUntil(() => !main.bgwUpdater.IsBusy);
+                answer = f =>
+                {
+                    f.chkDontShow.Checked = true;
+                    f.btnNo.PerformClick();
+                };
+                main.bgwUpdater.RunWorkerAsync();
+                WaitUntil(() => !main.bgwUpdater.IsBusy);
+                Assert.Equal("99.1", Functions.Settings.getValue("config/Settings/ShowUpdateMessage", ""));
+
+                text = null;
+                main.bgwUpdater.RunWorkerAsync();
+                WaitUntil(() => !main.bgwUpdater.IsBusy);
+                Assert.Null(text);
+            }
         }
 
         [Fact]

@@ -237,9 +237,15 @@ namespace Cutana
 							// version, and the stored ShowUpdateMessage value is either "true" or
 							// a version older than the one offered. A stored version equal to or
 							// newer than the server version suppresses the dialog.
-							My.MyProject.Forms.frmUpdate.SetUpdateText("Es ist die neue Version " + serverVersion.ToString() + " verfügbar." + Environment.NewLine + "Möchten Sie sie nun herunterladen?");
-							My.MyProject.Forms.frmUpdate.SetVersion(serverVersion);
-							if (My.MyProject.Forms.frmUpdate.ShowDialog() == DialogResult.Yes)
+							// The dialog is a form, so it is shown on the UI thread through Invoke;
+							// the worker waits until it closes.
+							DialogResult answer = (DialogResult)Invoke(new Func<DialogResult>(() =>
+							{
+								My.MyProject.Forms.frmUpdate.SetUpdateText("Es ist die neue Version " + serverVersion.ToString() + " verfügbar." + Environment.NewLine + "Möchten Sie sie nun herunterladen?");
+								My.MyProject.Forms.frmUpdate.SetVersion(serverVersion);
+								return My.MyProject.Forms.frmUpdate.ShowDialog();
+							}));
+							if (answer == DialogResult.Yes)
 							{
 								// AbsoluteUri is the normalized form of the link validated above,
 								// not the raw server string.
