@@ -371,7 +371,8 @@ namespace Cutana
                     bgwSearchTmdbTvShows.RunWorkerAsync(OTRFile);
                     txtRenameAfterCutting.Text = "Informationen zur Sendung werden gesucht...";
                     // The text box is resized so the whole status text fits.
-                    txtRenameAfterCutting.Width = (int)Math.Round(CreateGraphics().MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+                    using (Graphics g = CreateGraphics())
+                        txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
                     tsbLoading.Visible = true;
                 }
                 // A movie search needs a title to search for.
@@ -379,7 +380,8 @@ namespace Cutana
                 {
                     bgwSearchTmdbMovies.RunWorkerAsync(OTRFile);
                     txtRenameAfterCutting.Text = "Informationen zur Sendung werden gesucht...";
-                    txtRenameAfterCutting.Width = (int)Math.Round(CreateGraphics().MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+                    using (Graphics g = CreateGraphics())
+                        txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
                     tsbLoading.Visible = true;
                 }
             }
