@@ -152,7 +152,7 @@ namespace Cutana
 		private void ComboBoxAdjustWidth(ToolStripComboBox cb)
 		{
 			int fensterbrote = 0;
-			Graphics g = CreateGraphics();
+			using Graphics g = CreateGraphics();
 
 			foreach (object item in cb.Items)
 			{
