@@ -525,7 +525,7 @@ namespace Cutana
 				OTRFile.Output = OTRFile.Filename;
 				txtRenameAfterCutting.Text = OTRFile.Output;
 
-				Graphics g = CreateGraphics();
+				using Graphics g = CreateGraphics();
 				SizeF textsize = g.MeasureString(OTRFile.Output, txtRenameAfterCutting.Font);
 				float breite = textsize.Width;
 				// The box width follows the text but is capped at 500. For example, a measured
@@ -595,7 +595,7 @@ namespace Cutana
 				bgwSearchTmdbTvShows.RunWorkerAsync(OTRFile);
 				txtRenameAfterCutting.Text = "Informationen zur Sendung werden gesucht...";
 
-				Graphics g = CreateGraphics();
+				using Graphics g = CreateGraphics();
 
 				// The width is set to the placeholder text width with no padding and no upper
 				// limit, unlike the 500 cap used when loading is cancelled.
@@ -611,7 +611,7 @@ namespace Cutana
 				bgwSearchTmdbMovies.RunWorkerAsync(OTRFile);
 				txtRenameAfterCutting.Text = "Informationen zur Sendung werden gesucht...";
 
-				Graphics g = CreateGraphics();
+				using Graphics g = CreateGraphics();
 
 				txtRenameAfterCutting.Width = (int)Math.Round(Convert.ToDouble(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width));
 
