@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using Cutana.Errors;
@@ -188,7 +189,7 @@ namespace Cutana.Tests
         }
 
         [Fact]
-        public void SuggestedNameComesFromTheTypedEpisodeAndItsCancelKeepsTheFileName()
+        public void SuggestedNameComesFromTheTypedEpisodeAndItsCancelOrFailureKeepsTheFileName()
         {
             var macro = new Macro("Serie");
             macro.Steps.Add("OTR(Pattern:<title> S<season>E<episode> <episodetitle>?)");
@@ -210,6 +211,13 @@ namespace Cutana.Tests
             Process.Start("kill", "-CONT " + server.Id).WaitForExit();
             Until(() => !form.bgwSearchTmdbTvShows.IsBusy);
             Application.DoEvents();
+            Assert.Equal("Die_Simpsons_21.01.01_20-15_pro7_30_TVOON_DE.mpg.mkv", form.txtRenameAfterCutting.Text);
+
+            // A lookup that fails (no server answers) keeps the file name too.
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+            form.txtRenameAfterCutting.Text = "Die Simpsons 1x2";
+            form.tsbSearchTmdb.PerformClick();
+            Until(() => !form.tsbLoading.Visible);
             Assert.Equal("Die_Simpsons_21.01.01_20-15_pro7_30_TVOON_DE.mpg.mkv", form.txtRenameAfterCutting.Text);
             My.MyProject.Forms.frmSettings.chkRenameAfterCutting.Checked = false;
         }

@@ -185,8 +185,8 @@ namespace Cutana
 		{
 			if (e.Cancelled) return;
 			// A null Result converts to false, so failed or cancelled lookups fall back to the
-			// plain filename.
-			if (Conversions.ToBoolean(e.Result)) {
+			// plain filename. Result is not read after an error, since reading it rethrows.
+			if (e.Error == null && Conversions.ToBoolean(e.Result)) {
 				createOtrFileOutput();
 			} else {
 				OTRFile.Output = OTRFile.Filename;
@@ -209,7 +209,7 @@ namespace Cutana
 		private void bgwSearchTmdbMovies_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			if (e.Cancelled) return;
-			if (Conversions.ToBoolean(e.Result)) {
+			if (e.Error == null && Conversions.ToBoolean(e.Result)) {
 				createOtrFileOutput();
 			} else {
 				OTRFile.Output = OTRFile.Filename;
