@@ -186,10 +186,11 @@ namespace Cutana.Tests
         }
 
         [Fact]
-        public void BatchDemuxWritesTheAudioStream()
+        public void BatchDemuxWritesTheAudioStreams()
         {
             settings.txtBatchFolder.Text = dir;
-            MakeVideo("film.avi");
+            // Three audio streams: the first two go to the grid's two audio columns.
+            Run("ffmpeg", "-f lavfi -i testsrc=duration=4:size=160x120:rate=25 -f lavfi -i sine=duration=4 -map 0 -map 1 -map 1 -map 1 -c:v mpeg4 -c:a libmp3lame \"" + Path.Combine(dir, "film.avi") + "\"");
             form.mnuMainBatchLoadList.PerformClick();
             form.tsiDemuxAudio.PerformClick();
 
@@ -197,6 +198,7 @@ namespace Cutana.Tests
 
             Assert.Equal("mp3,audio", Streams(Path.Combine(dir, "film_1.mp3")));
             Assert.Equal("film_1.mp3", form.dgvFiles["colAudio1", 0].Value);
+            Assert.Equal("film_2.mp3", form.dgvFiles["colAudio2", 0].Value);
         }
 
         [Fact]

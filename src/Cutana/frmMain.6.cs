@@ -162,7 +162,7 @@ namespace Cutana
 					// extracted but never recorded in a row.
 					files["colAudio1", loopcounter].Value = System.IO.Path.GetFileName(DemuxPaths[0].Replace("\\\\", "\\"));
 					files["colAudio1Path", loopcounter].Value = DemuxPaths[0].Replace("\\\\", "\\");
-					if (AudioStreamCount == 2)
+					if (AudioStreamCount >= 2)
 					{
 						files["colAudio2", loopcounter].Value = System.IO.Path.GetFileName(DemuxPaths[1].Replace("\\\\", "\\"));
 						files["colAudio2Path", loopcounter].Value = DemuxPaths[1].Replace("\\\\", "\\");
