@@ -55,6 +55,7 @@ namespace Cutana
 					if (Extension == "error")
 					{
 						writer.Close();
+						MI.Close();
 						MessageBox.Show("Audiocodec in '" + FileName + "' nicht bekannt.", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						BatchOperationWorking = false;
 						return;
