@@ -38,14 +38,17 @@ namespace Cutana
                     // Functions.VideoExtensions.
                     if (Filename.EndsWithFromList(Functions.VideoExtensions))
                     {
-                        // The form-level Video field is overwritten on each iteration. Only the
-                        // last instance is disposed at the end of the method.
+                        // The form-level Video field is overwritten on each iteration. An
+                        // instance not kept in AddVideos is disposed at once, the kept ones at the
+                        // end of the method.
                         Video = new DirectShow(Path);
 
                         // Duplicate check by full path, so the same file dropped twice adds only
                         // one row.
                         if (!dgvMain.Columns["colPath"].Contains(Video.Path))
                             AddVideos.Add(Video);
+                        else
+                            Video.Dispose();
                     }
                     else if (Filename.EndsWith(".cutlist"))
                     {
@@ -164,10 +167,11 @@ namespace Cutana
                 }
                 dgvMain = null;
 
+                AddVideos.ForEach(v => v.Dispose());
                 AddVideos.Clear();
                 AddCutlists.Clear();
-                // Only the last DirectShow created in the first loop is disposed. Instances kept
-                // in AddVideos are just removed from the list.
+                // After a dropped video this is the last DirectShow of the first loop, already
+                // disposed above; a second Dispose skips the released interfaces.
                 Video?.Dispose();
                 Video = null;
 
