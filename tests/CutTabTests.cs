@@ -199,6 +199,9 @@ namespace Cutana.Tests
             Assert.Equal(keyFrames[2], form.Video.GetCurrentFrame());
             PressHotkey(Functions.KeyJumpKeyframeBackward);
             Assert.Equal(keyFrames[1], form.Video.GetCurrentFrame());
+            // After the last key frame the nearest one lies behind, even when the list's end is closer.
+            Assert.Equal(keyFrames.Last(), form.JumpToNearestKeyframe(48));
+            Assert.Equal(keyFrames.Last(), form.Video.GetCurrentFrame());
         }
 
         [Fact]

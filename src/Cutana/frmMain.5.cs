@@ -337,7 +337,8 @@ namespace Cutana
 								break;
 							}
 						}
-						if (prevFramesCount < nextFramesCount) {
+						// A count that ran off either end of the list found no keyframe that way.
+						if (Frame - nextFramesCount < 0 || prevFramesCount < nextFramesCount && Frame + prevFramesCount < kfList.Count) {
 							Log.Info("Going to next keyframe: " + System.Convert.ToString(Frame + prevFramesCount));
 							gotoFrame(Frame + prevFramesCount);
 							functionReturnValue = Frame + prevFramesCount;
