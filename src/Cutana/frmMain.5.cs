@@ -194,7 +194,9 @@ namespace Cutana
 			
 			txtRenameAfterCutting.Text = OTRFile.Output;
 			// Sizes the box to the measured text width so the whole proposed name is visible.
-			txtRenameAfterCutting.Width = (int)Math.Round(CreateGraphics().MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+			using (Graphics g = CreateGraphics()) {
+				txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+			}
 			tsbLoading.Visible = false;
 		}
 		private void bgwSearchTmdbMovies_DoWork(object sender, DoWorkEventArgs e)
