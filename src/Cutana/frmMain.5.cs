@@ -218,7 +218,9 @@ namespace Cutana
 			}
 			
 			txtRenameAfterCutting.Text = OTRFile.Output;
-			txtRenameAfterCutting.Width = (int)Math.Round(CreateGraphics().MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+			using (Graphics g = CreateGraphics()) {
+				txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+			}
 			tsbLoading.Visible = false;
 		}
 		/// <summary>
