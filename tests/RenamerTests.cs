@@ -204,6 +204,12 @@ namespace Cutana.Tests
             Until(() => !form.tsbLoading.Visible);
             Assert.Equal("Die Simpsons S01E02 Bart wird ein Genie.mkv", form.txtRenameAfterCutting.Text);
 
+            // An episode TMDB does not know takes no name from the lookup before.
+            form.txtRenameAfterCutting.Text = "Die Simpsons 1x9";
+            form.tsbSearchTmdb.PerformClick();
+            Until(() => !form.tsbLoading.Visible);
+            Assert.Equal("Die_Simpsons_21.01.01_20-15_pro7_30_TVOON_DE.mpg.mkv", form.txtRenameAfterCutting.Text);
+
             Process.Start("kill", "-STOP " + server.Id).WaitForExit();
             form.txtRenameAfterCutting.Text = "Die Simpsons 1x3";
             form.tsbSearchTmdb.PerformClick();

@@ -87,14 +87,14 @@ namespace Cutana
                 } 
 				// get information about the episodename
 				OTRFile.Title = xmlFile.getValue("tvshows/" + showTitle + "/name", OTRFile.Title);
+				OTRFile.Episodename.Clear();
 				int loopTo = OTRFile.EpisodeNumber.Count - 1;
 				for (int i = 0; i <= loopTo; i++) {
 					// One request per episode. SeasonNumber is indexed in step with EpisodeNumber,
 					// so both lists must have the same length.
 					CutlistDownloader webrequest = new CutlistDownloader("http://api.themoviedb.org/3/tv/" + System.Convert.ToString(showId) + "/season/" + System.Convert.ToString(OTRFile.SeasonNumber[i]) + "/episode/" + System.Convert.ToString(OTRFile.EpisodeNumber[i]) + "?api_key=YOUR_TMDB_API_KEY&language=de", System.Text.Encoding.UTF8);
 					string content = webrequest.Download();
-					// A reply of "404" means the episode was not found. Its name is then left out
-					// and whatever Episodename already holds stays.
+					// A reply of "404" means the episode was not found. Its name is then left out.
 					if (Operators.CompareString(content, "404", false) != 0) {
 						// Read JSON Data
 						JavaScriptSerializer js = new JavaScriptSerializer();
@@ -108,7 +108,6 @@ namespace Cutana
                             tvEpisode = js.Deserialize<TmdbTvEpisode>(content);
                         }
 						// save data in the otrfile object
-						OTRFile.Episodename.Clear();
 						OTRFile.Episodename.Add(tvEpisode.name);
 					}
 				}
