@@ -170,7 +170,8 @@ namespace Cutana.Tests
                 System.Drawing.Point at = chooser.dgvNames.PointToScreen(new System.Drawing.Point(50, 30));
                 Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " key Return").WaitForExit();
             });
-            Drop("Die_Simpsons_S01E02_21.01.01_20-15_pro7_30_TVOON_DE.mpg.mkv", "Doctor_Who_S01E01_21.02.03_18-00_zdf_45_TVOON_DE.mpg.mkv");
+            // The last title's Base64 ends in '/'.
+            Drop("Die_Simpsons_S01E02_21.01.01_20-15_pro7_30_TVOON_DE.mpg.mkv", "Doctor_Who_S01E01_21.02.03_18-00_zdf_45_TVOON_DE.mpg.mkv", "Wer_weiß_denn_sowas?_S01E01_21.03.04_18-00_ard_45_TVOON_DE.mpg.mkv");
             Assert.Contains("<id>121</id>", File.ReadAllText(Path.Combine(Application.StartupPath, "renamer", "tvshows.xml")));
 
             Category(Functions.dgvRenamerCategory.RenameOTR);
@@ -183,7 +184,7 @@ namespace Cutana.Tests
             Raise(form.dgvRenamerOTRPatterns, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
             form.tsbRenameRename.PerformClick();
 
-            Assert.Equal(new[] { "Die Simpsons S01E02 Bart wird ein Genie.mkv", "Doctor Who S01E01 An Unearthly Child.mkv" }, Directory.GetFiles(Path.Combine(dir, "Serien")).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "Die Simpsons S01E02 Bart wird ein Genie.mkv", "Doctor Who S01E01 An Unearthly Child.mkv", "Wer weiß denn sowas? S01E01 Folge 1.mkv" }, Directory.GetFiles(Path.Combine(dir, "Serien")).Select(Path.GetFileName).OrderBy(n => n));
             form.tsiOTRPatternsDelete.PerformClick();
             Assert.Empty(form.OTRPatterns);
         }

@@ -37,9 +37,10 @@ namespace Cutana
 				XMLFile xmlFile = new XMLFile();
 				xmlFile.OpenOrCreate(xmlFilePath, "tvshows");
 				// The XML cache is keyed by the Base64 of the UTF-8 title with the '=' padding
-				// stripped, because '=' is not allowed in an XML element name. The same title
-				// always maps to the same key.
-				string showTitle = System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(OTRFile.Title)).Replace("=", "");
+				// stripped, because '=' is not allowed in an XML element name, and '/' made '_',
+				// because '/' would split the key into path steps. The same title always maps to
+				// the same key.
+				string showTitle = System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(OTRFile.Title)).Replace("=", "").Replace("/", "_");
 				Log.Info("base 64 title: " + showTitle);
 				// An id of 0 means the show is not cached yet and triggers an online search. A
 				// cached id skips the search and the chooser entirely.
