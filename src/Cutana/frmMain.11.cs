@@ -246,7 +246,8 @@ namespace Cutana
                                                 // process that is at most about 4.5 seconds. The
                                                 // process list is taken once before the loop, so a
                                                 // VirtualDub started later is not seen.
-                                                SendMessage(VirtualDubProcess.MainWindowHandle, 0x111, ID_OPTIONS_SHOWSTATUSWINDOW, (IntPtr)0);
+                                                if (!VirtualDubProcess.HasExited)
+                                                    SendMessage(VirtualDubProcess.MainWindowHandle, 0x111, ID_OPTIONS_SHOWSTATUSWINDOW, (IntPtr)0);
                                                 Console.WriteLine(j);
                                             }
                                             if (founded) break;
@@ -256,10 +257,11 @@ namespace Cutana
                                     {
                                         Thread.Sleep(1000);
                                         // Fixed one-second wait before asking for the status
-                                        // window. Unlike the check-this-cut path, this does not
-                                        // test HasExited first, so a VirtualDub that has already
-                                        // finished still gets the message.
-                                        SendMessage(VirtualDubProcess.MainWindowHandle, 0x111, ID_OPTIONS_SHOWSTATUSWINDOW, (IntPtr)0);
+                                        // window. VirtualDub may already have finished a short
+                                        // clip within it; the message is only sent while it is
+                                        // still running.
+                                        if (!VirtualDubProcess.HasExited)
+                                            SendMessage(VirtualDubProcess.MainWindowHandle, 0x111, ID_OPTIONS_SHOWSTATUSWINDOW, (IntPtr)0);
                                     }
                                 }
                             }
@@ -573,7 +575,8 @@ namespace Cutana
                                                 if (founded)
                                                     break;
                                                 Thread.Sleep(150);
-                                                SendMessage(VirtualDubProcess.MainWindowHandle, 0x111, ID_OPTIONS_SHOWSTATUSWINDOW, (IntPtr)0);
+                                                if (!VirtualDubProcess.HasExited)
+                                                    SendMessage(VirtualDubProcess.MainWindowHandle, 0x111, ID_OPTIONS_SHOWSTATUSWINDOW, (IntPtr)0);
                                                 Console.WriteLine(i);
                                             }
                                             if (founded) break;
