@@ -388,8 +388,8 @@ namespace Cutana
                         }
                         // The output folder setting may already end in a backslash, and the "\\"
                         // added above would then double it. This collapses the doubled
-                        // backslashes.
-                        Video.CuttedVideoPath = Video.CuttedVideoPath.Replace(@"\\", @"\");
+                        // backslashes, but not the leading pair of a network share path.
+                        Video.CuttedVideoPath = System.Text.RegularExpressions.Regex.Replace(Video.CuttedVideoPath, @"(?<!^)\\\\", @"\");
                         if (File.Exists(Video.CuttedVideoPath))
                         {
                             cuttedVideoPathExists = true;
