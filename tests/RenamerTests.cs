@@ -56,7 +56,7 @@ namespace Cutana.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (shown == null)
                     return;
                 timer.Dispose();
@@ -104,6 +104,29 @@ namespace Cutana.Tests
             form.rdbDeleteCharsAtEnding.Checked = true;
             form.nupDeleteCharsCount.Value = 5;
             Assert.Equal(new[] { "Folge Alpha.txt", "Folge Beta.txt" }, Rename());
+        }
+
+        [Fact]
+        public void TheOpenDialogStartsInTheFolderOfTheFilesOpenedBefore()
+        {
+            File.WriteAllText(Path.Combine(recordings, "a.txt"), "");
+            Functions.Settings.SetValue("config/Settings/LastOpenPath", dir);
+            WhenShown<Form>(dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.Combine(recordings, "a.txt");
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            });
+            form.mnuMainFileOpenRename.PerformClick();
+            Until(() => form.RenameEntries.Count == 1 && !form.bgwRenamerOpen.IsBusy);
+
+            string folder = null;
+            WhenShown<Form>(dialog =>
+            {
+                folder = dialog.Controls.Cast<Control>().First(c => c.GetType().Name == "DirComboBox").Text;
+                dialog.Close();
+            });
+            form.mnuMainFileOpenRename.PerformClick();
+            Assert.Equal("Aufnahmen", folder);
         }
 
         [Fact]

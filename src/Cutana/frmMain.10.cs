@@ -186,7 +186,7 @@ namespace Cutana
 					{
 						//Rename
 						RenameOpenFiles(dlgOpenFile.FileNames.ToList());
-						Functions.Settings.SetValue("config/Settings/LastOpenPath", Path.GetFullPath(dlgOpenFile.FileName));
+						Functions.Settings.SetValue("config/Settings/LastOpenPath", Path.GetDirectoryName(dlgOpenFile.FileName));
 					}
 				}
 			}
