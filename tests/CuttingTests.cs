@@ -186,6 +186,34 @@ namespace Cutana.Tests
         }
 
         [Fact]
+        public void TheBatchOpenDialogStartsInTheFolderOfTheVideosOpenedBefore()
+        {
+            string video = MakeVideo("film.avi"), folder = null;
+            Functions.Settings.SetValue("config/Settings/VideoFolder", Path.GetTempPath());
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+                    if (dialog == null)
+                        return;
+                    if (form.dgvFiles.RowCount == 0)
+                    {
+                        dialog.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = video;
+                        dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                        return;
+                    }
+                    folder = dialog.Controls.Cast<Control>().First(c => c.GetType().Name == "DirComboBox").Text;
+                    dialog.Close();
+                };
+                timer.Start();
+                form.mnuMainFileOpenBatch.PerformClick();
+                form.mnuMainFileOpenBatch.PerformClick();
+            }
+            Assert.Equal(Path.GetFileName(dir), folder);
+        }
+
+        [Fact]
         public void BatchDemuxWritesTheAudioStreams()
         {
             settings.txtBatchFolder.Text = dir;

@@ -162,9 +162,7 @@ namespace Cutana
 					{
 						//BatchList
 						BatchOpenFiles(dlgOpenFile.FileNames.ToList());
-						// VideoFolder is set to the full path of the first selected file, not to
-						// its folder.
-						Functions.Settings.SetValue("config/Settings/VideoFolder", Path.GetFullPath(dlgOpenFile.FileName));
+						Functions.Settings.SetValue("config/Settings/VideoFolder", Path.GetDirectoryName(dlgOpenFile.FileName));
 					}
 				}
 			}
