@@ -68,7 +68,7 @@ namespace Cutana.Tests
         private void Drop(params string[] names)
         {
             string[] files = names.Select(n => Path.Combine(recordings, n)).ToArray();
-            foreach (string file in files)
+            foreach (string file in files.Where(f => !Directory.Exists(f)))
                 File.WriteAllText(file, "");
             int count = form.RenameEntries.Count + files.Length;
             Raise(form.dgvRename, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
@@ -89,12 +89,14 @@ namespace Cutana.Tests
         [Fact]
         public void ReplacingInsertingAndDeletingCharactersRenamesTheFiles()
         {
-            Drop("Alpha_01.txt", "Beta_02.txt");
+            Directory.CreateDirectory(Path.Combine(recordings, "Staffel_1.2"));
+            Drop("Alpha_01.txt", "Beta_02.txt", "Staffel_1.2");
 
             Category(Functions.dgvRenamerCategory.ReplaceChars);
             form.txtSearchFor.Text = "_";
             form.txtReplaceWith.Text = " - ";
             Assert.Equal(new[] { "Alpha - 01.txt", "Beta - 02.txt" }, Rename());
+            Assert.True(Directory.Exists(Path.Combine(recordings, "Staffel - 1.2")));
 
             Category(Functions.dgvRenamerCategory.InsertChars);
             form.txtInsertChars.Text = "Folge ";

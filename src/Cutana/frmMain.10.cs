@@ -454,9 +454,9 @@ namespace Cutana
 
 					try
 					{
-						// A path without an extension is taken to be a folder and moved with
-						// Directory.Move; anything else is moved as a file.
-						if(Path.HasExtension(RenameEntries[i].Path))
+						// An existing file is moved with File.Move; anything else is taken to be a
+						// folder and moved with Directory.Move.
+						if(File.Exists(RenameEntries[i].Path))
 						{
 							File.Move(RenameEntries[i].Path, NewPath);
 						}
