@@ -431,10 +431,9 @@ namespace Cutana
 
 					Log.Info("Building new path: " + NewPath);
 
-					// Each step cuts the path at its last separator. More markers than there are
-					// folders makes LastIndexOf return -1 and Substring throw, and this happens
-					// outside the try block.
-					for(int x = 0; x <= upfolders - 1; x++)
+					// Each step cuts the path at its last separator. Markers beyond the root
+					// stay at the root, as ".." does there.
+					for(int x = 0; x <= upfolders - 1 && NewPath.LastIndexOf(Path.DirectorySeparatorChar) >= 0; x++)
 						NewPath = NewPath.Substring(0, NewPath.LastIndexOf(Path.DirectorySeparatorChar));
 
 					// The parent markers are dropped from the output before it is appended. The
