@@ -22,8 +22,8 @@ namespace Cutana
                 OTRFile ReturnOTR = null;
                 string MovieTitleBackup = "";
                 InternetTester IT = new InternetTester();
-                // Nothing is fetched when the reachability check fails; ReturnOTR then stays null
-                // when the type decision below is reached.
+                // Nothing is fetched when the reachability check fails; the type decision below
+                // then works on what the file name alone gives.
                 if (IT.CheckFirewall("www.google.com", 1000))
                 {
                     ReturnOTR = new OTRFile(Path);
@@ -344,6 +344,7 @@ namespace Cutana
                 else
                 {
                     Log.Error("No internet connection");
+                    ReturnOTR = new OTRFile(Path);
                 }
 
                 // determine File Type
