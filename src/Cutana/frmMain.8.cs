@@ -50,7 +50,7 @@ namespace Cutana
                     int FSSdeTries = 0;
                     // Up to three attempts to load the schedule page. A 404 uses up an attempt and
                     // may replace the title with the one the site's search returns; a "too many
-                    // requests" page only waits and retries without counting an attempt.
+                    // requests" page waits before the next attempt.
                     while (!(FoundTitleOnFSSde) & FSSdeTries < 3)
                     {
                         Log.Info("Searching on FSSde, attempt " + (FSSdeTries + 1));
@@ -94,6 +94,7 @@ namespace Cutana
                             // too many requests
                             Log.Warn("Too many requests. Waiting...");
                             Thread.Sleep(2000);
+                            FSSdeTries += 1;
                         }
                         else
                         {
