@@ -206,7 +206,7 @@ namespace Cutana
                                     0
                                 );
                             }
-                            if (Date.ToShortDateString() == ReturnOTR.AirDate.ToShortDateString())
+                            if (Date.ToShortDateString() == ReturnOTR.AirDate.ToShortDateString() || Date.ToShortDateString() == ReturnOTR.AirDate.AddDays(1).ToShortDateString())
                             {
                                 Log.Info("Found AirDate on Page: " + Convert.ToString(lastpage - k + 1));
                                 // The listed time may differ from the recording's AirTime by up to
@@ -237,9 +237,11 @@ namespace Cutana
                                         }
                                         MinOfOTR = MinOfOTR + 60;
                                     }
-                                    // Only the clock time is compared; both sides are built on
-                                    // today's date, so the day part plays no role here.
-                                    if (Time.ToShortTimeString() == new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, HourAdd, MinOfOTR, 0).ToShortTimeString())
+                                    // Both clock times are built on today's date; the entry's
+                                    // date must be the recording's, or the next day for an offset
+                                    // past midnight (AirTime 23:55 with x = 8 matches 00:03 on the
+                                    // next day).
+                                    if (Time.ToShortTimeString() == new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, HourAdd, MinOfOTR, 0).ToShortTimeString() && Date.ToShortDateString() == ReturnOTR.AirDate.AddDays(ReturnOTR.AirTime.Hour == 23 && HourAdd == 0 ? 1 : 0).ToShortDateString())
                                     {
                                         Log.Info("Found AirTime");
                                         // TITLE
@@ -326,11 +328,6 @@ namespace Cutana
                                             ReturnOTR.Type = Functions.OTRFileType.Movie;
                                         }
                                         return ReturnOTR;
-                                    }
-                                    else if (HourAdd == 0 & MinOfOTR == 0 && ReturnOTR.AirTime.Minute > 30)
-                                    {
-                                        ReturnOTR.AirDate = ReturnOTR.AirDate.AddDays(1);
-                                        break;
                                     }
                                 }
                             }
