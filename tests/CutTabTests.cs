@@ -106,6 +106,8 @@ namespace Cutana.Tests
             Assert.Equal(video, form.Video.Path);
             Assert.Contains("[grau.mp4]", form.Text);
             Assert.True(form.Video.HasCuttedVideo);
+            // The next open dialog starts in the video's folder.
+            Assert.Equal(dir, Functions.Settings.getValue("config/Settings/LastOpenPath", ""));
 
             // A path that is no video is refused with the program's message (closed here by a timer).
             string shown = null;

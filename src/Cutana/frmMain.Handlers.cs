@@ -214,7 +214,7 @@ namespace Cutana
                     MessageBox.Show("Das Video '" + Path.GetFileName(path) + "' konnte nicht geöffnet werden.", "Cutana", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
                 }
-                Functions.Settings.SetValue("config/Settings/LastOpenPath", Path.GetFullPath(path));
+                Functions.Settings.SetValue("config/Settings/LastOpenPath", Path.GetDirectoryName(Path.GetFullPath(path)));
                 Text = My.MyProject.Application.Info.Title + " [" + Video.Filename + "]";
 
                 OTRFile = new OTRFile(path);
