@@ -378,7 +378,8 @@ namespace Cutana
                         // "03".
                         DGV.Rows[i].Cells["colSeason"].Value = RenameEntries[i].SeasonNumber[TmpPart - 1].ToString("D2");
                         DGV.Rows[i].Cells["colEpisode"].Value = RenameEntries[i].EpisodeNumber[TmpPart - 1].ToString("D2");
-                        DGV.Rows[i].Cells["colEpisodeName"].Value = RenameEntries[i].Episodename[TmpPart - 1];
+                        if (TmpPart <= RenameEntries[i].Episodename.Count)
+                            DGV.Rows[i].Cells["colEpisodeName"].Value = RenameEntries[i].Episodename[TmpPart - 1];
                     }
                 }
             }

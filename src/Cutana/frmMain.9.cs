@@ -94,9 +94,10 @@ namespace Cutana
                                             break;
                                         case "<episodetitle>":
                                             // Non-series entries have no episode title, so this
-                                            // placeholder adds nothing for them.
+                                            // placeholder adds nothing for them, nor for an episode
+                                            // whose lookup found no name or was cancelled.
                                             if (RenameEntries[i].Type != Functions.OTRFileType.Series) o = o + "";
-                                            else o = o + RenameEntries[i].Episodename[part - 1];
+                                            else if (part <= RenameEntries[i].Episodename.Count) o = o + RenameEntries[i].Episodename[part - 1];
                                             break;
                                         case "<quality>":
                                             // The Quality enum value is shifted down by one, so
