@@ -212,6 +212,11 @@ namespace Cutana.Tests
             Assert.Equal(new[] { "Die Simpsons S01E02 Bart wird ein Genie.mkv", "Doctor Who S01E01 An Unearthly Child.mkv", "Wer weiß denn sowas? S01E01 Folge 1.mkv" }, Directory.GetFiles(Path.Combine(dir, "Serien")).Select(Path.GetFileName).OrderBy(n => n));
             form.tsiOTRPatternsDelete.PerformClick();
             Assert.Empty(form.OTRPatterns);
+
+            // OK on the "no show found" row chooses no show, not the one chosen before.
+            WhenShown<TmdbResultChooserForm>(chooser => chooser.btnOk.PerformClick());
+            Drop("Unbekannt_S01E01_21.03.04_18-00_ard_45_TVOON_DE.mpg.mkv");
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(Path.Combine(Application.StartupPath, "renamer", "tvshows.xml")), "<id>121</id>"));
         }
 
         [Fact]

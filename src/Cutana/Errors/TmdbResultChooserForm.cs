@@ -497,8 +497,9 @@ namespace Cutana.Errors
         private void btnOk_Click(object sender, EventArgs e)
         {
             // The dialog returns OK even when no row is selected or no result matches the row. In
-            // that case the selected result keeps whatever value it had before.
+            // that case no result is selected, as on cancel, not the one chosen before.
             DialogResult = DialogResult.OK;
+            SetSelectedResult(null);
             if (dgvNames.SelectedRows.Count > 0)
             {
                 foreach (var tSearch in GetSearchResult().results)
