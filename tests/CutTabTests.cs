@@ -259,6 +259,19 @@ namespace Cutana.Tests
             form.btnDeleteCut.PerformClick();
             Assert.Equal(30, Assert.Single(form.Cuts).StartFrame);
             Assert.Equal(1, form.dgvCuts.RowCount);
+
+            // With the active cut selected, moving into a cut loads its marks, so the jumps go to its ends.
+            My.MyProject.Forms.frmSettings.chkSelectActiveCutInDgvCuts.Checked = true;
+            try
+            {
+                form.trbTrackbar.CurrentFrame = 35;
+                form.btnJumpFrom.PerformClick();
+                Assert.Equal(30, form.Video.GetCurrentFrame());
+            }
+            finally
+            {
+                My.MyProject.Forms.frmSettings.chkSelectActiveCutInDgvCuts.Checked = false;
+            }
         }
 
         [Fact]

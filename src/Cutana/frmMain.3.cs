@@ -473,7 +473,9 @@ namespace Cutana
                         {
                             dgvCuts.Rows[i2].Selected = true;
                             txtFrom.Text = Functions.GetTime(Cuts[i2].StartFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
+                            txtFrom.Tag = new double[] { Cuts[i2].StartFrame, Cuts[i2].StartSecond };
                             txtTo.Text = Functions.GetTime(Cuts[i2].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
+                            txtTo.Tag = new double[] { Cuts[i2].EndFrame, Cuts[i2].EndSecond };
                             break;
                         }
                         i2++;
@@ -531,7 +533,9 @@ namespace Cutana
                         {
                             dgvCuts.Rows[i2].Selected = true;
                             txtFrom.Text = Functions.GetTime(Cuts[i2].StartFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
+                            txtFrom.Tag = new double[] { Cuts[i2].StartFrame, Cuts[i2].StartSecond };
                             txtTo.Text = Functions.GetTime(Cuts[i2].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
+                            txtTo.Tag = new double[] { Cuts[i2].EndFrame, Cuts[i2].EndSecond };
                             break;
                         }
                         i2++;
