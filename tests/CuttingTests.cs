@@ -83,6 +83,20 @@ namespace Cutana.Tests
         }
 
         [Fact]
+        public void CutKeepsEachOfMoreThan256Cuts()
+        {
+            string video = Path.Combine(dir, "lang.avi");
+            Run("ffmpeg", "-f lavfi -i testsrc=duration=31:size=160x120:rate=25 -c:v mpeg4 \"" + video + "\"");
+            Assert.True(form.CutOpenVideo(video));
+            form.Cuts.AddRange(Enumerable.Range(0, 256).Select(i => new Cut(3 * i, 3 * i + 1)));
+            form.AddCut(new Cut(768, 769));
+
+            form.mnuMainCutlistCut.PerformClick();
+
+            Assert.Equal(514, Frames(Path.Combine(dir, "lang.CUT.avi")));
+        }
+
+        [Fact]
         public void CutToSingleClipsGivesAFileForEachCut()
         {
             OpenWithCuts(MakeVideo("film.avi"));

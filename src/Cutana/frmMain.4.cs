@@ -149,8 +149,8 @@ namespace Cutana
                             // Einzeldatei-Erstellung: vom User eingestellte Schnitte
                             {
                                 var withBlock1 = Cuts;
-                                byte m;
-                                var loopTo1 = (byte)(withBlock1.Count - 1);
+                                int m;
+                                var loopTo1 = withBlock1.Count - 1;
                                 // User cuts are passed as start frame plus duration in frames, in
                                 // list order.
                                 for (m = 0; m <= loopTo1; m++)
