@@ -228,6 +228,29 @@ namespace Cutana.Tests
         }
 
         [Fact]
+        public void CutWorksAfterABatchCutFailedOnADamagedCutlist()
+        {
+            MakeVideo("eins.avi");
+            File.WriteAllText(Path.Combine(dir, "eins.cutlist"), "[General]\nNoOfCuts=1\n[Cut0]\nStart=\nDuration=0.8\n");
+            settings.txtBatchFolder.Text = dir;
+            form.mnuMainBatchLoadList.PerformClick();
+            form.tsiCut.PerformClick();
+            Assert.ThrowsAny<Exception>(() => form.mnuMainBatchStart.PerformClick());
+
+            // The job file of the failed run is closed, so the next cut writes it anew; the question
+            // on the failed run's cutlist is answered No by a timer.
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal)?.Controls.OfType<Button>().Single(b => b.Text == "No").PerformClick();
+                timer.Start();
+                OpenWithCuts(MakeVideo("zwei.avi"));
+            }
+            form.mnuMainCutlistCut.PerformClick();
+
+            Assert.Equal(45, Frames(Path.Combine(dir, "zwei.CUT.avi")));
+        }
+
+        [Fact]
         public void BatchDemuxWritesTheAudioStreams()
         {
             settings.txtBatchFolder.Text = dir;

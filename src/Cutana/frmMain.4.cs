@@ -123,7 +123,7 @@ namespace Cutana
                     // The job file always has the same name in the program folder, so each run
                     // overwrites the previous script.
                     var Jobfile = File.Create(Application.StartupPath + @"\VDubScript.jobs");
-                    var wtr = new StreamWriter(Jobfile);
+                    using (var wtr = new StreamWriter(Jobfile))
                     {
                         var withBlock = newcomm;
                         wtr.WriteLine(withBlock.Header(1));
