@@ -342,7 +342,7 @@ namespace Cutana
                 }
 
                 var Jobfile = File.Create(Application.StartupPath + @"\VDubScript.jobs");
-                var wtr = new StreamWriter(Jobfile);
+                using (var wtr = new StreamWriter(Jobfile))
                 {
                     var withBlock = newcomm;
                     wtr.WriteLine(withBlock.Header(1));
