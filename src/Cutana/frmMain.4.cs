@@ -352,7 +352,7 @@ namespace Cutana
                     wtr.WriteLine(withBlock.SetAudioSource(1));
                     wtr.WriteLine(withBlock.SetVideoMode(Functions.VideoMode.FastRecompress));
                     wtr.WriteLine(withBlock.SmartRendering(theVideo.SmartRendering));
-                    wtr.WriteLine(newcomm.SetCompression(Video));
+                    wtr.WriteLine(newcomm.SetCompression(theVideo));
                     wtr.WriteLine(newcomm.SetCompData());
                     wtr.WriteLine(withBlock.ClearRange());
                     // Schnitte übernehmen
