@@ -483,8 +483,11 @@ namespace Cutana
                             // block leaves it unset.
                             e.Result = theVideo;
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            Log.Error("Moving failed. Put on queue. Exception says: " + ex.Message);
+                            if (!FilesToMove.Contains(theVideo.Path))
+                                FilesToMove.Add(theVideo.Path);
                         }
                     }
                 }
