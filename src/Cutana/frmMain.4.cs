@@ -508,7 +508,8 @@ namespace Cutana
 
         private void bgwCut_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            Video = (DirectShow)e.Result;
+            if (e.Error == null && e.Result != null)
+                Video = (DirectShow)e.Result;
         }
 
         /// <summary>
