@@ -137,6 +137,11 @@ namespace Cutana.Tests
             Assert.True(main.CutOpenVideo(first));
             settings.chkJumpToFirstCutAfterCutlistDownload.Checked = false;
             Assert.Empty(main.Cuts);
+            // Nor is the number of cuts limited to 255.
+            main.mnuMainFileClose.PerformClick();
+            File.WriteAllText(Path.ChangeExtension(first, ".cutlist"), "[General]\r\nApplyToFile=Film.avi\r\nNoOfCuts=256\r\n" + string.Concat(Enumerable.Range(0, 256).Select(i => "[Cut" + i + "]\r\nStart=" + i / 100d + "\r\nDuration=0.04\r\n")));
+            Assert.True(main.CutOpenVideo(first));
+            Assert.Equal(256, main.Cuts.Count);
         }
 
         [Fact]

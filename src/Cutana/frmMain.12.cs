@@ -272,10 +272,9 @@ namespace Cutana
                 dgvCuts.Rows.Clear();
                 trbTrackbar.SelectedCut(-1);
                 // Cutlist-Datei lesen
-                for (int i = 0, loopTo = Conversions.ToByte(Functions.IniFile.WertLesen("General", "NoOfCuts", "0", Video.Cutlist.Path)) - 1; i <= loopTo; i++)
+                for (int i = 0, loopTo = Conversions.ToInteger(Functions.IniFile.WertLesen("General", "NoOfCuts", "0", Video.Cutlist.Path)) - 1; i <= loopTo; i++)
                 {
-                    // The cut count is read as a byte, so it must lie between 0 and 255. A missing
-                    // NoOfCuts gives "0", and then no cuts are read.
+                    // A missing NoOfCuts gives "0", and then no cuts are read.
                     tmpStartTime = (Functions.IniFile.WertLesen("Cut" + Conversions.ToString(i), "Start", "error", Video.Cutlist.Path)).ToDouble();
                     // The file stores start and duration, but Cut takes an inclusive end, so one
                     // frame time is subtracted. Example: Start 10.0, Duration 5.0, 0.04 s per
