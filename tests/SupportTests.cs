@@ -3,7 +3,9 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using Cutana.Errors;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Cutana.Tests
@@ -73,6 +75,22 @@ namespace Cutana.Tests
             Assert.Equal("error", ini.WertLesen("Cut0", "Duration", "error", file));
             Assert.Equal(new[] { "[General]", "Application=Cutana.exe", "NoOfCuts=1", "", "[Info]", "Author=Jürgen", "UserComment=gut", "", "[Cut0]", "Start=20.5" },
                 File.ReadAllLines(file, Latin1));
+        }
+
+        [Fact]
+        public void XviDSettingsAreWrittenBackWithASemicolonInAValue()
+        {
+            Registry.CurrentUser.CreateSubKey(@"Software\GNU\XviD").Close();
+            var set = new Thread(() => Functions.SetXviDSettings("cutana_profile=a;b;1///cutana_quality=3;4///")) { IsBackground = true };
+            set.Start();
+            Assert.True(set.Join(10000));
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\GNU\XviD", true))
+            {
+                Assert.Equal("a;b", key.GetValue("cutana_profile"));
+                Assert.Equal(3, key.GetValue("cutana_quality"));
+                key.DeleteValue("cutana_profile");
+                key.DeleteValue("cutana_quality");
+            }
         }
 
         [Fact]

@@ -2534,22 +2534,21 @@ namespace Cutana
 				try {
 					// Each search starts at start + 1 so that the separator at the current
 					// position is not found again. The name runs from start up to the next "=",
-					// the value up to the next ";", and the kind up to the next "///".
+					// the value up to the last ";" before the next "///", and the kind up to that
+					// "///".
 					string name = Settings.Substring(start, Settings.IndexOf("=", start +1) - start);
-					string value = Settings.Substring((start) + name.Length + 1, Settings.IndexOf(";", start +1) - ((start) + name.Length +1));
+					string value = Settings.Substring((start) + name.Length + 1, Settings.LastIndexOf(";", Settings.IndexOf("///", start +1)) - ((start) + name.Length +1));
 					RegistryValueKind kind = (RegistryValueKind)Conversions.ToInteger(Settings.Substring((start) + name.Length + 1 + value.Length + 1, Settings.IndexOf("///", start +1) - ((start) + name.Length + 1 + value.Length + 1)));
 					listSettings.Add(new RegistrySettings(name, value, kind));
-					// Moves the cursor past the three characters of "///" to the first character
-					// of the next entry. If an entry fails to parse, the exception is only logged
-					// and start is not advanced, so the same entry is tried again on the next
-					// pass.
-					start = Settings.IndexOf("///", start +1) + 3;
 				} catch (Exception ex) {
 					ProjectData.SetProjectError(ex);
 					Exception e = ex;
 					Console.WriteLine(e.Message);
 					ProjectData.ClearProjectError();
 				}				
+				// Moves the cursor past the three characters of "///" to the first character of
+				// the next entry. An entry that fails to parse is only logged and skipped.
+				start = Settings.IndexOf("///", start +1) + 3;
 			} while (start-3 != Settings.LastIndexOf("///"));
 			
 			// The XviD subkey is opened writable; its parents are opened read-only, which is
