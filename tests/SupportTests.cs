@@ -78,6 +78,14 @@ namespace Cutana.Tests
         }
 
         [Fact]
+        public void NumbersAndTimesReadAndWriteTheirSeparator()
+        {
+            Assert.Equal(3d, "3.".ToDouble());
+            Assert.Equal(0.5, ".5".ToDouble());
+            Assert.Equal(20.5, "20.5 s".ToDouble());
+        }
+
+        [Fact]
         public void XviDSettingsAreWrittenBackWithASemicolonInAValue()
         {
             Registry.CurrentUser.CreateSubKey(@"Software\GNU\XviD").Close();

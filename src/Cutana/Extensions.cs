@@ -152,8 +152,8 @@ static class Extensions {
 				Dez += aString.Substring(i, 1);
 			} else {
 				i += 1;
-				if (aString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) != -1) {
-					while (i <= aString.Length - 1) {
+				if (i == aString.Length || aString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) != -1) {
+					while (i <= aString.Length - 1 && aString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) != -1) {
 						Stel += aString.Substring(i, 1);
 						i += 1;
 					}
@@ -164,6 +164,8 @@ static class Extensions {
 			}
 		}
 
+		if (Dez.Equals(string.Empty))
+			Dez = "0";
 		if (Stel.Equals(string.Empty))
 			Stel = "0";
 		// The fractional digits are scaled by their own count: Dez "3", Stel "25" gives 3 + 25 /
