@@ -83,6 +83,7 @@ namespace Cutana.Tests
             Assert.Equal(3d, "3.".ToDouble());
             Assert.Equal(0.5, ".5".ToDouble());
             Assert.Equal(20.5, "20.5 s".ToDouble());
+            Assert.Equal("12.", Extensions.ToTimeWithDot("12:"));
         }
 
         [Fact]

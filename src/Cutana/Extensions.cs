@@ -189,7 +189,7 @@ static class Extensions {
 				Minuten += aString.Substring(i, 1);
 			} else {
 				i += 1;
-				if (aString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) != -1) {
+				if (i == aString.Length || aString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) != -1) {
 					while (i <= aString.Length - 1) {
 						Sekunden += aString.Substring(i, 1);
 						i += 1;
