@@ -84,6 +84,7 @@ namespace Cutana.Tests
             Assert.Equal(0.5, ".5".ToDouble());
             Assert.Equal(20.5, "20.5 s".ToDouble());
             Assert.Equal("12.", Extensions.ToTimeWithDot("12:"));
+            Assert.Equal("-3.0", (-3d).ToStringWithDot());
         }
 
         [Fact]

@@ -331,13 +331,12 @@ static class Extensions {
 
 	/// <summary>
 	/// Goes through the current culture's ToString, then forces a dot separator. Exponent forms
-	/// such as "1E-05" hit a non-digit pair and return "0". A negative value starts with "-" and
-	/// returns "0".
+	/// such as "1E-05" hit a non-digit pair and return "0". A negative value keeps its minus sign.
 	/// </summary>
 	public static string ToStringWithDot(this double aDouble)
 	{
 		string result = string.Empty;
-		string anzString = aDouble.ToString();
+		string anzString = Math.Abs(aDouble).ToString();
 		string Dez = string.Empty;
 		string Stel = string.Empty;
 
@@ -360,7 +359,7 @@ static class Extensions {
 
 		if (Stel.Equals(string.Empty))
 			Stel = "0";
-		result = Dez + "." + Stel;
+		result = (aDouble < 0 ? "-" : "") + Dez + "." + Stel;
 
 		return result;
 	}
