@@ -43,6 +43,7 @@ namespace Cutana.Tests
             Assert.Equal(576, video.Height);
             Assert.Equal(new FileInfo(path).Length, video.Filesize);
             Assert.Equal(Functions.VideoType.HQ_MP4, video.VideoType);
+            Assert.Equal(Functions.VideoType.AVI, Functions.getVideoType(MakeVideo("ton.avi", "sine=duration=1", "-c:a libmp3lame")));
         }
 
         [Fact]

@@ -2083,9 +2083,9 @@ namespace Cutana
 			MediaInfo MI = new MediaInfo();
 			MI.Open(path);
 			// Width and height come from the first video stream. A file without one gives an empty
-			// string here, and Convert.ToInt32 throws on that.
-			int width = Convert.ToInt32(MI.Get_(StreamKind.Visual, 0, "Width", InfoKind.Text, InfoKind.Name));
-			int height = Convert.ToInt32(MI.Get_(StreamKind.Visual, 0, "Height", InfoKind.Text, InfoKind.Name));
+			// string here, which counts as 0.
+			int width = MI.Get_(StreamKind.Visual, 0, "Width", InfoKind.Text, InfoKind.Name).ToInteger();
+			int height = MI.Get_(StreamKind.Visual, 0, "Height", InfoKind.Text, InfoKind.Name).ToInteger();
 
 			if(Operators.CompareString(MI.Get_(StreamKind.Visual, 0, "Encoded_Library/Name", InfoKind.Text, InfoKind.Name), "x264", false) == 0 && width*height > 500000) {
 				MI.Close();
