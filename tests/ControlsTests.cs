@@ -30,7 +30,10 @@ namespace Cutana.Tests
             Functions.Language.OpenOrCreate(Path.Combine(dir, "Language", "de Deutsch.xml"), "language");
 
             Functions.loadSettingsWindow();
+            Functions.loadSettingsWindow();
             var settings = My.MyProject.Forms.frmSettings;
+            Assert.Equal(7, settings.dgvCategory.Rows.Count);
+            Assert.Equal(new CodecList().CreateX264ProfileHashTable().Count, settings.cbbCodecOther.Items.Count);
             Assert.Equal("alt", settings.txtUsername.Text);
             Assert.True(settings.txtOutputFolder.Enabled);
             Assert.Equal(Keys.F5, Functions.KeyCut);

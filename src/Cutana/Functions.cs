@@ -2263,6 +2263,7 @@ namespace Cutana
 			dgvCat = SettingsForm.dgvCategory;
 			// Seven rows, one per SettingsCategory value, so each category's enum value is its row
 			// index.
+			dgvCat.Rows.Clear();
 			dgvCat.Rows.Add(7);
 			dgvCat[0, (int)Functions.SettingsCategory.General].Value = "Allgemein";
 			dgvCat[0, (int)Functions.SettingsCategory.Path].Value = "Pfade";
@@ -2287,6 +2288,10 @@ namespace Cutana
 			Hashlist = CodingStaff.CreateX264ProfileHashTable();
 
 			List<CodecList.CodecEntry> Hashlist2 = Hashlist;
+			foreach (ComboBox Codecs in new[] { SettingsForm.cbbCodecAVIs, SettingsForm.cbbCodecHQ_AVIs, SettingsForm.cbbCodecHD_AVIs, SettingsForm.cbbCodecHQ_Mp4, SettingsForm.cbbCodecHD_Mp4, SettingsForm.cbbCodecOther })
+			{
+				Codecs.Items.Clear();
+			}
 			for (int i = 0; i <= Hashlist2.Count - 1; i++)
 			{
 				SettingsForm.cbbCodecAVIs.Items.Add("[" + Hashlist2[i].VideoType + "] " + Hashlist2[i].Codec);
