@@ -198,6 +198,7 @@ namespace Cutana.Tests
             // The last title's Base64 ends in '/'.
             Drop("Die_Simpsons_S01E02_21.01.01_20-15_pro7_30_TVOON_DE.mpg.mkv", "Doctor_Who_S01E01_21.02.03_18-00_zdf_45_TVOON_DE.mpg.mkv", "Wer_weiß_denn_sowas?_S01E01_21.03.04_18-00_ard_45_TVOON_DE.mpg.mkv");
             Assert.Contains("<id>121</id>", File.ReadAllText(Path.Combine(Application.StartupPath, "renamer", "tvshows.xml")));
+            Assert.Equal(454, Functions.getTmdbMovies("Romeo + Julia").results.Single().id);
 
             Category(Functions.dgvRenamerCategory.RenameOTR);
             form.txtRenamerOTRPattern.Text = @"..\Serien\<title> S<season>E<episode> ";

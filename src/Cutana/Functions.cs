@@ -2114,7 +2114,7 @@ namespace Cutana
 
 		/// <summary>
 		/// Searches TMDB for TV shows by title and fills in a link and type on every hit. The title
-		/// is appended to the query as given. The reachability test further down only writes to the
+		/// is escaped into the query. The reachability test further down only writes to the
 		/// log and does not change the result. A failure while filling in the results is logged and
 		/// the partly filled search is still returned.
 		/// </summary>
@@ -2122,7 +2122,7 @@ namespace Cutana
 		{			
 			Log.Info("now in function");
 			
-			string url = "http://api.themoviedb.org/3/search/tv?api_key=" + TMDBApiKey + "&query=" + title;
+			string url = "http://api.themoviedb.org/3/search/tv?api_key=" + TMDBApiKey + "&query=" + Uri.EscapeDataString(title);
 							
 			// The API key is masked before logging so it never reaches the trace output.
 			Log.Info(url.Replace(TMDBApiKey, "***"));
@@ -2170,7 +2170,7 @@ namespace Cutana
 		/// </summary>
 		public static TmdbSearch getTmdbMovies(string title)
 		{			
-			string url = TMDBUrl + "/search/movie?api_key=" + TMDBApiKey + "&query=" + title + "&language=de";						
+			string url = TMDBUrl + "/search/movie?api_key=" + TMDBApiKey + "&query=" + Uri.EscapeDataString(title) + "&language=de";						
 			CutlistDownloader request = new CutlistDownloader(url, System.Text.Encoding.UTF8);
 			string result = request.submit();
 			
