@@ -88,6 +88,13 @@ namespace Cutana.Tests
         }
 
         [Fact]
+        public void StationNamesMapBackToTheirCodes()
+        {
+            foreach (string code in new[] { "kabel1", "disney" })
+                Assert.Equal(code, Functions.GetFormattedOTRStationName(Functions.GetFormattedOTRStationName(code)));
+        }
+
+        [Fact]
         public void XviDSettingsAreWrittenBackWithASemicolonInAValue()
         {
             Registry.CurrentUser.CreateSubKey(@"Software\GNU\XviD").Close();

@@ -1361,8 +1361,7 @@ namespace Cutana
 					StationName = "TRT";
 					break;
 					
-				// From here on the direction is reversed: display name to OTR code. Not every code
-				// above has a reverse entry; "disney", for one, is missing.
+				// From here on the direction is reversed: display name to OTR code.
 				case "3 Plus":
 					StationName = "3plus";
 					break;
@@ -1419,6 +1418,10 @@ namespace Cutana
 					StationName = "deluxemusic";
 					break;
 					
+				case "Disney":
+					StationName = "disney";
+					break;
+					
 				case "DMAX":
 					StationName = "dmax";
 					break;
@@ -1448,7 +1451,7 @@ namespace Cutana
 					break;
 					
 				case "Kabel 1":
-					StationName = "kabel 1";
+					StationName = "kabel1";
 					break;
 					
 				case "KiKa":
