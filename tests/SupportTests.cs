@@ -92,6 +92,7 @@ namespace Cutana.Tests
         {
             foreach (string code in new[] { "kabel1", "disney" })
                 Assert.Equal(code, Functions.GetFormattedOTRStationName(Functions.GetFormattedOTRStationName(code)));
+            Assert.Equal("disney", Functions.GetFormattedFSSdeStationName(Functions.GetFormattedOTRStationName("disney")));
         }
 
         [Fact]

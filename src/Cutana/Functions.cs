@@ -1817,8 +1817,7 @@ namespace Cutana
 		/// <summary>
 		/// Maps the display names produced by GetFormattedOTRStationName to the station codes of a
 		/// different listing source. Only a subset of stations is covered. Matching is
-		/// case-sensitive, and "DISNEY" is expected in upper case here, while the other map
-		/// produces "Disney". Null or empty gives "No OTR File", and any other unmatched name gives
+		/// case-sensitive. Null or empty gives "No OTR File", and any other unmatched name gives
 		/// "Unknown FSSde Station: " followed by the name.
 		/// </summary>
 		public static string GetFormattedFSSdeStationName(string Station)
@@ -1878,7 +1877,7 @@ namespace Cutana
 					StationName = "das-vierte";
 					break;
 					
-				case "DISNEY":
+				case "Disney":
 					StationName = "disney";
 					break;
 					
