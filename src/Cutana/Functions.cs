@@ -694,7 +694,7 @@ namespace Cutana
 			}
 			
 
-			System.IO.FileStream stream = new System.IO.FileStream("F:\\OTR Programme\\VirtualDub 1.9.11\\BytesFromMeinerWenigkeit.txt", System.IO.FileMode.Create);
+			System.IO.FileStream stream = new System.IO.FileStream(System.IO.Path.Combine(Application.StartupPath, "BytesFromMeinerWenigkeit.txt"), System.IO.FileMode.Create);
 			System.IO.StreamWriter writer = new System.IO.StreamWriter(stream);
 			
 			for (int i = 0; i <= result.Count - 1; i++)
