@@ -618,10 +618,11 @@ namespace Cutana
 			string TempStr = string.Empty;
 			string RealSettings = string.Empty;
 
-			foreach (string Name in Registry.CurrentUser.OpenSubKey("Software", false).OpenSubKey("GNU", false).OpenSubKey("XviD", false).GetValueNames())
+			using RegistryKey XviDKey = Registry.CurrentUser.OpenSubKey("Software\\GNU\\XviD", false);
+			foreach (string Name in XviDKey.GetValueNames())
 			{
-				Value = RuntimeHelpers.GetObjectValue(Registry.CurrentUser.OpenSubKey("Software", false).OpenSubKey("GNU", false).OpenSubKey("XviD", false).GetValue(Name));
-				RegistryValueKind ValueKind = Registry.CurrentUser.OpenSubKey("Software", false).OpenSubKey("GNU", false).OpenSubKey("XviD", false).GetValueKind(Name);
+				Value = RuntimeHelpers.GetObjectValue(XviDKey.GetValue(Name));
+				RegistryValueKind ValueKind = XviDKey.GetValueKind(Name);
 				try
 				{
 					if (RuntimeHelpers.GetObjectValue(Value) is byte[])
@@ -662,12 +663,13 @@ namespace Cutana
 
 			Cutana.DirectShow Video = Cutana.My.MyProject.Forms.frmMain.Video;
 
-			string[] keys = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("GNU").OpenSubKey("XviD").GetValueNames();
+			using RegistryKey XviDKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\GNU\\XviD", false);
+			string[] keys = XviDKey.GetValueNames();
 			List<byte> result = new List<byte>();
 
 			for (int i = 0; i <= keys.Length - 1; i++)
 			{
-				object item = RuntimeHelpers.GetObjectValue(Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", false).OpenSubKey("GNU", false).OpenSubKey("XviD", false).GetValue(keys[i]));
+				object item = RuntimeHelpers.GetObjectValue(XviDKey.GetValue(keys[i]));
 				if (item is int)
 				{					
 					result.AddRange(System.Text.Encoding.Default.GetBytes(keys[i] + "="));					
