@@ -2560,9 +2560,8 @@ namespace Cutana
 				start = Settings.IndexOf("///", start +1) + 3;
 			} while (start-3 != Settings.LastIndexOf("///"));
 			
-			// The XviD subkey is opened writable; its parents are opened read-only, which is
-			// enough to reach it.
-			RegistryKey xvidKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("GNU").OpenSubKey("XviD", true);
+			// The XviD subkey is opened writable and closed when the method ends.
+			using RegistryKey xvidKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\GNU\\XviD", true);
 			
 			foreach (RegistrySettings item in listSettings) {
 				switch (item.ValueKind) {
