@@ -210,6 +210,12 @@ namespace Cutana.Tests
         public void AddsSelectsReplacesDeletesAndJumpsBetweenCuts()
         {
             Assert.True(form.CutOpenVideo(video));
+            // A first cut with only To set starts at frame 0.
+            form.gotoFrame(3);
+            form.btnSetCurrentTo.PerformClick();
+            form.btnAddCut.PerformClick();
+            Assert.Equal(3, form.Cuts.Single().EndFrame);
+            form.DeleteCut(0);
             MarkCut(5, 14);
             form.btnAddCut.PerformClick();
             MarkCut(30, 39);

@@ -765,7 +765,7 @@ namespace Cutana {
             this.txtTo.Name = "txtTo";
             this.txtTo.Size = new System.Drawing.Size(81, 20);
             this.txtTo.TabIndex = 4;
-            this.txtTo.Tag = "0,0";
+            this.txtTo.Tag = new int[] { 0, 0 };
             this.txtTo.Text = NULLTIMESTAMP;
             this.tolTxtFrom.SetToolTip(this.txtTo, " Linksklick für die nächsten 20 Frames\r\nRechtsklick für die vorherigen 20 Frames\r" +
                     "\nMittlere Maustaste für die umgebenden 20 Frames");
@@ -777,7 +777,7 @@ namespace Cutana {
             this.txtFrom.Name = "txtFrom";
             this.txtFrom.Size = new System.Drawing.Size(81, 20);
             this.txtFrom.TabIndex = 3;
-            this.txtFrom.Tag = "0,0";
+            this.txtFrom.Tag = new int[] { 0, 0 };
             this.txtFrom.Text = NULLTIMESTAMP;
             this.tolTxtFrom.SetToolTip(this.txtFrom, "Linksklick für die nächsten 20 Frames\r\nRechtsklick für die vorherigen 20 Frames" +
                     "\r\nMittlere Maustaste für die umgebenden 20 Frames");
