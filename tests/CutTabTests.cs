@@ -109,8 +109,8 @@ namespace Cutana.Tests
             // The next open dialog starts in the video's folder.
             Assert.Equal(dir, Functions.Settings.getValue("config/Settings/LastOpenPath", ""));
 
-            // A path that is no video is refused with the program's message (closed here by a timer).
-            string shown = null;
+            // A path that is no video, or a file without a video stream, is refused with the program's message (closed here by a timer).
+            string ton = TestSupport.MakeVideo(Path.Combine(dir, "ton.avi"), "sine=duration=1", "-c:a pcm_s16le"), shown = null;
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
@@ -121,6 +121,9 @@ namespace Cutana.Tests
                 };
                 timer.Start();
                 Functions.CheckForArguments(new[] { "-x", Path.Combine(dir, "fehlt.avi") });
+                Assert.Equal("Cutana", shown);
+                shown = null;
+                Functions.CheckForArguments(new[] { "-x", ton });
             }
             Assert.Equal("Cutana", shown);
             Assert.Null(form.Video);

@@ -202,9 +202,10 @@ namespace Cutana
                 {
                     Video = new DirectShow(path);
                 }
-                catch (FormatException)
+                catch (Exception ex) when (ex is FormatException || ex is ArgumentException || ex is InvalidCastException)
                 {
-                    // MediaInfo gives no duration for a file that is no video or is missing.
+                    // MediaInfo gives no duration for a file that is no video or is missing, and no
+                    // frame rate or count for one without a video stream.
                 }
                 if (Video == null || !Video.RenderFile(pnlVideo))
                 {
