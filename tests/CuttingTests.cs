@@ -236,6 +236,7 @@ namespace Cutana.Tests
             form.mnuMainBatchLoadList.PerformClick();
             form.tsiCut.PerformClick();
             Assert.ThrowsAny<Exception>(() => form.mnuMainBatchStart.PerformClick());
+            Assert.True(form.mnuMain.Enabled);
 
             // The job file of the failed run is closed, so the next cut writes it anew; the question
             // on the failed run's cutlist is answered No by a timer.

@@ -335,43 +335,53 @@ namespace Cutana
 
 				var batchOperation = btnChooseBatchOperation.Tag;
 
-				if(Equals(batchOperation, Functions.BatchOperation.NotChosen))
+				// An error in the operation reaches the error report; the menus, disabled while the
+				// batch works, are enabled again first.
+				try
 				{
-					// With no operation chosen, the chooser menu opens just below the button and
-					// nothing runs.
-					ctxBatch.Show(btnChooseBatchOperation, new Point(0, btnChooseBatchOperation.Height));
+					if(Equals(batchOperation, Functions.BatchOperation.NotChosen))
+					{
+						// With no operation chosen, the chooser menu opens just below the button and
+						// nothing runs.
+						ctxBatch.Show(btnChooseBatchOperation, new Point(0, btnChooseBatchOperation.Height));
+					}
+					else if(Equals(batchOperation, Functions.BatchOperation.Demux))
+					{
+						SaveAudio(Functions.SaveAudioMethod.Demux);
+					}
+					else if(Equals(batchOperation, Functions.BatchOperation.SaveWAV))
+					{
+						SaveAudio(Functions.SaveAudioMethod.SaveWAV);
+					}
+					else if(Equals(batchOperation, Functions.BatchOperation.SaveUncompressedWAV))
+					{
+						SaveAudio(Functions.SaveAudioMethod.SaveUncompressedWAV);
+					}
+					else if(Equals(batchOperation, Functions.BatchOperation.Mux))
+					{
+						MuxAudio();
+					}
+					else if(Equals(batchOperation, Functions.BatchOperation.Cut))
+					{
+						Cut(Functions.BatchMode.BatchOperation);
+					}
+					else if(Equals(batchOperation, Functions.BatchOperation.CheckCuts))
+					{
+						BatchCheckCuts();
+					}
+					else if(Equals(batchOperation, Functions.BatchOperation.CutlistDownload))
+					{
+						BatchCutlistDownload(Functions.BatchMode.BatchOperation);
+					}
+					else if(Equals(batchOperation, Functions.BatchOperation.CutlistUpload))
+					{
+						BatchCutlistUpload(Functions.BatchMode.BatchOperation);
+					}
 				}
-				else if(Equals(batchOperation, Functions.BatchOperation.Demux))
+				catch
 				{
-					SaveAudio(Functions.SaveAudioMethod.Demux);
-				}
-				else if(Equals(batchOperation, Functions.BatchOperation.SaveWAV))
-				{
-					SaveAudio(Functions.SaveAudioMethod.SaveWAV);
-				}
-				else if(Equals(batchOperation, Functions.BatchOperation.SaveUncompressedWAV))
-				{
-					SaveAudio(Functions.SaveAudioMethod.SaveUncompressedWAV);
-				}
-				else if(Equals(batchOperation, Functions.BatchOperation.Mux))
-				{
-					MuxAudio();
-				}
-				else if(Equals(batchOperation, Functions.BatchOperation.Cut))
-				{
-					Cut(Functions.BatchMode.BatchOperation);
-				}
-				else if(Equals(batchOperation, Functions.BatchOperation.CheckCuts))
-				{
-					BatchCheckCuts();
-				}
-				else if(Equals(batchOperation, Functions.BatchOperation.CutlistDownload))
-				{
-					BatchCutlistDownload(Functions.BatchMode.BatchOperation);
-				}
-				else if(Equals(batchOperation, Functions.BatchOperation.CutlistUpload))
-				{
-					BatchCutlistUpload(Functions.BatchMode.BatchOperation);
+					BatchOperationWorking = false;
+					throw;
 				}
 
 				// The sound plays after any branch, including when only the chooser menu was
