@@ -257,7 +257,12 @@ namespace Cutana.Tests
             settings.txtBatchFolder.Text = dir;
             // Three audio streams: the first two go to the grid's two audio columns.
             Run("ffmpeg", "-f lavfi -i testsrc=duration=4:size=160x120:rate=25 -f lavfi -i sine=duration=4 -map 0 -map 1 -map 1 -map 1 -c:v mpeg4 -c:a libmp3lame \"" + Path.Combine(dir, "film.avi") + "\"");
+            // Loading the list keeps the video open on the Cut tab.
+            Directory.CreateDirectory(Path.Combine(dir, "offen"));
+            Assert.True(form.CutOpenVideo(MakeVideo(Path.Combine("offen", "film.avi"))));
+            DirectShow open = form.Video;
             form.mnuMainBatchLoadList.PerformClick();
+            Assert.Same(open, form.Video);
             form.tsiDemuxAudio.PerformClick();
 
             form.mnuMainBatchStart.PerformClick();

@@ -27,6 +27,8 @@ namespace Cutana
             {
                 var AddVideos = new List<DirectShow>();
                 var AddCutlists = new List<Cutlist>();
+                // The Cut tab's video, which the Video field holds again at the end.
+                DirectShow CutVideo = Video;
 
                 Cursor = Cursors.WaitCursor;
                 var StepCount = 0;
@@ -172,8 +174,9 @@ namespace Cutana
                 AddCutlists.Clear();
                 // After a dropped video this is the last DirectShow of the first loop, already
                 // disposed above; a second Dispose skips the released interfaces.
-                Video?.Dispose();
-                Video = null;
+                if (Video != CutVideo)
+                    Video?.Dispose();
+                Video = CutVideo;
 
                 pgbProgress.Value = 0;
                 Cursor = Cursors.Default;
