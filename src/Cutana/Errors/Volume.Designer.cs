@@ -197,9 +197,11 @@ namespace Cutana.Errors {
 
             List<Point> Points_V = new List<Point>();
             List<Point> Points_B = new List<Point>();
+            // The width the level fills, its share of the range between Minimum and Maximum.
+            double fill = this.Width * (this.Value - this.Minimum) / (double)(this.Maximum - this.Minimum);
             Points_V.Add(new Point(1, this.Height - 1));
-            Points_V.Add(new Point(Convert.ToInt32(Math.Round(this.Width * (this.Value - this.Minimum) / (double)(this.Maximum - this.Minimum) - 2d)), Convert.ToInt32(Math.Round(this.Height - ((double)this.Height / (double)this.Width * (this.Width * (this.Value - this.Minimum) / (double)(this.Maximum - this.Minimum)) - 1d)))));
-            Points_V.Add(new Point(Convert.ToInt32(Math.Round(this.Width * (this.Value - this.Minimum) / (double)(this.Maximum - this.Minimum) - 2d)), this.Height - 1));
+            Points_V.Add(new Point(Convert.ToInt32(Math.Round(fill - 2d)), Convert.ToInt32(Math.Round(this.Height - ((double)this.Height / (double)this.Width * fill - 1d)))));
+            Points_V.Add(new Point(Convert.ToInt32(Math.Round(fill - 2d)), this.Height - 1));
 
             Points_B.Add(new Point(1, this.Height - 1));
             Points_B.Add(new Point(this.Width - 2, 1));
