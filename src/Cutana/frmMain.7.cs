@@ -172,10 +172,8 @@ namespace Cutana
                 AddVideos.ForEach(v => v.Dispose());
                 AddVideos.Clear();
                 AddCutlists.Clear();
-                // After a dropped video this is the last DirectShow of the first loop, already
-                // disposed above; a second Dispose skips the released interfaces.
-                if (Video != CutVideo)
-                    Video?.Dispose();
+                // Every DirectShow of the first loop is disposed by now, so the field only gets
+                // the Cut tab's video back.
                 Video = CutVideo;
 
                 pgbProgress.Value = 0;
