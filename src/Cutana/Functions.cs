@@ -889,7 +889,7 @@ namespace Cutana
 		/// returns the literal "error" instead of an extension, so callers have to test for that
 		/// value.
 		/// </summary>
-		public static string GetAudioExtenstion(string Codec)
+		public static string GetAudioExtension(string Codec)
 		{
 			char[] foo1 = new char[] { '/' };
 			string[] Codecarray = Codec.Split(foo1);

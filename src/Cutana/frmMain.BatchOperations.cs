@@ -49,7 +49,7 @@ namespace Cutana
 					MediaInfo MI = new MediaInfo();
 					MI.Open(FilePath);
 					int AudioStreamCount = MI.Count_Get(StreamKind.Audio, uint.MaxValue);
-					string Extension = Functions.GetAudioExtenstion(MI.Get_(StreamKind.General, 0, "Audio_Format_WithHint_List", InfoKind.Text, InfoKind.Name));
+					string Extension = Functions.GetAudioExtension(MI.Get_(StreamKind.General, 0, "Audio_Format_WithHint_List", InfoKind.Text, InfoKind.Name));
 					// Stops the whole batch, not just this row. Rows after this one are left
 					// unprocessed, and this row stays marked as in progress.
 					if (Extension == "error")
