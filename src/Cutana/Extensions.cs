@@ -116,10 +116,10 @@ static class Extensions {
 		return System.Text.Encoding.Default.GetString(bytes);
 	}
 
-	public static bool EndsWithFromList(this string aStrig, List<string> List)
+	public static bool EndsWithFromList(this string aString, List<string> List)
 	{
 		foreach (string aItem in List) {
-			if (aStrig.EndsWith(aItem)) {
+			if (aString.EndsWith(aItem)) {
 				return true;
 			}
 		}
