@@ -847,7 +847,7 @@ namespace Cutana
 		/// from 1 to 199. It stops at the first i for which Val * i lies within 0.01 of a whole
 		/// number. For example, "1.4545" gives 11 * 1.4545 = 15.9995, which rounds to 16, so the
 		/// result is "16:11". Null or empty input gives "". So does any value with no match below
-		/// 200. Despite its name, Denominater holds the numerator.
+		/// 200.
 		/// </summary>
 		public static string GetSARString(string SARSource)
 		{
@@ -859,7 +859,7 @@ namespace Cutana
 			}
 
 			double Val = SARSource.ToDouble();
-			int Denominater = 0;
+			int Numerator = 0;
 
 			int i = 1;
 			while (true)
@@ -868,18 +868,18 @@ namespace Cutana
 				{
 					return "";
 				}
-				double foo = Val * i;
-				Denominater = checked((int)Math.Round(foo));
+				double Product = Val * i;
+				Numerator = checked((int)Math.Round(Product));
 				// The difference is first rounded to two places, so anything up to about 0.015 off
 				// still counts as a whole number.
-				if (Math.Round(Math.Abs(Denominater - foo), 2) <= 0.01)
+				if (Math.Round(Math.Abs(Numerator - Product), 2) <= 0.01)
 				{
 					break;
 				}
 				i = checked(i + 1);
 			}
 
-			SARString = Denominater.ToString() + ":" + i.ToString();
+			SARString = Numerator.ToString() + ":" + i.ToString();
 			return SARString;
 		}
 
