@@ -780,7 +780,7 @@ namespace Cutana
 			{
 
 				int DoublePos;
-				int Foo;
+				int LastTextIndex;
 
 				if (Extensions.ContainsArray(Temp, new char[] { '-', '-' }) == true)
 				{
@@ -800,12 +800,12 @@ namespace Cutana
 
 					// New-Bytes am geeigneter Stelle einfügen
 					Temp = Extensions.InsertArray(Temp, DoublePos, SAR);
-					// Finds the first NUL at or after the insertion point; Foo + 1 is that NUL's
+					// Finds the first NUL at or after the insertion point; LastTextIndex + 1 is that NUL's
 					// index. Removing SAR.Length characters starting there takes the inserted
 					// length back out of the NUL padding, so the blob keeps its original size.
 					// This requires at least that much NUL padding after the command line.
-					Foo = Extensions.IndexOfArray(Temp, new char[] { Strings.Chr(0) }, DoublePos) - 1;
-					Temp = Extensions.RemoveRange(Temp, Foo + 1, SAR.Length);
+					LastTextIndex = Extensions.IndexOfArray(Temp, new char[] { Strings.Chr(0) }, DoublePos) - 1;
+					Temp = Extensions.RemoveRange(Temp, LastTextIndex + 1, SAR.Length);
 				}
 				else if (Extensions.ContainsArray(Temp, new char[] { '-', Strings.Chr(0), '-' }) == true)
 				{
@@ -830,8 +830,8 @@ namespace Cutana
 					Temp = Extensions.InsertArray(Temp, DoublePos, SAR);
 					// In the two-byte form a single NUL is part of every character, so the end of
 					// the text is marked by two NULs in a row.
-					Foo = Extensions.IndexOfArray(Temp, new char[] { Strings.Chr(0), Strings.Chr(0) }, DoublePos) - 1;
-					Temp = Extensions.RemoveRange(Temp, Foo + 1, SAR.Length);
+					LastTextIndex = Extensions.IndexOfArray(Temp, new char[] { Strings.Chr(0), Strings.Chr(0) }, DoublePos) - 1;
+					Temp = Extensions.RemoveRange(Temp, LastTextIndex + 1, SAR.Length);
 				}
 
 				// ASCII encoding turns any character above 127 into '?', so the blob should only
