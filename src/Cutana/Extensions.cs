@@ -138,8 +138,8 @@ static class Extensions {
 	public static double ToDouble(this string aString)
 	{
 		double result = 0;
-		string Dez = string.Empty;
-		string Stel = string.Empty;
+		string WholeDigits = string.Empty;
+		string FractionDigits = string.Empty;
 		bool IsNegative = false;
 
 		if (aString.Substring(0, 1) == "-") {
@@ -149,12 +149,12 @@ static class Extensions {
 
 		for (int i = 0; i <= aString.Length - 1; i++) {
 			if (aString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) != -1) {
-				Dez += aString.Substring(i, 1);
+				WholeDigits += aString.Substring(i, 1);
 			} else {
 				i += 1;
 				if (i == aString.Length || aString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) != -1) {
 					while (i <= aString.Length - 1 && aString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) != -1) {
-						Stel += aString.Substring(i, 1);
+						FractionDigits += aString.Substring(i, 1);
 						i += 1;
 					}
 					break;
@@ -164,13 +164,13 @@ static class Extensions {
 			}
 		}
 
-		if (Dez.Equals(string.Empty))
-			Dez = "0";
-		if (Stel.Equals(string.Empty))
-			Stel = "0";
-		// The fractional digits are scaled by their own count: Dez "3", Stel "25" gives 3 + 25 /
-		// 10^2 = 3.25.
-		result = Convert.ToDouble(Dez) + Convert.ToDouble(Stel) / Math.Pow(10, Stel.Length);
+		if (WholeDigits.Equals(string.Empty))
+			WholeDigits = "0";
+		if (FractionDigits.Equals(string.Empty))
+			FractionDigits = "0";
+		// The fractional digits are scaled by their own count: WholeDigits "3", FractionDigits
+		// "25" gives 3 + 25 / 10^2 = 3.25.
+		result = Convert.ToDouble(WholeDigits) + Convert.ToDouble(FractionDigits) / Math.Pow(10, FractionDigits.Length);
 		if (IsNegative) {
 			result = result * -1;
 		}
@@ -212,7 +212,7 @@ static class Extensions {
 	public static int ToInteger(this string aString)
 	{
 		int result = 0;
-		string Dez = string.Empty;
+		string Digits = string.Empty;
 		bool IsNegative = false;
 
 		if (string.IsNullOrEmpty(aString))
@@ -225,11 +225,11 @@ static class Extensions {
 		for (int i = 0; i <= aString.Length - 1; i++) {
 			if (aString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) == -1)
 				break;
-			Dez += aString.Substring(i, 1);
+			Digits += aString.Substring(i, 1);
 		}
-		if (Dez.Equals(string.Empty))
-			Dez = "0";
-		result = Convert.ToInt32(Dez);
+		if (Digits.Equals(string.Empty))
+			Digits = "0";
+		result = Convert.ToInt32(Digits);
 		if (IsNegative) {
 			result = result * -1;
 		}
@@ -337,17 +337,17 @@ static class Extensions {
 	{
 		string result = string.Empty;
 		string anzString = Math.Abs(aDouble).ToString();
-		string Dez = string.Empty;
-		string Stel = string.Empty;
+		string WholeDigits = string.Empty;
+		string FractionDigits = string.Empty;
 
 		for (int i = 0; i <= anzString.Length - 1; i++) {
 			if (anzString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) != -1) {
-				Dez += anzString.Substring(i, 1);
+				WholeDigits += anzString.Substring(i, 1);
 			} else {
 				i += 1;
 				if (anzString.Substring(i, 1).IndexOfAny("0123456789".ToCharArray()) != -1) {
 					while (i <= anzString.Length - 1) {
-						Stel += anzString.Substring(i, 1);
+						FractionDigits += anzString.Substring(i, 1);
 						i += 1;
 					}
 					break;
@@ -357,9 +357,9 @@ static class Extensions {
 			}
 		}
 
-		if (Stel.Equals(string.Empty))
-			Stel = "0";
-		result = (aDouble < 0 ? "-" : "") + Dez + "." + Stel;
+		if (FractionDigits.Equals(string.Empty))
+			FractionDigits = "0";
+		result = (aDouble < 0 ? "-" : "") + WholeDigits + "." + FractionDigits;
 
 		return result;
 	}
