@@ -2288,8 +2288,8 @@ namespace Cutana
 			}
 
 			List<CodecList.CodecEntry> Hashlist = new List<CodecList.CodecEntry>();
-			CodecList CodingStaff = new CodecList();
-			Hashlist = CodingStaff.CreateX264ProfileHashTable();
+			CodecList VideoCodecs = new CodecList();
+			Hashlist = VideoCodecs.CreateX264ProfileHashTable();
 
 			List<CodecList.CodecEntry> Hashlist2 = Hashlist;
 			foreach (ComboBox Codecs in new[] { SettingsForm.cbbCodecAVIs, SettingsForm.cbbCodecHQ_AVIs, SettingsForm.cbbCodecHD_AVIs, SettingsForm.cbbCodecHQ_Mp4, SettingsForm.cbbCodecHD_Mp4, SettingsForm.cbbCodecOther })
