@@ -62,8 +62,7 @@ static class Extensions {
 	public static char[] InsertArray(char[] aChar, int Index, char[] Chars)
 	{
 		var CharList = aChar.ToList();
-		var CharList2 = Chars.ToList();
-		CharList.InsertRange(Index, CharList2);
+		CharList.InsertRange(Index, Chars);
 		return CharList.ToArray();
 	}
 

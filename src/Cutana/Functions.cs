@@ -745,15 +745,13 @@ namespace Cutana
 			string byteOut = string.Empty;
 
 			byte[] ba = System.Text.Encoding.ASCII.GetBytes(str);
-			byte[] array = ba;
-			foreach (byte b in array)
+			foreach (byte b in ba)
 			{
 				byteOut += b.ToString("x").ToUpper() + " ";
 			}
 
 			StringBuilder builder = new StringBuilder(byteOut.Trim());
-			StringBuilder spaceRemover = builder;
-			spaceRemover.Replace(" ", "");
+			builder.Replace(" ", "");
 
 			return builder.ToString();
 		}
@@ -2291,21 +2289,20 @@ namespace Cutana
 			CodecList VideoCodecs = new CodecList();
 			Hashlist = VideoCodecs.CreateX264ProfileHashTable();
 
-			List<CodecList.CodecEntry> Hashlist2 = Hashlist;
 			foreach (ComboBox Codecs in new[] { SettingsForm.cbbCodecAVIs, SettingsForm.cbbCodecHQ_AVIs, SettingsForm.cbbCodecHD_AVIs, SettingsForm.cbbCodecHQ_Mp4, SettingsForm.cbbCodecHD_Mp4, SettingsForm.cbbCodecOther })
 			{
 				Codecs.Items.Clear();
 			}
-			for (int i = 0; i <= Hashlist2.Count - 1; i++)
+			for (int i = 0; i <= Hashlist.Count - 1; i++)
 			{
-				SettingsForm.cbbCodecAVIs.Items.Add("[" + Hashlist2[i].VideoType + "] " + Hashlist2[i].Codec);
-				SettingsForm.cbbCodecHQ_AVIs.Items.Add("[" + Hashlist2[i].VideoType + "] " + Hashlist2[i].Codec);
-				SettingsForm.cbbCodecHD_AVIs.Items.Add("[" + Hashlist2[i].VideoType + "] " + Hashlist2[i].Codec);
+				SettingsForm.cbbCodecAVIs.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
+				SettingsForm.cbbCodecHQ_AVIs.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
+				SettingsForm.cbbCodecHD_AVIs.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
 
-				SettingsForm.cbbCodecHQ_Mp4.Items.Add("[" + Hashlist2[i].VideoType + "] " + Hashlist2[i].Codec);
-				SettingsForm.cbbCodecHD_Mp4.Items.Add("[" + Hashlist2[i].VideoType + "] " + Hashlist2[i].Codec);
+				SettingsForm.cbbCodecHQ_Mp4.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
+				SettingsForm.cbbCodecHD_Mp4.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
 
-				SettingsForm.cbbCodecOther.Items.Add("[" + Hashlist2[i].VideoType + "] " + Hashlist2[i].Codec);
+				SettingsForm.cbbCodecOther.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
 			}
 
 			SettingsForm.pnlGeneral.Visible = true;
@@ -2776,11 +2773,9 @@ namespace Cutana
 		/// </summary>
 		public static void CheckForArguments(string[] Args)
 		{
-			List<string> Extensions = VideoExtensions;
-
 			int loopTo = Information.UBound(Args);
 			for (int i = 0; i <= loopTo; i++) {
-				if (Args[i].EndsWithFromList(Extensions)) {
+				if (Args[i].EndsWithFromList(VideoExtensions)) {
 					My.MyProject.Forms.frmMain.OpenViaWindowsExplorer(Args[i]);
 					break;
 				}
