@@ -648,8 +648,7 @@ namespace Cutana
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception e = ex;
-					MessageBox.Show(e.Message);
+					MessageBox.Show(ex.Message);
 					ProjectData.ClearProjectError();
 				}
 			}
@@ -2208,7 +2207,6 @@ namespace Cutana
 					}
 				} catch (Exception ex) {
 					ProjectData.SetProjectError(ex);
-					Exception exex = ex;
 					ProjectData.ClearProjectError();
 				}
 			}
@@ -2548,8 +2546,7 @@ namespace Cutana
 					listSettings.Add(new RegistrySettings(name, value, kind));
 				} catch (Exception ex) {
 					ProjectData.SetProjectError(ex);
-					Exception e = ex;
-					Console.WriteLine(e.Message);
+					Console.WriteLine(ex.Message);
 					ProjectData.ClearProjectError();
 				}				
 				// Moves the cursor past the three characters of "///" to the first character of
@@ -2591,8 +2588,7 @@ namespace Cutana
 							xvidKey.SetValue(item.Name, binary.ToArray());
 						} catch (Exception ex) {
 							ProjectData.SetProjectError(ex);
-							Exception e = ex;
-							Console.WriteLine(e.Message);
+							Console.WriteLine(ex.Message);
 							ProjectData.ClearProjectError();
 						}
 						
