@@ -462,7 +462,6 @@ namespace Cutana
 			if (OutputFormat == TimeFormat.Millis)
 			{
 				double Back = 0;
-				double RetVal = 0;
 
 				switch (InputFormat)
 				{
@@ -482,14 +481,12 @@ namespace Cutana
 					break;
 				}
 
-				RetVal = Back;
-				return RetVal;
+				return Back;
 			}
 			// Rückgabewert ist in Seconds
 			if (OutputFormat == TimeFormat.Seconds)
 			{
 				double Back = 0;
-				double RetVal = 0;
 
 				switch (InputFormat)
 				{
@@ -509,8 +506,7 @@ namespace Cutana
 					break;
 				}
 
-				RetVal = Back;
-				return RetVal;
+				return Back;
 			}
 			// Rückgabewert ist Frame
 			if (OutputFormat == TimeFormat.Frame)
@@ -570,14 +566,11 @@ namespace Cutana
 				// back by TimeStampToMillis no longer holds.
 				string Hours = Convert.ToInt32(Math.Truncate(Duration.TotalHours)).ToString("D2") + ":";
 
-				int I = Duration.Minutes;
-				string Minutes = I.ToString("D2") + ":";;
+				string Minutes = Duration.Minutes.ToString("D2") + ":";
 
-				I = Duration.Seconds;
-				string Seconds = I.ToString("D2") + ":";
+				string Seconds = Duration.Seconds.ToString("D2") + ":";
 
-				I = Duration.Milliseconds;
-				string Millis = I.ToString("D3");
+				string Millis = Duration.Milliseconds.ToString("D3");
 
 				// Result layout is HH:mm:ss:fff with a colon, not a dot, before the milliseconds.
 				// For example, 3725.5 s gives "01:02:05:500".
@@ -888,8 +881,7 @@ namespace Cutana
 		/// </summary>
 		public static string GetAudioExtension(string Codec)
 		{
-			char[] foo1 = new char[] { '/' };
-			string[] Codecarray = Codec.Split(foo1);
+			string[] Codecarray = Codec.Split(new char[] { '/' });
 			if (true == LikeOperator.LikeString(Codecarray[0].ToLower(), "*ac-3*", CompareMethod.Binary))
 			{
 				// ist AC3
@@ -2623,8 +2615,7 @@ namespace Cutana
 			{
 				// The empty file is created and its handle released before the INI writes, which
 				// open the file by path themselves.
-				var t = System.IO.File.Create(LngFile);
-				t.Dispose();
+				System.IO.File.Create(LngFile).Dispose();
 
 				IniFile.WertSchreiben("frmMain", "mnuMainFile", "Datei", LngFile);
 				IniFile.WertSchreiben("frmMain", "mnuMainFileOpen", "Öffnen", LngFile);
