@@ -2271,7 +2271,7 @@ namespace Cutana
 			{
 				if (item is Panel)
 				{
-					(item as Panel).Visible = false;
+					item.Visible = false;
 				}
 			}
 
@@ -2301,8 +2301,8 @@ namespace Cutana
 			{
 				if (item is Panel)
 				{
-					(item as Panel).Location = new Point(SettingsForm.dgvCategory.Left + SettingsForm.dgvCategory.ClientRectangle.Right + 10, SettingsForm.dgvCategory.Top);
-					(item as Panel).Size = new Size(SettingsForm.ClientRectangle.Right - (SettingsForm.dgvCategory.Left * 2) - SettingsForm.dgvCategory.ClientRectangle.Right - 10, SettingsForm.dgvCategory.Height);
+					item.Location = new Point(SettingsForm.dgvCategory.Left + SettingsForm.dgvCategory.ClientRectangle.Right + 10, SettingsForm.dgvCategory.Top);
+					item.Size = new Size(SettingsForm.ClientRectangle.Right - (SettingsForm.dgvCategory.Left * 2) - SettingsForm.dgvCategory.ClientRectangle.Right - 10, SettingsForm.dgvCategory.Height);
 					item.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 					(item as Panel).AutoScroll = true;
 				}
@@ -2718,7 +2718,7 @@ namespace Cutana
 					// unbroken from 0.
 					int i = 0;
 
-					while (Conversions.ToBoolean(INIWriter.SektionExistiert("Cut" + Conversions.ToString(i), "", CLPath, 1024U))) {
+					while (INIWriter.SektionExistiert("Cut" + Conversions.ToString(i), "", CLPath, 1024U)) {
 						INIWriter.SektionLöschen("Cut" + Conversions.ToString(i), CLPath);
 						i = checked(i + 1);
 					}
