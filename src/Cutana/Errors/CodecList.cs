@@ -25,7 +25,7 @@ namespace Cutana.Errors
                 // A zero handle means the codec could not be opened for querying, so it is left
                 // out of the list.
                 IntPtr handle = NativeMethods.ICOpen(entry.Type, entry.Handler, IcMode.Query);
-                if (handle != (IntPtr)0)
+                if (handle != IntPtr.Zero)
                 {
                     try
                     {
@@ -100,9 +100,9 @@ namespace Cutana.Errors
         public static IntPtr OpenCodec(string handler, IcMode mode)
         {
 
-            // 16 is the value of FourCcFlags.UpperCase; the type and the handler string both go
-            // through the same conversion.
-            return NativeMethods.ICOpen(NativeMethods.mmioStringToFOURCC("vidc", 16), (IntPtr)NativeMethods.mmioStringToFOURCC(handler, 16), mode);
+            // The type and the handler string both go through the same conversion, with
+            // FourCcFlags.UpperCase.
+            return NativeMethods.ICOpen(NativeMethods.mmioStringToFOURCC("vidc", (int)FourCcFlags.UpperCase), (IntPtr)NativeMethods.mmioStringToFOURCC(handler, (int)FourCcFlags.UpperCase), mode);
         }
 
         /// <summary>
@@ -179,9 +179,9 @@ namespace Cutana.Errors
         {
             IntPtr handle = OpenCodec(fccHandler, IcMode.Query);
 
-            // -1 is the SendState.Probe value. A zero reply is taken to mean the codec has a
-            // configuration dialog; any other reply is reported as none.
-            if (NativeMethods.ICSendMessage(handle, (int)CodecMessage.Configure, -1, 0) == 0)
+            // A zero reply to the probe is taken to mean the codec has a configuration dialog;
+            // any other reply is reported as none.
+            if (NativeMethods.ICSendMessage(handle, (int)CodecMessage.Configure, (int)SendState.Probe, 0) == 0)
             {
                 NativeMethods.ICClose(handle);
                 return true;
@@ -300,7 +300,7 @@ namespace Cutana.Errors
         public enum FourCcFlags
         {
             /// <summary>
-            /// This is the 16 passed to mmioStringToFOURCC in OpenCodec.
+            /// OpenCodec passes this to mmioStringToFOURCC.
             /// </summary>
             UpperCase = 16
         }
