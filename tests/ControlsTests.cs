@@ -33,7 +33,7 @@ namespace Cutana.Tests
             Functions.loadSettingsWindow();
             var settings = My.MyProject.Forms.frmSettings;
             Assert.Equal(7, settings.dgvCategory.Rows.Count);
-            Assert.Equal(new CodecList().CreateX264ProfileHashTable().Count, settings.cbbCodecOther.Items.Count);
+            Assert.Equal(new CodecList().EnumerateCodecs().Count, settings.cbbCodecOther.Items.Count);
             Assert.Equal("alt", settings.txtUsername.Text);
             Assert.True(settings.txtOutputFolder.Enabled);
             Assert.Equal(Keys.F5, Functions.KeyCut);

@@ -2277,7 +2277,7 @@ namespace Cutana
 
 			List<CodecList.CodecEntry> Hashlist = new List<CodecList.CodecEntry>();
 			CodecList VideoCodecs = new CodecList();
-			Hashlist = VideoCodecs.CreateX264ProfileHashTable();
+			Hashlist = VideoCodecs.EnumerateCodecs();
 
 			foreach (ComboBox Codecs in new[] { SettingsForm.cbbCodecAVIs, SettingsForm.cbbCodecHQ_AVIs, SettingsForm.cbbCodecHD_AVIs, SettingsForm.cbbCodecHQ_Mp4, SettingsForm.cbbCodecHD_Mp4, SettingsForm.cbbCodecOther })
 			{

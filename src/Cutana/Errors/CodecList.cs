@@ -11,7 +11,7 @@ namespace Cutana.Errors
     {
 
         /// <summary>
-        /// Get a list of Video coded installed
+        /// Get a list of Video coded installed, each shown in the settings as "[VideoType] Codec".
         /// </summary>
         /// <returns></returns>
         public List<CodecEntry> EnumerateCodecs()
@@ -54,14 +54,6 @@ namespace Cutana.Errors
                 }
             }
             return codecs;
-        }
-
-        /// <summary>
-        /// The installed video codecs, each shown in the settings as "[VideoType] Codec".
-        /// </summary>
-        public List<CodecEntry> CreateX264ProfileHashTable()
-        {
-            return EnumerateCodecs();
         }
 
         /// <summary>
