@@ -62,11 +62,11 @@ namespace Cutana.Tests
         {
             // Konfigurieren asks with no state and keeps what the codec gives back.
             byte[] state = { 1, 2, 3 };
-            Assert.Equal(state, CodecList.ProcessFrame(state, "XVID", IntPtr.Zero));
-            Assert.Equal(state, CodecList.ProcessFrame(null, "XVID", IntPtr.Zero));
+            Assert.Equal(state, CodecList.ConfigureState(state, "XVID", IntPtr.Zero));
+            Assert.Equal(state, CodecList.ConfigureState(null, "XVID", IntPtr.Zero));
             Assert.Equal(state, CodecList.GetConfigBytes("XVID"));
             // A codec that answers the state query with an error code has no state.
-            Assert.Empty(CodecList.ProcessFrame(null, "NONE", IntPtr.Zero));
+            Assert.Empty(CodecList.ConfigureState(null, "NONE", IntPtr.Zero));
             Assert.Empty(CodecList.GetConfigBytes("NONE"));
         }
 

@@ -359,7 +359,7 @@ namespace Cutana
             if (codec.Text.Length < 5)
                 return;
             string key = Stored.First(s => s.Key == codec).Value.Replace("/Text", "");
-            byte[] state = Errors.CodecList.ProcessFrame(null, codec.Text.Substring(1, 4), Handle);
+            byte[] state = Errors.CodecList.ConfigureState(null, codec.Text.Substring(1, 4), Handle);
             Functions.Settings.SetValue(key + "/Text", codec.Text);
             Functions.Settings.SetValue(key + "/CodecSettings", Convert.ToBase64String(state));
             Functions.Settings.SetValue(key + "/CodecSettingsSize", state.Length.ToString());

@@ -106,7 +106,7 @@ namespace Cutana.Errors
         /// <param name="fccHandler"></param>
         /// <param name="hwnd"></param>
         /// <returns></returns>
-        public static byte[] ProcessFrame(byte[] state, string fccHandler, IntPtr hwnd)
+        public static byte[] ConfigureState(byte[] state, string fccHandler, IntPtr hwnd)
         {
             // Each call opens its own query instance and closes it before returning; no handle is
             // kept between calls.
