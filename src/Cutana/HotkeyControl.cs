@@ -274,16 +274,16 @@ namespace Cutana
 						// Control|Shift|F5 (116).
 						int low = this.LoWord((int)unchecked(m.LParam.ToInt32()));
 						int high = this.HiWord((int)unchecked(m.LParam.ToInt32()));
-						System.Windows.Forms.Keys hotkey = (System.Windows.Forms.Keys)0;
-						if ((low & 2) == 2)
+						System.Windows.Forms.Keys hotkey = System.Windows.Forms.Keys.None;
+						if ((low & NativeMethods.MOD_CONTROL) == NativeMethods.MOD_CONTROL)
 						{
 							hotkey = System.Windows.Forms.Keys.Control;
 						}
-						if ((low & 1) == 1L)
+						if ((low & NativeMethods.MOD_ALT) == NativeMethods.MOD_ALT)
 						{
 							hotkey |= System.Windows.Forms.Keys.Alt;
 						}
-						if ((low & 4) == 4)
+						if ((low & NativeMethods.MOD_SHIFT) == NativeMethods.MOD_SHIFT)
 						{
 							hotkey |= System.Windows.Forms.Keys.Shift;
 						}
