@@ -194,7 +194,7 @@ namespace Cutana
 			{
 				checked
 				{
-					uint lowKey = (uint)((int)(hotkey & System.Windows.Forms.Keys.KeyCode));
+					uint lowKey = (uint)(hotkey & System.Windows.Forms.Keys.KeyCode);
 					uint highKey = 0;
 					if ((hotkey & System.Windows.Forms.Keys.Control) == System.Windows.Forms.Keys.Control)
 					{
@@ -272,8 +272,8 @@ namespace Cutana
 						// For WM_HOTKEY, the low word of lParam holds the MOD_* flags and the high
 						// word holds the virtual key. For example, 0x00740006 gives
 						// Control|Shift|F5 (116).
-						int low = this.LoWord((int)unchecked(m.LParam.ToInt32()));
-						int high = this.HiWord((int)unchecked(m.LParam.ToInt32()));
+						int low = this.LoWord(m.LParam.ToInt32());
+						int high = this.HiWord(m.LParam.ToInt32());
 						System.Windows.Forms.Keys hotkey = System.Windows.Forms.Keys.None;
 						if ((low & NativeMethods.MOD_CONTROL) == NativeMethods.MOD_CONTROL)
 						{
