@@ -372,8 +372,7 @@ namespace Cutana
 			Video.SetPositionsStartEnd( CurrentPosition, CurrentPosition + Video.AverageTimePerFrame);
 						Video.RunPlayback();
 			Video.WaitForCompletion();
-			System.Collections.Generic.List<CompressedBitmap> Images = new System.Collections.Generic.List<CompressedBitmap>();
-			Images = Video.getBitmaps();
+			System.Collections.Generic.List<CompressedBitmap> Images = Video.getBitmaps();
 
 			return Images[0];
 		}
@@ -383,8 +382,7 @@ namespace Cutana
 			Video.SetPositionsStartEnd( System.Convert.ToDouble(Functions.GetTime(Frame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.Seconds)), System.Convert.ToDouble(Functions.GetTime(Frame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.Seconds)) + Video.AverageTimePerFrame);
 						Video.RunPlayback();
 			Video.WaitForCompletion();
-			System.Collections.Generic.List<CompressedBitmap> Images = new System.Collections.Generic.List<CompressedBitmap>();
-			Images = Video.getBitmaps();
+			System.Collections.Generic.List<CompressedBitmap> Images = Video.getBitmaps();
 
 			return Images[0];
 		}
@@ -395,8 +393,7 @@ namespace Cutana
 			Video.SetPositionsStartEnd( Conversions.ToDouble(Functions.GetTime(FromFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.Seconds)), Conversions.ToDouble(Functions.GetTime(ToFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.Seconds)));
 						Video.RunPlayback();
 			Video.WaitForCompletion();
-			System.Collections.Generic.List<CompressedBitmap> Images = new System.Collections.Generic.List<CompressedBitmap>();
-			Images = Video.getBitmaps();
+			System.Collections.Generic.List<CompressedBitmap> Images = Video.getBitmaps();
 
 			return Images;
 		}
