@@ -1126,7 +1126,7 @@ namespace Cutana
             // same list the main form was given in the setter.
             kfList.Add(pSample.IsSyncPoint());
             ReleaseComObject(pSample);
-            return 0;
+            return S_OK;
         }
 
         int ISampleGrabberCB.BufferCB(double SampleTime, IntPtr pBuffer, int BufferLen)
@@ -1139,7 +1139,7 @@ namespace Cutana
 
             byteList.Add(ay);
 
-            return 0;
+            return S_OK;
         }
 
         #endregion
