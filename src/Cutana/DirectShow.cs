@@ -676,7 +676,7 @@ namespace Cutana
         {
             // The volume is given as 0..100 and mapped linearly onto -6000..0 hundredths of a
             // decibel. For example, 50 gives -3000 (-30 dB) and 100 gives 0 (full volume).
-            mediaAudio.put_Volume(Convert.ToInt32(-6000 + Volume * 60));
+            mediaAudio.put_Volume(-6000 + Volume * 60);
         }
 
         public bool MuteAudio(Functions.MuteAudio Mute = Functions.MuteAudio.Request)
@@ -1099,7 +1099,7 @@ namespace Cutana
             // The pixels are drawn into a second bitmap that owns its own memory, so the
             // CompressedBitmap does not refer to the byte array the first bitmap was built on.
             Bitmap B = new Bitmap(b.Width, b.Height);
-            Graphics G = Graphics.FromImage((Image)B);
+            Graphics G = Graphics.FromImage(B);
             try
             {
                 var area = new Rectangle(0, 0, B.Width, B.Height);
