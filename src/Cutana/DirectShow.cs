@@ -1047,15 +1047,12 @@ namespace Cutana
             }
 
             Guid iid = typeof(IBaseFilter).GUID;
-            IBaseFilter retval = null;
-            System.Runtime.InteropServices.ComTypes.IMoniker tempIMoniker = devices[DevicesOfCatNumber].Mon;
-            object oTemp = retval;
+            object oTemp;
             // Binding the moniker creates a new instance of the filter. The caller owns that COM
             // reference.
-            tempIMoniker.BindToObject(null, null, ref iid, out oTemp);
-            retval = (IBaseFilter)oTemp;
+            devices[DevicesOfCatNumber].Mon.BindToObject(null, null, ref iid, out oTemp);
 
-            return retval;
+            return (IBaseFilter)oTemp;
         }
 
         #endregion
