@@ -884,7 +884,7 @@ namespace Cutana
                 //We want to build a graph that suits our purposes, not one that plays the file
                 //So we clear it from all those nasty audio renderers and whatever else the source filter automatically adds
 
-                List<IBaseFilter> BaseFilters = new List<IBaseFilter>();
+                List<IBaseFilter> FiltersInGraph = new List<IBaseFilter>();
 
                 IEnumFilters enumFilters = null;
 
@@ -903,7 +903,7 @@ namespace Cutana
                     {
                         baseFilters[0].QueryFilterInfo(out FilterInfo);
 
-                        BaseFilters.Add(baseFilters[0]);
+                        FiltersInGraph.Add(baseFilters[0]);
                     }
                 }
                 while (baseFilters[0] != null);
@@ -912,12 +912,12 @@ namespace Cutana
                 ReleaseComObject(FilterInfo.pGraph);
 
                 //(2) remove filters from graph
-                for (int i = 0; i <= BaseFilters.Count - 1; i++)
+                for (int i = 0; i <= FiltersInGraph.Count - 1; i++)
                 {
-                    hr = graphBuilder.RemoveFilter(BaseFilters[i]);
-                    ReleaseComObject(BaseFilters[i]);
+                    hr = graphBuilder.RemoveFilter(FiltersInGraph[i]);
+                    ReleaseComObject(FiltersInGraph[i]);
                 }
-                BaseFilters.Clear();
+                FiltersInGraph.Clear();
 
                 //(3) initialize graph builder with source filter
                 if (SourceFilter != null)
@@ -1027,7 +1027,7 @@ namespace Cutana
         public IBaseFilter GetFilterByName(Guid FilterCategory, string FilterName)
         {
             // -1 stays as the "not found" marker unless a device name matches.
-            int DevicesOfCatNumber = -1;
+            int DeviceIndex = -1;
             DsDevice[] devices = DsDevice.GetDevicesOfCat(FilterCategory);
 
             for (int i = 0; i <= devices.Length - 1; i++)
@@ -1036,12 +1036,12 @@ namespace Cutana
                 // that name wins.
                 if (string.CompareOrdinal(devices[i].Name, FilterName) == 0)
                 {
-                    DevicesOfCatNumber = i;
+                    DeviceIndex = i;
                     break;
                 }
             }
 
-            if (DevicesOfCatNumber == -1)
+            if (DeviceIndex == -1)
             {
                 return null;
             }
@@ -1050,7 +1050,7 @@ namespace Cutana
             object oTemp;
             // Binding the moniker creates a new instance of the filter. The caller owns that COM
             // reference.
-            devices[DevicesOfCatNumber].Mon.BindToObject(null, null, ref iid, out oTemp);
+            devices[DeviceIndex].Mon.BindToObject(null, null, ref iid, out oTemp);
 
             return (IBaseFilter)oTemp;
         }
@@ -1095,11 +1095,11 @@ namespace Cutana
             b.UnlockBits(data);
             // The pixels are drawn into a second bitmap that owns its own memory, so the
             // CompressedBitmap does not refer to the byte array the first bitmap was built on.
-            Bitmap B = new Bitmap(b.Width, b.Height);
-            Graphics G = Graphics.FromImage(B);
+            Bitmap copy = new Bitmap(b.Width, b.Height);
+            Graphics G = Graphics.FromImage(copy);
             try
             {
-                var area = new Rectangle(0, 0, B.Width, B.Height);
+                var area = new Rectangle(0, 0, copy.Width, copy.Height);
                 G.DrawImage(b, area, area, GraphicsUnit.Pixel);
             }
             finally
@@ -1109,9 +1109,9 @@ namespace Cutana
                     G.Dispose();
                 }
             }
-            CompressedBitmap comp = new CompressedBitmap(B);
+            CompressedBitmap comp = new CompressedBitmap(copy);
             b.Dispose();
-            B.Dispose();
+            copy.Dispose();
             return comp;
         }
 
