@@ -26,18 +26,14 @@ namespace Cutana
 				2
 			}, null));
 			Functions.AlignVideoToTrackbar(Cutana.My.MyProject.Forms.frmMain.Video, Cutana.My.MyProject.Forms.frmMain.trbTrackbar.CurrentFrame);
-			DirectShow _Video = Cutana.My.MyProject.Forms.frmMain.Video;
-			frmMain _with1 = Cutana.My.MyProject.Forms.frmMain;
-			var _with2 = _with1.lblFrame;
-			Functions.UpdateCurrentFrameLabel(_Video, ref _with2, Cutana.My.MyProject.Forms.frmMain.kfList);
+			var lblFrame = Cutana.My.MyProject.Forms.frmMain.lblFrame;
+			Functions.UpdateCurrentFrameLabel(Cutana.My.MyProject.Forms.frmMain.Video, ref lblFrame, Cutana.My.MyProject.Forms.frmMain.kfList);
 			// The labels are passed by ref through locals and written back, because a field
 			// reached through another object cannot be passed by ref directly.
-			_with1.lblFrame = _with2;
-			DirectShow _Video1 = Cutana.My.MyProject.Forms.frmMain.Video;
-			frmMain _with3 = Cutana.My.MyProject.Forms.frmMain;
-			var _with4 = _with3.lblTime;
-			Functions.UpdateCurrentTimeLabel(_Video1, ref _with4);
-			_with3.lblTime = _with4;
+			Cutana.My.MyProject.Forms.frmMain.lblFrame = lblFrame;
+			var lblTime = Cutana.My.MyProject.Forms.frmMain.lblTime;
+			Functions.UpdateCurrentTimeLabel(Cutana.My.MyProject.Forms.frmMain.Video, ref lblTime);
+			Cutana.My.MyProject.Forms.frmMain.lblTime = lblTime;
 
 			// The border label is 4 pixels larger than a thumbnail (148x85 against 144x81), so
 			// moving it 2 pixels up and left leaves a 2-pixel green frame on every side once it
