@@ -583,16 +583,16 @@ namespace Cutana
                             break;
 
                         case Functions.FilterType.VideoDecoder:
-                            string b = FilterInfo.achName.ToLower();
+                            string name = FilterInfo.achName.ToLower();
 
                             // This uses the same name test as GetVideoDecoderFilterName, so both
                             // methods pick the same filter.
-                            if (b.Contains("decoder") && (b.Contains("audio") == false) && (b.Contains("mp3") == false) && (b.Contains("aac") == false))
+                            if (name.Contains("decoder") && (name.Contains("audio") == false) && (name.Contains("mp3") == false) && (name.Contains("aac") == false))
                             {
                                 ReleaseComObject(enumFilters);
                                 return baseFilters[0];
                             }
-                            b = null;
+                            name = null;
                             break;
                     }
                     // A filter that is not returned is released.
