@@ -69,8 +69,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("backwardarrow", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("backwardarrow", resourceCulture);
             }
         }
 
@@ -81,8 +80,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Button_Play_Pause", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Button_Play_Pause", resourceCulture);
             }
         }
 
@@ -93,8 +91,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("DownArrowButton", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("DownArrowButton", resourceCulture);
             }
         }
 
@@ -105,8 +102,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("forwardarrow", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("forwardarrow", resourceCulture);
             }
         }
 
@@ -125,8 +121,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("header", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("header", resourceCulture);
             }
         }
 
@@ -137,8 +132,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_abort16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_abort16", resourceCulture);
             }
         }
 
@@ -149,8 +143,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_cancel_indexing", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_cancel_indexing", resourceCulture);
             }
         }
 
@@ -161,8 +154,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Check_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Check_48", resourceCulture);
             }
         }
 
@@ -173,8 +165,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_checkcuts16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_checkcuts16", resourceCulture);
             }
         }
 
@@ -185,8 +176,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_checkthiscut16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_checkthiscut16", resourceCulture);
             }
         }
 
@@ -197,8 +187,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_checkthiscut48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_checkthiscut48", resourceCulture);
             }
         }
 
@@ -209,8 +198,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Cut_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Cut_48", resourceCulture);
             }
         }
 
@@ -221,8 +209,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_cutlist_info", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_cutlist_info", resourceCulture);
             }
         }
 
@@ -233,8 +220,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Donate", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Donate", resourceCulture);
             }
         }
 
@@ -245,8 +231,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Download_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Download_48", resourceCulture);
             }
         }
 
@@ -257,8 +242,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_folder16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_folder16", resourceCulture);
             }
         }
 
@@ -269,8 +253,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Glühbirne_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Glühbirne_48", resourceCulture);
             }
         }
 
@@ -281,8 +264,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_loading_circle_16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_loading_circle_16", resourceCulture);
             }
         }
 
@@ -293,8 +275,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_loadlist16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_loadlist16", resourceCulture);
             }
         }
 
@@ -305,8 +286,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_makro16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_makro16", resourceCulture);
             }
         }
 
@@ -317,8 +297,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Mute_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Mute_48", resourceCulture);
             }
         }
 
@@ -329,8 +308,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_mute16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_mute16", resourceCulture);
             }
         }
 
@@ -341,8 +319,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_nomute", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_nomute", resourceCulture);
             }
         }
 
@@ -353,8 +330,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_NoMute_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_NoMute_48", resourceCulture);
             }
         }
 
@@ -365,8 +341,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Open_Cutlist_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Open_Cutlist_48", resourceCulture);
             }
         }
 
@@ -377,8 +352,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Open_Video_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Open_Video_48", resourceCulture);
             }
         }
 
@@ -389,8 +363,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_otr16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_otr16", resourceCulture);
             }
         }
 
@@ -401,8 +374,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_pause16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_pause16", resourceCulture);
             }
         }
 
@@ -413,8 +385,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_play", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_play", resourceCulture);
             }
         }
 
@@ -425,8 +396,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_play16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_play16", resourceCulture);
             }
         }
 
@@ -437,8 +407,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Rating_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Rating_48", resourceCulture);
             }
         }
 
@@ -449,8 +418,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_record", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_record", resourceCulture);
             }
         }
 
@@ -461,8 +429,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Save_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Save_48", resourceCulture);
             }
         }
 
@@ -473,8 +440,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_save16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_save16", resourceCulture);
             }
         }
 
@@ -485,8 +451,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_scissor16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_scissor16", resourceCulture);
             }
         }
 
@@ -497,8 +462,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Settings_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Settings_48", resourceCulture);
             }
         }
 
@@ -509,8 +473,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Settings_481", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Settings_481", resourceCulture);
             }
         }
 
@@ -521,8 +484,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_start16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_start16", resourceCulture);
             }
         }
 
@@ -533,8 +495,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_stop12", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_stop12", resourceCulture);
             }
         }
 
@@ -545,8 +506,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon_stop16", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon_stop16", resourceCulture);
             }
         }
 
@@ -557,8 +517,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Icon_Upload_48", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Icon_Upload_48", resourceCulture);
             }
         }
 
@@ -569,8 +528,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Katana", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Katana", resourceCulture);
             }
         }
 
@@ -581,8 +539,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Key_Kombi_Plus_Minus", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Key_Kombi_Plus_Minus", resourceCulture);
             }
         }
 
@@ -593,8 +550,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Key_Kombi_Plus_Minus1", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Key_Kombi_Plus_Minus1", resourceCulture);
             }
         }
 
@@ -605,8 +561,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Key_Kombi_Plus_Minus2", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Key_Kombi_Plus_Minus2", resourceCulture);
             }
         }
 
@@ -617,8 +572,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Key_Kombi_Strg_Pfeil", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Key_Kombi_Strg_Pfeil", resourceCulture);
             }
         }
 
@@ -629,8 +583,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Key_Kombi_Strg_Pfeil1", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Key_Kombi_Strg_Pfeil1", resourceCulture);
             }
         }
 
@@ -641,8 +594,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Key_Space", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Key_Space", resourceCulture);
             }
         }
 
@@ -653,8 +605,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Key_Space1", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Key_Space1", resourceCulture);
             }
         }
 
@@ -665,8 +616,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Sucher", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("Sucher", resourceCulture);
             }
         }
 
@@ -677,8 +627,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("uparrow", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("uparrow", resourceCulture);
             }
         }
     }
