@@ -8,7 +8,6 @@ namespace Cutana.My.Resources {
     using System.Drawing;
     using System.Globalization;
     using System.Resources;
-    using System.Runtime.CompilerServices;
 
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
@@ -58,7 +57,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                return (Icon)RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("AppIcon", resourceCulture));
+                return (Icon)ResourceManager.GetObject("AppIcon", resourceCulture);
             }
         }
 
@@ -110,7 +109,7 @@ namespace Cutana.My.Resources {
         {
             get
             {
-                return (Bitmap)RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("From_To_Textfelder", resourceCulture));
+                return (Bitmap)ResourceManager.GetObject("From_To_Textfelder", resourceCulture);
             }
         }
 
