@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 
 namespace Cutana
@@ -83,7 +82,7 @@ namespace Cutana
 			try
 			{
 				Assembly assemblyFromFile = Assembly.LoadFrom(Plugin.AssemblyPath);
-				return RuntimeHelpers.GetObjectValue(assemblyFromFile.CreateInstance(Plugin.ClassName));
+				return assemblyFromFile.CreateInstance(Plugin.ClassName);
 			}
 			catch
 			{

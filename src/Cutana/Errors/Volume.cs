@@ -36,7 +36,7 @@ namespace Cutana.Errors {
                     __ENCList.RemoveRange(index, __ENCList.Count - index);
                     __ENCList.Capacity = __ENCList.Count;
                 }
-                __ENCList.Add(new System.WeakReference(RuntimeHelpers.GetObjectValue(value)));
+                __ENCList.Add(new System.WeakReference(value));
             }
         }
         [DebuggerNonUserCode()]

@@ -2,7 +2,6 @@ using System;
 using Microsoft.VisualBasic;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -24,9 +23,8 @@ namespace Cutana.My
 		    public override bool Equals(object o)
 		    {
 			    // base.Equals is reference equality, so two instances are equal only when they are
-			    // the same object; GetObjectValue hands a boxed value type over as a fresh copy,
-			    // which therefore never matches.
-			    return base.Equals(RuntimeHelpers.GetObjectValue(o));
+			    // the same object.
+			    return base.Equals(o);
 		    }
 
 		    [EditorBrowsable(EditorBrowsableState.Never), DebuggerHidden()]
@@ -493,7 +491,7 @@ namespace Cutana.My
             public override bool Equals(object o)
             {
                 // Same reference-equality rule as in MyWebServices.
-                return base.Equals(RuntimeHelpers.GetObjectValue(o));
+                return base.Equals(o);
             }
 
             [EditorBrowsable(EditorBrowsableState.Never), DebuggerHidden()]

@@ -2,7 +2,6 @@ namespace Cutana.My {
     using System;
     using System.Configuration;
     using System.Diagnostics;
-    using System.Runtime.CompilerServices;
     using global::System.ComponentModel;
     
     
@@ -12,7 +11,7 @@ namespace Cutana.My {
         
         private static bool addedHandler;
         
-        private static object addedHandlerLockObject = RuntimeHelpers.GetObjectValue(new object());
+        private static object addedHandlerLockObject = new object();
         
         public MySettings() {
         }
