@@ -17,8 +17,7 @@ namespace Cutana.Errors {
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private static void __ENCAddToList(object value) {
-            System.Collections.Generic.List<System.WeakReference> obj = __ENCList;
-            lock (obj) {
+            lock (__ENCList) {
                 if (__ENCList.Count == __ENCList.Capacity) {
                     int index = 0;
                     int num = -1 + __ENCList.Count;
@@ -72,28 +71,19 @@ namespace Cutana.Errors {
         }
         private int _Minimum;
         public int Minimum {
-            get {
-                int result = _Minimum;
-                return result;
-            }
+            get { return _Minimum; }
             set { _Minimum = value; }
         }
 
         private int _Maximum;
         public int Maximum {
-            get {
-                int result = _Maximum;
-                return result;
-            }
+            get { return _Maximum; }
             set { _Maximum = value; }
         }
 
         private int _Value;
         public int Value {
-            get {
-                int result = _Value;
-                return result;
-            }
+            get { return _Value; }
             set {
                 _Value = value;
                 this.Invalidate();
@@ -102,10 +92,7 @@ namespace Cutana.Errors {
 
         private System.Drawing.Color _ColorVolume;
         public System.Drawing.Color ColorVolume {
-            get {
-                System.Drawing.Color result = _ColorVolume;
-                return result;
-            }
+            get { return _ColorVolume; }
             set {
                 _ColorVolume = value;
                 this.Invalidate();
@@ -114,19 +101,13 @@ namespace Cutana.Errors {
 
         private System.Drawing.Color _ColorBackground;
         public System.Drawing.Color ColorBackground {
-            get {
-                System.Drawing.Color result = _ColorBackground;
-                return result;
-            }
+            get { return _ColorBackground; }
             set { _ColorBackground = value; }
         }
 
         private System.Drawing.Color _ColorFont;
         public System.Drawing.Color ColorFont {
-            get {
-                System.Drawing.Color result = _ColorFont;
-                return result;
-            }
+            get { return _ColorFont; }
             set { _ColorFont = value; }
         }
 
@@ -150,10 +131,7 @@ namespace Cutana.Errors {
 
         private bool _MouseDown;
         public new bool MouseDown {
-            get {
-                bool result = _MouseDown;
-                return result;
-            }
+            get { return _MouseDown; }
             set { _MouseDown = value; }
         }
 
@@ -216,8 +194,7 @@ namespace Cutana.Errors {
             g.DrawLine(System.Drawing.Pens.DarkGray, new Point(this.Width - 1, this.Height - 1), new Point(1, this.Height - 1));
         }
         protected override void OnClick(System.EventArgs e) {
-            int Y = this.Height;
-            double temp_Y = Y - this.PointToClient(System.Windows.Forms.Control.MousePosition).Y;
+            double temp_Y = this.Height - this.PointToClient(System.Windows.Forms.Control.MousePosition).Y;
             double temp_ratio = (double)this.Height / (double)this.Width;
             if (temp_Y < temp_ratio * this.PointToClient(System.Windows.Forms.Control.MousePosition).X - 1d) {
                 //it's in a triangle

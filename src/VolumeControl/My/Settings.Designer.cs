@@ -22,8 +22,7 @@ namespace VolumeControl.My
         {
             get
             {
-                MySettings defaultInstanceRef = defaultInstance;
-                return defaultInstanceRef;
+                return defaultInstance;
             }
         }
     }
@@ -41,8 +40,7 @@ namespace VolumeControl.My
         {
             get
             {
-                VolumeControl.My.MySettings settingsRef = VolumeControl.My.MySettings.Default;
-                return settingsRef;
+                return VolumeControl.My.MySettings.Default;
             }
         }
     }
