@@ -12,7 +12,7 @@ namespace Shell32 {
             // from FindConnectionPoint surfaces as an exception.
             Guid tmp_Guid = new Guid(0x62112AA2, 0xEBE4, 0x11CF, 0xA5, 0xFB, 0x00, 0x20, 0xAF, 0xE7, 0x29, 0x2D);
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp_Guid, out pConnectionPoint);
-            this.m_ConnectionPoint = (IConnectionPoint)pConnectionPoint;
+            this.m_ConnectionPoint = pConnectionPoint;
             // A fresh list each time: Init only runs while the connection point is null, and
             // removing the last sink nulls both together.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();

@@ -447,7 +447,7 @@ namespace Cutana.Errors
             foreach (var s in GetSearchResult().results)
             {
                 dgvNames.Rows.Add();
-                DataGridViewRow row = dgvNames.Rows[(int)Math.Round(dgvNames.Rows.Count - 1d)];
+                DataGridViewRow row = dgvNames.Rows[dgvNames.Rows.Count - 1];
                 row.Cells["id"].Value = s.id;
                 // Builds "Name (year, country, ". Each optional part ends in ", ", and the bracket
                 // is left open for the trimming below. TV shows use name and first_air_date, while
@@ -479,7 +479,7 @@ namespace Cutana.Errors
             if (GetSearchResult().total_results == 0)
             {
                 dgvNames.Rows.Add();
-                DataGridViewRow row = dgvNames.Rows[(int)Math.Round(dgvNames.Rows.Count - 1d)];
+                DataGridViewRow row = dgvNames.Rows[dgvNames.Rows.Count - 1];
                 row.Cells["id"].Value = 0;
                 row.Cells["tvShow"].Value = "Es wurden keine Sendungen gefunden...";
             }

@@ -95,10 +95,10 @@ public class UpdateForm : global::System.Windows.Forms.Form
         // 
         // frmUpdate
         // 
-        AcceptButton = (global::System.Windows.Forms.IButtonControl)btnYes;
+        AcceptButton = btnYes;
         AutoScaleDimensions = new global::System.Drawing.SizeF(6f, 13f);
         AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
-        CancelButton = (global::System.Windows.Forms.IButtonControl)btnNo;
+        CancelButton = btnNo;
         ClientSize = new global::System.Drawing.Size(461, 131);
         Controls.Add(btnNo);
         Controls.Add(btnYes);

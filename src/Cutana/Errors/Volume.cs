@@ -63,7 +63,7 @@ namespace Cutana.Errors {
             this.SuspendLayout();
 
             //VolumeControl
-            this.AutoScaleDimensions = new System.Drawing.SizeF((float)(6.0F), (float)(13.0F));
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6.0F, 13.0F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Name = "VolumeControl";
             this.Size = new System.Drawing.Size(80, 20);
@@ -164,7 +164,7 @@ namespace Cutana.Errors {
             this.InitializeComponent();
 
             //Double buffer, for less flicking and stuff
-            this.SetStyle((System.Windows.Forms.ControlStyles)(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer), true);
+            this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             this.UpdateStyles();
         }
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e) {
