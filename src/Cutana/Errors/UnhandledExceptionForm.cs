@@ -77,96 +77,68 @@ namespace Cutana.Errors
             this.txtCustomErrorMessage = new TextBox();
             ((ISupportInitialize)this.imgIcon).BeginInit();
             base.SuspendLayout();
-            Panel panel1 = this.Panel1;
-            panel1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            panel1.BackColor = Color.White;
-            Point point = new Point(-1, -1);
-            panel1.Location = point;
-            panel1.Name = "Panel1";
-            Size size = new Size(0x2ac, 0x54);
-            panel1.Size = size;
-            panel1.TabIndex = 0;
-            PictureBox box1 = this.imgIcon;
-            box1.BackColor = Color.White;
-            point = new Point(0x19, 0x1a);
-            box1.Location = point;
-            box1.Name = "imgIcon";
-            size = new Size(0x20, 0x20);
-            box1.Size = size;
-            box1.SizeMode = PictureBoxSizeMode.CenterImage;
-            box1.TabIndex = 10;
-            box1.TabStop = false;
-            Label label1 = this.lblText;
-            label1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            label1.BackColor = Color.White;
-            point = new Point(0x41, 0x1d);
-            label1.Location = point;
-            label1.Name = "lblText";
-            size = new Size(0x25d, 0x27);
-            label1.Size = size;
-            label1.TabIndex = 11;
-            label1.Text = "Es ist ein unerwarteter Fehler aufgetreten. Bitte senden Sie eine möglichst ausführliche Fehlerbeschreibung an den Entwickler, damit dieser Fehler behoben werden kann. Vielen Dank.";
-            Button button1 = this.btnClose;
-            button1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            button1.DialogResult = DialogResult.OK;
-            point = new Point(0x253, 0x156);
-            button1.Location = point;
-            button1.Name = "btnClose";
-            size = new Size(0x4b, 0x17);
-            button1.Size = size;
-            button1.TabIndex = 4;
-            button1.Text = "Schließen";
-            button1.UseVisualStyleBackColor = true;
-            Button button2 = this.btnShowErrorReport;
-            button2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            point = new Point(0x1e9, 0x156);
-            button2.Location = point;
-            button2.Name = "btnShowErrorReport";
-            size = new Size(100, 0x17);
-            button2.Size = size;
-            button2.TabIndex = 3;
-            button2.Text = "Bericht anzeigen";
-            button2.UseVisualStyleBackColor = true;
-            Button button3 = this.btnSendReportViaEmail;
-            button3.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            point = new Point(0x183, 0x156);
-            button3.Location = point;
-            button3.Name = "btnSendReportViaEmail";
-            size = new Size(0x60, 0x17);
-            button3.Size = size;
-            button3.TabIndex = 2;
-            button3.Text = "per Email senden";
-            button3.UseVisualStyleBackColor = true;
-            TextBox box2 = this.txtSender;
-            box2.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            point = new Point(12, 0x158);
-            box2.Location = point;
-            box2.Name = "txtSender";
-            size = new Size(0x171, 20);
-            box2.Size = size;
-            box2.TabIndex = 1;
+            this.Panel1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.Panel1.BackColor = Color.White;
+            this.Panel1.Location = new Point(-1, -1);
+            this.Panel1.Name = "Panel1";
+            this.Panel1.Size = new Size(0x2ac, 0x54);
+            this.Panel1.TabIndex = 0;
+            this.imgIcon.BackColor = Color.White;
+            this.imgIcon.Location = new Point(0x19, 0x1a);
+            this.imgIcon.Name = "imgIcon";
+            this.imgIcon.Size = new Size(0x20, 0x20);
+            this.imgIcon.SizeMode = PictureBoxSizeMode.CenterImage;
+            this.imgIcon.TabIndex = 10;
+            this.imgIcon.TabStop = false;
+            this.lblText.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.lblText.BackColor = Color.White;
+            this.lblText.Location = new Point(0x41, 0x1d);
+            this.lblText.Name = "lblText";
+            this.lblText.Size = new Size(0x25d, 0x27);
+            this.lblText.TabIndex = 11;
+            this.lblText.Text = "Es ist ein unerwarteter Fehler aufgetreten. Bitte senden Sie eine möglichst ausführliche Fehlerbeschreibung an den Entwickler, damit dieser Fehler behoben werden kann. Vielen Dank.";
+            this.btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btnClose.DialogResult = DialogResult.OK;
+            this.btnClose.Location = new Point(0x253, 0x156);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new Size(0x4b, 0x17);
+            this.btnClose.TabIndex = 4;
+            this.btnClose.Text = "Schließen";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnShowErrorReport.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btnShowErrorReport.Location = new Point(0x1e9, 0x156);
+            this.btnShowErrorReport.Name = "btnShowErrorReport";
+            this.btnShowErrorReport.Size = new Size(100, 0x17);
+            this.btnShowErrorReport.TabIndex = 3;
+            this.btnShowErrorReport.Text = "Bericht anzeigen";
+            this.btnShowErrorReport.UseVisualStyleBackColor = true;
+            this.btnSendReportViaEmail.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btnSendReportViaEmail.Location = new Point(0x183, 0x156);
+            this.btnSendReportViaEmail.Name = "btnSendReportViaEmail";
+            this.btnSendReportViaEmail.Size = new Size(0x60, 0x17);
+            this.btnSendReportViaEmail.TabIndex = 2;
+            this.btnSendReportViaEmail.Text = "per Email senden";
+            this.btnSendReportViaEmail.UseVisualStyleBackColor = true;
+            this.txtSender.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.txtSender.Location = new Point(12, 0x158);
+            this.txtSender.Name = "txtSender";
+            this.txtSender.Size = new Size(0x171, 20);
+            this.txtSender.TabIndex = 1;
             this.Label2.AutoSize = true;
-            point = new Point(9, 0x5c);
-            this.Label2.Location = point;
+            this.Label2.Location = new Point(9, 0x5c);
             this.Label2.Name = "Label2";
-            size = new Size(0x8b, 13);
-            this.Label2.Size = size;
+            this.Label2.Size = new Size(0x8b, 13);
             this.Label2.TabIndex = 0xd;
             this.Label2.Text = "Eigene Fehlerbeschreibung:";
-            TextBox box3 = this.txtCustomErrorMessage;
-            box3.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            point = new Point(12, 0x6c);
-            box3.Location = point;
-            box3.Multiline = true;
-            box3.Name = "txtCustomErrorMessage";
-            size = new Size(0x292, 0xe4);
-            box3.Size = size;
-            box3.TabIndex = 14;
-            SizeF ef = new SizeF(6f, 13f);
-            base.AutoScaleDimensions = ef;
+            this.txtCustomErrorMessage.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.txtCustomErrorMessage.Location = new Point(12, 0x6c);
+            this.txtCustomErrorMessage.Multiline = true;
+            this.txtCustomErrorMessage.Name = "txtCustomErrorMessage";
+            this.txtCustomErrorMessage.Size = new Size(0x292, 0xe4);
+            this.txtCustomErrorMessage.TabIndex = 14;
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            size = new Size(0x2aa, 0x177);
-            base.ClientSize = size;
+            base.ClientSize = new Size(0x2aa, 0x177);
             base.Controls.Add(this.txtCustomErrorMessage);
             base.Controls.Add(this.Label2);
             base.Controls.Add(this.txtSender);
@@ -178,8 +150,7 @@ namespace Cutana.Errors
             base.Controls.Add(this.Panel1);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            size = new Size(0x20a, 300);
-            this.MinimumSize = size;
+            this.MinimumSize = new Size(0x20a, 300);
             this.Name = "frmUnhandledException";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
@@ -479,11 +450,10 @@ namespace Cutana.Errors
         /// </summary>
         private void txtSender_GotFocus(object sender, EventArgs e)
         {
-            TextBox box = this.txtSender;
-            if (box.Text == SenderPlaceholder)
+            if (this.txtSender.Text == SenderPlaceholder)
             {
-                box.Text = "";
-                box.ForeColor = Color.FromKnownColor(KnownColor.WindowText);
+                this.txtSender.Text = "";
+                this.txtSender.ForeColor = Color.FromKnownColor(KnownColor.WindowText);
             }
         }
 
@@ -493,31 +463,28 @@ namespace Cutana.Errors
         /// </summary>
         private void txtSender_LostFocus(object sender, EventArgs e)
         {
-            TextBox box = this.txtSender;
-            if (box.Text == "")
+            if (this.txtSender.Text == "")
             {
-                box.Text = SenderPlaceholder;
-                box.ForeColor = Color.Gray;
+                this.txtSender.Text = SenderPlaceholder;
+                this.txtSender.ForeColor = Color.Gray;
             }
         }
 
         private void txtCustomErrorMessage_GotFocus(object sender, EventArgs e)
         {
-            TextBox box = this.txtCustomErrorMessage;
-            if (box.Text == CustomMessagePlaceholder)
+            if (this.txtCustomErrorMessage.Text == CustomMessagePlaceholder)
             {
-                box.Text = "";
-                box.ForeColor = Color.FromKnownColor(KnownColor.WindowText);
+                this.txtCustomErrorMessage.Text = "";
+                this.txtCustomErrorMessage.ForeColor = Color.FromKnownColor(KnownColor.WindowText);
             }
         }
 
         private void txtCustomErrorMessage_LostFocus(object sender, EventArgs e)
         {
-            TextBox box = this.txtCustomErrorMessage;
-            if (box.Text == "")
+            if (this.txtCustomErrorMessage.Text == "")
             {
-                box.Text = CustomMessagePlaceholder;
-                box.ForeColor = Color.Gray;
+                this.txtCustomErrorMessage.Text = CustomMessagePlaceholder;
+                this.txtCustomErrorMessage.ForeColor = Color.Gray;
             }
         }
 
@@ -533,19 +500,16 @@ namespace Cutana.Errors
             Rectangle workingArea = MyProject.Computer.Screen.WorkingArea;
             // The report window takes half of the working area of the primary screen in each
             // direction, for example 960x520 on a 1920x1040 area.
-            Size size = new Size((int)Math.Round(workingArea.Width * 0.5), (int)Math.Round(workingArea.Height * 0.5));
-            reportForm.Size = size;
+            reportForm.Size = new Size((int)Math.Round(workingArea.Width * 0.5), (int)Math.Round(workingArea.Height * 0.5));
             reportForm.StartPosition = FormStartPosition.CenterParent;
             TextBox reportBox = new TextBox();
             reportBox.Multiline = true;
             reportBox.ScrollBars = ScrollBars.Vertical;
             reportBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            Point point = new Point(6, 6);
-            reportBox.Location = point;
+            reportBox.Location = new Point(6, 6);
             // The 12-pixel reduction leaves a 6-pixel margin on every side to match the location
             // of (6, 6); the anchors keep that margin when the window is resized.
-            size = new Size(reportForm.ClientSize.Width - 12, reportForm.ClientSize.Height - 12);
-            reportBox.Size = size;
+            reportBox.Size = new Size(reportForm.ClientSize.Width - 12, reportForm.ClientSize.Height - 12);
             reportBox.Text = this.GetLogText();
             reportBox.ReadOnly = true;
             // Selecting nothing at position 0 keeps the read-only log from appearing fully
