@@ -28,9 +28,9 @@ namespace Cutana.Errors
             return this._Name;
         }
         
-        public void SetName(string h)
+        public void SetName(string value)
         {
-            this._Name = h;
+            this._Name = value;
         }
         
         public string GetPattern()
@@ -38,18 +38,18 @@ namespace Cutana.Errors
             return this._Pattern;
         }
         
-        public void SetPattern(string h)
+        public void SetPattern(string value)
         {
-            this._Pattern = h;
+            this._Pattern = value;
         }
         
         /// <summary>
         /// Orders by name with a culture-sensitive string comparison. A null name on this object,
         /// or a null argument, throws NullReferenceException.
         /// </summary>
-        public int CompareTo(OtrPattern h)
+        public int CompareTo(OtrPattern other)
         {
-            return this.GetName().CompareTo(h.GetName());
+            return this.GetName().CompareTo(other.GetName());
         }
     }
 }

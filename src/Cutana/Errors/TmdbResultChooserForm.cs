@@ -39,16 +39,16 @@ namespace Cutana.Errors
         }
 
         [DebuggerNonUserCode()]
-        protected override void Dispose(bool h)
+        protected override void Dispose(bool disposing)
         {
             try
             {
-                if (h && components != null)
+                if (disposing && components != null)
                     components.Dispose();
             }
             finally
             {
-                base.Dispose(h);
+                base.Dispose(disposing);
             }
         }
 
@@ -353,9 +353,9 @@ namespace Cutana.Errors
         /// Setting the search result raises dataChanged, which rebuilds the grid through
         /// updateView.
         /// </summary>
-        public void SetSearchResult(Cutana.TmdbSearch h)
+        public void SetSearchResult(Cutana.TmdbSearch value)
         {
-            _searchResult = h;
+            _searchResult = value;
             // The delegate is copied to a local first, so a handler removed concurrently cannot
             // leave a null reference between the check and the call.
             var ev = dataChangedEvent;
@@ -368,9 +368,9 @@ namespace Cutana.Errors
             return _selectedResult;
         }
 
-        public void SetSelectedResult(Cutana.TmdbSearchResult h)
+        public void SetSelectedResult(Cutana.TmdbSearchResult value)
         {
-            _selectedResult = h;
+            _selectedResult = value;
         }
 
         private event dataChangedEventHandler dataChanged

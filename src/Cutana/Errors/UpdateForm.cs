@@ -238,16 +238,16 @@ public class UpdateForm : global::System.Windows.Forms.Form
         {
             // The handler is detached from the old button and attached to the new one, so
             // replacing the control never leaves a Click firing twice or on a stale button.
-            global::System.EventHandler value1 = new global::System.EventHandler(btnYes_Click);
+            global::System.EventHandler handler = new global::System.EventHandler(btnYes_Click);
             if (_btnYes is object)
             {
-                _btnYes.Click -= value1;
+                _btnYes.Click -= handler;
             }
 
             _btnYes = value;
             if (_btnYes is object)
             {
-                _btnYes.Click += value1;
+                _btnYes.Click += handler;
             }
         }
     }
@@ -266,16 +266,16 @@ public class UpdateForm : global::System.Windows.Forms.Form
             // Same swap as btnYes. Because btnNo is also the CancelButton with
             // DialogResult.Cancel, Escape and clicks arrive here, and CloseForm then overwrites
             // the result with No.
-            global::System.EventHandler value1 = new global::System.EventHandler(btnNo_Click);
+            global::System.EventHandler handler = new global::System.EventHandler(btnNo_Click);
             if (_btnNo is object)
             {
-                _btnNo.Click -= value1;
+                _btnNo.Click -= handler;
             }
 
             _btnNo = value;
             if (_btnNo is object)
             {
-                _btnNo.Click += value1;
+                _btnNo.Click += handler;
             }
         }
     }
