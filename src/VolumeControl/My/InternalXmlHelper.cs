@@ -143,10 +143,10 @@ namespace VolumeControl.My
                         XNamespace ns = a.Annotation<XNamespace>();
                         if (ns != null)
                         {
-                            XNamespace inscopeNs = null;
+                            XNamespace ancestorNs = null;
 
                             // For a declaration xmlns:p this is the prefix p.
-                            string ln = a.Name.LocalName;
+                            string prefix = a.Name.LocalName;
 
                             // Check if ancestor has the same prefix defined
                             if ((inScopePrefixes != null) && (inScopeNs != null))
@@ -156,14 +156,14 @@ namespace VolumeControl.My
                                 int len = inScopePrefixes.Length - 1;
                                 for (int i = 0; i <= len; i++)
                                 {
-                                    if (ln.Equals(inScopePrefixes[i]))
+                                    if (prefix.Equals(inScopePrefixes[i]))
                                     {
-                                        inscopeNs = inScopeNs[i];
+                                        ancestorNs = inScopeNs[i];
                                         // A prefix already in scope with the same namespace is
                                         // redundant and is removed. With a different namespace,
                                         // the declaration stays on this element. Either way,
                                         // setting a to null ends its handling.
-                                        if (ns == inscopeNs)
+                                        if (ns == ancestorNs)
                                             a.Remove();
                                         a = null;
                                         break;
@@ -180,11 +180,11 @@ namespace VolumeControl.My
                                     for (int i = 0; i <= len; i++)
                                     {
                                         XAttribute attribute = attributes[i];
-                                        string aln = attribute.Name.LocalName;
+                                        string attributePrefix = attribute.Name.LocalName;
                                         XNamespace attrNs = attribute.Annotation<XNamespace>();
                                         if (attrNs != null)
                                         {
-                                            if (ln.Equals(aln))
+                                            if (prefix.Equals(attributePrefix))
                                             {
                                                 // The same rule, applied to declarations already
                                                 // collected from earlier elements.
