@@ -125,7 +125,7 @@ namespace Cutana.Errors {
 
         public bool Muted { get; set; }
 
-        public int B() {
+        public int GetValue() {
             return Value;
         }
 
