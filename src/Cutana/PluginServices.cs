@@ -35,7 +35,7 @@ namespace Cutana
 			}
 
 			//Now Create an array of the correct type to return and populate it
-			AvailablePlugin[] objReturn = new AvailablePlugin[Plugins.Count - 1 + 1];
+			AvailablePlugin[] objReturn = new AvailablePlugin[Plugins.Count];
 
 			if (Plugins.Count != 0)
 			{
