@@ -372,7 +372,7 @@ namespace Cutana.Errors
             this.txtCustomErrorMessage.Text = CustomMessagePlaceholder;
             this.txtCustomErrorMessage.ForeColor = Color.Gray;
             // The system error sound plays once the form loads, together with the error icon.
-            Functions.PlaySound("SystemError", UIntPtr.Zero, 1);
+            Functions.PlaySound("SystemError", UIntPtr.Zero, (int)Functions.SoundFlags.SND_ASYNC);
         }
 
         private void btnClose_Click(object sender, EventArgs e)

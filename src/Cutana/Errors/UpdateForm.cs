@@ -139,7 +139,7 @@ public class UpdateForm : global::System.Windows.Forms.Form
         lblText.Text = GetUpdateText();
         // The sound plays on every load, including when the same instance is shown again after
         // Hide.
-        Cutana.Functions.PlaySound("SystemExclamation", global::System.UIntPtr.Zero, 1);
+        Cutana.Functions.PlaySound("SystemExclamation", global::System.UIntPtr.Zero, (int)Cutana.Functions.SoundFlags.SND_ASYNC);
     }
 
     public string GetUpdateText()
