@@ -243,7 +243,7 @@ namespace Cutana
 		private void thdGatherOTRFileInfos_DoWork(string filePath)
 		{
 			Logger.ThreadName = "T_GatherOTRInfos";
-			using (CallEnder _callender1 = Log.InfoCall("thdGatherOTRFileInfos_DoWork")) {
+			using (CallEnder ce = Log.InfoCall("thdGatherOTRFileInfos_DoWork")) {
 				OTRFile = GetSeriesInfosFromOTRString(filePath);
 				thdGatherOTRFileInfos_Completed();
 			}
@@ -254,7 +254,7 @@ namespace Cutana
 		/// </summary>
 		private void thdGatherOTRFileInfos_Completed()
 		{
-			using (CallEnder _callender1 = Log.InfoCall("thdGatherOTRFileInfos_Completed")) {
+			using (CallEnder ce = Log.InfoCall("thdGatherOTRFileInfos_Completed")) {
 				if (InvokeRequired) {
 					Invoke(new MethodInvoker(thdGatherOTRFileInfos_Completed));
 					return;
@@ -268,7 +268,7 @@ namespace Cutana
 		/// </summary>
 		public void JumpToKeyframeForward()
 		{
-			using (CallEnder _callender1 = Log.InfoCall("JumpToKeyframeForward")) {
+			using (CallEnder ce = Log.InfoCall("JumpToKeyframeForward")) {
 				if (kfList.Count > 0) {
 					int thisframe = Video.GetCurrentFrame();
 					if (kfList.Count > thisframe) {
@@ -288,7 +288,7 @@ namespace Cutana
 		/// </summary>
 		public void JumpToKeyframeBackward()
 		{
-			using (CallEnder _callender1 = Log.InfoCall("JumpToKeyframeBackward")) {
+			using (CallEnder ce = Log.InfoCall("JumpToKeyframeBackward")) {
 				if (kfList.Count > 0) {
 					int thisframe = Video.GetCurrentFrame();
 					if (kfList.Count > thisframe) {
@@ -316,7 +316,7 @@ namespace Cutana
 		public int JumpToNearestKeyframe(int Frame)
 		{
 			int functionReturnValue = 0;
-			using (CallEnder _callender1 = Log.InfoCall("JumpToNearestKeyframe")) {
+			using (CallEnder ce = Log.InfoCall("JumpToNearestKeyframe")) {
 				Log.Info("Desired frame: " + Conversions.ToString(Frame));
 				if (kfList.Count > 0) {
 					if (kfList.Count > Frame) {
@@ -365,7 +365,7 @@ namespace Cutana
 		/// </summary>
 		private void JumpCutForward()
 		{
-			using (CallEnder _callender1 = Log.InfoCall("JumpCutForward")) {
+			using (CallEnder ce = Log.InfoCall("JumpCutForward")) {
 				if (Video != null) {
 					int currentFrame = Video.GetCurrentFrame();
 					Log.Info("Current frame: " + Conversions.ToString(currentFrame));
@@ -417,7 +417,7 @@ namespace Cutana
 		/// </summary>
 		private void JumpCutBackward()
 		{
-			using (CallEnder _callender1 = Log.InfoCall("JumpCutBackward")) {
+			using (CallEnder ce = Log.InfoCall("JumpCutBackward")) {
 				if (Video != null) {
 					int currentFrame = Video.GetCurrentFrame();
 					Log.Info("Current frame: " + Conversions.ToString(currentFrame));
@@ -464,7 +464,7 @@ namespace Cutana
 		/// </summary>
 		private void LoadPrevPics(object sender, MouseEventArgs e)
 		{
-			using (CallEnder _callender1 = Log.InfoCall("LoadPrevPics")) {
+			using (CallEnder ce = Log.InfoCall("LoadPrevPics")) {
 				if (Video == null) {
 					return;
 				}
@@ -561,7 +561,7 @@ namespace Cutana
 		/// </summary>
 		private void BatchOperationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (CallEnder _callender1 = Log.InfoCall("ChooseBatchOperation"))
+            using (CallEnder ce = Log.InfoCall("ChooseBatchOperation"))
             {
                 ToolStripMenuItem thisIem = (ToolStripMenuItem)sender;
                 DataGridView withblock = dgvFiles;
