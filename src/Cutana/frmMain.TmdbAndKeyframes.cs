@@ -563,14 +563,14 @@ namespace Cutana
         {
             using (CallEnder ce = Log.InfoCall("ChooseBatchOperation"))
             {
-                ToolStripMenuItem thisIem = (ToolStripMenuItem)sender;
+                ToolStripMenuItem clickedItem = (ToolStripMenuItem)sender;
                 DataGridView withblock = dgvFiles;
                 // hide all columns first
                 foreach (DataGridViewColumn column in withblock.Columns)
                 {
                     column.Visible = false;
                 }
-                if (thisIem.Equals(tsiDemuxAudio))
+                if (clickedItem.Equals(tsiDemuxAudio))
                 {
                     // demux audio
                     btnChooseBatchOperation.Text = "Demux Audio";
@@ -582,7 +582,7 @@ namespace Cutana
                     _colStatus.Width = 100;
                     _colStatus = null;
                 }
-                else if (thisIem.Equals(tsiSaveWAV))
+                else if (clickedItem.Equals(tsiSaveWAV))
                 {
                     // save wav
                     btnChooseBatchOperation.Text = "Save WAV";
@@ -594,7 +594,7 @@ namespace Cutana
                     _colStatus1.Width = 100;
                     _colStatus1 = null;
                 }
-                else if (thisIem.Equals(tsiSaveUncompressedWAV))
+                else if (clickedItem.Equals(tsiSaveUncompressedWAV))
                 {
                     // save uncompressed wav
                     btnChooseBatchOperation.Text = "Save Uncompressed WAV";
@@ -606,7 +606,7 @@ namespace Cutana
                     _colStatus2.Width = 100;
                     _colStatus2 = null;
                 }
-                else if (thisIem.Equals(tsiMuxAudio))
+                else if (clickedItem.Equals(tsiMuxAudio))
                 {
                     // mux audio
                     btnChooseBatchOperation.Text = "Mux Audio";
@@ -620,7 +620,7 @@ namespace Cutana
                     _colStatus3.Width = 100;
                     _colStatus3 = null;
                 }
-                else if (thisIem.Equals(tsiCut))
+                else if (clickedItem.Equals(tsiCut))
                 {
                     // cut
                     btnChooseBatchOperation.Text = "Cut";
@@ -633,7 +633,7 @@ namespace Cutana
                     _colStatus4.Width = 100;
                     _colStatus4 = null;
                 }
-                else if (thisIem.Equals(tsiCheckCuts))
+                else if (clickedItem.Equals(tsiCheckCuts))
                 {
                     // check cuts
                     btnChooseBatchOperation.Text = "Schnitte Prüfen";
@@ -645,7 +645,7 @@ namespace Cutana
                     _colStatus5.Width = 100;
                     _colStatus5 = null;
                 }
-                else if (thisIem.Equals(tsiCutlistDownload))
+                else if (clickedItem.Equals(tsiCutlistDownload))
                 {
                     // cutlist download
                     btnChooseBatchOperation.Text = "Cutlisten Herunterladen";
@@ -658,7 +658,7 @@ namespace Cutana
                     _colStatus6.Width = 100;
                     _colStatus6 = null;
                 }
-                else if (thisIem.Equals(tsiCutlistUpload))
+                else if (clickedItem.Equals(tsiCutlistUpload))
                 {
                     // upload cutlist
                     btnChooseBatchOperation.Text = "Cutlisten Hochladen";
