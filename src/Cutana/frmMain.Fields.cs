@@ -116,7 +116,7 @@ namespace Cutana
         private Label _lblFrom;
         private Label _lblMacroHelp;
         private ToolStripLabel _lblRenameAfterCutting;
-        private Label _lblRepalceButtonBorder;
+        private Label _lblReplaceButtonBorder;
         private Label _lblResultingLength;
         private Label _lblResultingLengthText;
         private Label _lblSeconds;

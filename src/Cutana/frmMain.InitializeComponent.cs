@@ -56,7 +56,7 @@ namespace Cutana {
             this.txtFrom = new System.Windows.Forms.TextBox();
             this.lblTo = new System.Windows.Forms.Label();
             this.lblFrom = new System.Windows.Forms.Label();
-            this.lblRepalceButtonBorder = new System.Windows.Forms.Label();
+            this.lblReplaceButtonBorder = new System.Windows.Forms.Label();
             this.lblTimeText = new System.Windows.Forms.Label();
             this.lblFrameText = new System.Windows.Forms.Label();
             this.btnStop = new System.Windows.Forms.Button();
@@ -627,7 +627,7 @@ namespace Cutana {
             this.grpCuts.Controls.Add(this.txtFrom);
             this.grpCuts.Controls.Add(this.lblTo);
             this.grpCuts.Controls.Add(this.lblFrom);
-            this.grpCuts.Controls.Add(this.lblRepalceButtonBorder);
+            this.grpCuts.Controls.Add(this.lblReplaceButtonBorder);
             this.grpCuts.Location = new System.Drawing.Point(599, 7);
             this.grpCuts.Name = "grpCuts";
             this.grpCuts.Size = new System.Drawing.Size(277, 258);
@@ -802,15 +802,15 @@ namespace Cutana {
             this.lblFrom.TabIndex = 1;
             this.lblFrom.Text = "From";
             // 
-            // lblRepalceButtonBorder
+            // lblReplaceButtonBorder
             // 
-            this.lblRepalceButtonBorder.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.lblRepalceButtonBorder.BackColor = System.Drawing.Color.Green;
-            this.lblRepalceButtonBorder.Location = new System.Drawing.Point(97, 163);
-            this.lblRepalceButtonBorder.Name = "lblRepalceButtonBorder";
-            this.lblRepalceButtonBorder.Size = new System.Drawing.Size(84, 27);
-            this.lblRepalceButtonBorder.TabIndex = 26;
-            this.lblRepalceButtonBorder.Visible = false;
+            this.lblReplaceButtonBorder.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblReplaceButtonBorder.BackColor = System.Drawing.Color.Green;
+            this.lblReplaceButtonBorder.Location = new System.Drawing.Point(97, 163);
+            this.lblReplaceButtonBorder.Name = "lblRepalceButtonBorder";
+            this.lblReplaceButtonBorder.Size = new System.Drawing.Size(84, 27);
+            this.lblReplaceButtonBorder.TabIndex = 26;
+            this.lblReplaceButtonBorder.Visible = false;
             // 
             // lblTimeText
             // 

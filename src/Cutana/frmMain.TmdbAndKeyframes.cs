@@ -523,13 +523,13 @@ namespace Cutana
 		/// </summary>
 		private void ColorReplaceButton()
 		{
-			this.lblRepalceButtonBorder.BackColor = My.MyProject.Forms.frmSettings.trbSettings.GetColor();
-			this.lblRepalceButtonBorder.Visible = true;
+			this.lblReplaceButtonBorder.BackColor = My.MyProject.Forms.frmSettings.trbSettings.GetColor();
+			this.lblReplaceButtonBorder.Visible = true;
         }
 
         private void UncolorReplaceButton()
         {
-            this.lblRepalceButtonBorder.Visible = false;
+            this.lblReplaceButtonBorder.Visible = false;
             // Restoring the known Control color together with UseVisualStyleBackColor returns the
             // button to its themed default look.
             this.btnReplaceCut.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);

@@ -1008,17 +1008,17 @@ namespace Cutana
             }
         }
 
-        internal virtual System.Windows.Forms.Label lblRepalceButtonBorder
+        internal virtual System.Windows.Forms.Label lblReplaceButtonBorder
         {
             get
             {
-                return _lblRepalceButtonBorder;
+                return _lblReplaceButtonBorder;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                _lblRepalceButtonBorder = value;
+                _lblReplaceButtonBorder = value;
             }
         }
 
