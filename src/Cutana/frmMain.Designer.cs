@@ -25,7 +25,7 @@ namespace Cutana
 
             kfList = new List<int>();
             VDubMod = new Process();
-            VirtualDubProcess2 = new Process();
+            _VirtualDubProcess = new Process();
             snapShot = new ScreenFromWindow();
             OTRStations = new List<string>(new string[]
             {

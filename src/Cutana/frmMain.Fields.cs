@@ -279,7 +279,7 @@ namespace Cutana
         private List<string> RenamerInputList;
         private ScreenFromWindow snapShot;
         private List<OTRFile> tempRenameEntries;
-        private Process VirtualDubProcess2;
+        private Process _VirtualDubProcess;
         private TransparentOverlay TransparentOverlay;
     }
 }

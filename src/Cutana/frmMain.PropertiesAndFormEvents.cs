@@ -112,8 +112,8 @@ public bool StopBatchOperation { get; set; }
 
 public Process VirtualDubProcess
 {
-	get { return VirtualDubProcess2; }
-	set { VirtualDubProcess2 = value; }
+	get { return _VirtualDubProcess; }
+	set { _VirtualDubProcess = value; }
 }
 
 public Process VDubMod { get; set; }
