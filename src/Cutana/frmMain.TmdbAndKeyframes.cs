@@ -320,36 +320,36 @@ namespace Cutana
 				Log.Info("Desired frame: " + Conversions.ToString(Frame));
 				if (kfList.Count > 0) {
 					if (kfList.Count > Frame) {
-						int nextFramesCount = 0;
 						int prevFramesCount = 0;
+						int nextFramesCount = 0;
 						int loopTo = kfList.Count - 1;
-						// This loop counts non-keyframes from Frame forward, so prevFramesCount
+						// This loop counts non-keyframes from Frame forward, so nextFramesCount
 						// holds the distance to the next keyframe.
 						for (int i = Frame; i <= loopTo; i++) {
-							if (kfList[i] == 1) {
-								prevFramesCount = prevFramesCount + 1;
-							} else {
-								break;
-							}
-						}
-						// This loop counts non-keyframes from Frame backward, so nextFramesCount
-						// holds the distance to the previous keyframe.
-						for (int i = Frame; i >= 0; i += -1) {
 							if (kfList[i] == 1) {
 								nextFramesCount = nextFramesCount + 1;
 							} else {
 								break;
 							}
 						}
+						// This loop counts non-keyframes from Frame backward, so prevFramesCount
+						// holds the distance to the previous keyframe.
+						for (int i = Frame; i >= 0; i += -1) {
+							if (kfList[i] == 1) {
+								prevFramesCount = prevFramesCount + 1;
+							} else {
+								break;
+							}
+						}
 						// A count that ran off either end of the list found no keyframe that way.
-						if (Frame - nextFramesCount < 0 || prevFramesCount < nextFramesCount && Frame + prevFramesCount < kfList.Count) {
-							Log.Info("Going to next keyframe: " + System.Convert.ToString(Frame + prevFramesCount));
-							gotoFrame(Frame + prevFramesCount);
-							functionReturnValue = Frame + prevFramesCount;
+						if (Frame - prevFramesCount < 0 || nextFramesCount < prevFramesCount && Frame + nextFramesCount < kfList.Count) {
+							Log.Info("Going to next keyframe: " + System.Convert.ToString(Frame + nextFramesCount));
+							gotoFrame(Frame + nextFramesCount);
+							functionReturnValue = Frame + nextFramesCount;
 						} else {
-							Log.Info("Going to previous keyframe: " + System.Convert.ToString(Frame - nextFramesCount));
-							gotoFrame(Frame - nextFramesCount);
-							functionReturnValue = Frame - nextFramesCount;
+							Log.Info("Going to previous keyframe: " + System.Convert.ToString(Frame - prevFramesCount));
+							gotoFrame(Frame - prevFramesCount);
+							functionReturnValue = Frame - prevFramesCount;
 						}
 					}
 				} else {
