@@ -303,7 +303,7 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
             MainFormShown = true;
 
 			//fires SelectionChanged event manually, if selected tab is renamer tab
-			if (tabContainer.SelectedIndex == 2 && dgvCategory.SelectedRows[0].Index == 6)
+			if (tabContainer.SelectedIndex == (int)Functions.TabPage.Renamer && dgvCategory.SelectedRows[0].Index == (int)Functions.dgvRenamerCategory.RenameOTR)
             {
                 dgvCategory_SelectionChanged(dgvCategory, new EventArgs());
             }
@@ -334,13 +334,13 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
                 DisposeVideo();
 
                 //save the columnwith of series-view
-                if (tabContainer.SelectedIndex == 2 && dgvCategory.SelectedRows[0].Index == 6)
+                if (tabContainer.SelectedIndex == (int)Functions.TabPage.Renamer && dgvCategory.SelectedRows[0].Index == (int)Functions.dgvRenamerCategory.RenameOTR)
                 {
                     SaveSeriesColWidth();
                 }
 
                 //save main-window-size and -pos.
-                if (tabContainer.SelectedIndex == 2) Functions.Settings.SetValue("config/Renamer/SplitterDistance", spcRenamer.SplitterDistance.ToString());
+                if (tabContainer.SelectedIndex == (int)Functions.TabPage.Renamer) Functions.Settings.SetValue("config/Renamer/SplitterDistance", spcRenamer.SplitterDistance.ToString());
                 if (this.WindowState != FormWindowState.Maximized)
                 {
                     Functions.Settings.SetValue("config/MainForm/Height", this.Height.ToString());
@@ -355,7 +355,7 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
                 }
 
                 //save last tab
-                if (tabContainer.SelectedIndex == 0 || tabContainer.SelectedIndex == 1 || tabContainer.SelectedIndex == 2)
+                if (tabContainer.SelectedIndex == (int)Functions.TabPage.Cut || tabContainer.SelectedIndex == (int)Functions.TabPage.Batch || tabContainer.SelectedIndex == (int)Functions.TabPage.Renamer)
                 {
                     Functions.Settings.SetValue("config/MainForm/LastTab", tabContainer.TabPages.IndexOf(tabContainer.SelectedTab).ToString());
                 }
@@ -424,7 +424,7 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
 
         private void frmMain_Activated(object sender, EventArgs e)
         {
-            if (tabContainer.SelectedIndex == 0 && frmMain.GetForegroundWindow() == this.Handle)
+            if (tabContainer.SelectedIndex == (int)Functions.TabPage.Cut && frmMain.GetForegroundWindow() == this.Handle)
             {
                 RegisterHotkeys();
             }
