@@ -85,16 +85,15 @@ namespace Cutana
                 int cuttingEndFrame = Conversions.ToInteger(Functions.GetTime(txtTo.Text, Functions.TimeFormat.TimeStamp, Functions.TimeFormat.Frame));
                 int i = 0;
                 int lastIndex = Cuts.Count - 1;
-                int i2 = i;
                 // Looks for an existing cut with the same end frame. If its start differs, the
                 // marks describe an edited version of that cut, so Replace is highlighted. If the
                 // start matches, the marks equal the cut and the highlight is cleared. Only the
                 // first match counts.
-                while (i2 <= lastIndex)
+                while (i <= lastIndex)
                 {
-                    if ((cuttingEndFrame == Cuts[i2].EndFrame) && (cuttingStartFrame < Cuts[i2].EndFrame))
+                    if ((cuttingEndFrame == Cuts[i].EndFrame) && (cuttingStartFrame < Cuts[i].EndFrame))
                     {
-                        if (cuttingStartFrame != Cuts[i2].StartFrame)
+                        if (cuttingStartFrame != Cuts[i].StartFrame)
                         {
                             ColorReplaceButton();
                         }
@@ -104,7 +103,7 @@ namespace Cutana
                         }
                         return;
                     }
-                    i2++;
+                    i++;
                 }
             }
         }
@@ -132,14 +131,13 @@ namespace Cutana
                 int cuttingEndFrame = Conversions.ToInteger(Functions.GetTime(txtTo.Text, Functions.TimeFormat.TimeStamp, Functions.TimeFormat.Frame));
                 int i = 0;
                 int lastIndex = Cuts.Count - 1;
-                int i2 = i;
                 // Looks for a cut with the same start frame; a differing end means that cut is
                 // being edited.
-                while (i2 <= lastIndex)
+                while (i <= lastIndex)
                 {
-                    if ((cuttingStartFrame == Cuts[i2].StartFrame) && (cuttingEndFrame > Cuts[i2].StartFrame))
+                    if ((cuttingStartFrame == Cuts[i].StartFrame) && (cuttingEndFrame > Cuts[i].StartFrame))
                     {
-                        if (cuttingEndFrame != Cuts[i2].EndFrame)
+                        if (cuttingEndFrame != Cuts[i].EndFrame)
                         {
                             ColorReplaceButton();
                         }
@@ -149,7 +147,7 @@ namespace Cutana
                         }
                         return;
                     }
-                    i2++;
+                    i++;
                 }
             }
         }
@@ -330,17 +328,16 @@ namespace Cutana
                     txtTo.Tag = new object[] { RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(tsButton.Tag, new object[] { 1 }, null)), RuntimeHelpers.GetObjectValue(Functions.GetTime(Conversions.ToString(NewLateBinding.LateIndexGet(tsButton.Tag, new object[] { 1 }, null)), Functions.TimeFormat.Frame, Functions.TimeFormat.Seconds)) };
                     int i = 0;
                     int lastIndex = Cuts.Count - 1;
-                    int i2 = i;
                     // Selects the first grid row whose cut starts at the button's start frame;
                     // cuts are matched by start frame only.
-                    while (i2 <= lastIndex)
+                    while (i <= lastIndex)
                     {
-                        if (Operators.ConditionalCompareObjectEqual(Cuts[i2].StartFrame, NewLateBinding.LateIndexGet(tsButton.Tag, new object[] { 0 }, null), false))
+                        if (Operators.ConditionalCompareObjectEqual(Cuts[i].StartFrame, NewLateBinding.LateIndexGet(tsButton.Tag, new object[] { 0 }, null), false))
                         {
-                            dgvCuts.Rows[i2].Selected = true;
+                            dgvCuts.Rows[i].Selected = true;
                             break;
                         }
-                        i2++;
+                        i++;
                     }
                     UncolorReplaceButton();
                     trbTrackbar.StartFrame = Conversions.ToInteger(NewLateBinding.LateIndexGet(tsButton.Tag, new object[] { 0 }, null));
@@ -363,15 +360,14 @@ namespace Cutana
                 Log.Info("'Delete cut' clicked");
                 int i = 0;
                 int lastIndex = Cuts.Count - 1;
-                int i2 = i;
-                while (i2 <= lastIndex)
+                while (i <= lastIndex)
                 {
-                    if (Operators.ConditionalCompareObjectEqual(Cuts[i2].StartFrame, NewLateBinding.LateIndexGet(tsButton.Tag, new object[] { 0 }, null), false))
+                    if (Operators.ConditionalCompareObjectEqual(Cuts[i].StartFrame, NewLateBinding.LateIndexGet(tsButton.Tag, new object[] { 0 }, null), false))
                     {
-                        dgvCuts.Rows[i2].Selected = true;
+                        dgvCuts.Rows[i].Selected = true;
                         break;
                     }
-                    i2++;
+                    i++;
                 }
                 btnDeleteCut.PerformClick();
             }
@@ -397,14 +393,13 @@ namespace Cutana
             int length = 0;
             int i = 0;
             int lastIndex = Cuts.Count - 1;
-            int i2 = i;
-            while (i2 <= lastIndex)
+            while (i <= lastIndex)
             {
                 dgvCuts.Rows.Add();
                 var row = dgvCuts.Rows[dgvCuts.Rows.Count - 1];
-                row.Cells["colFrom"].Value = Cuts[i2].StartTimeStamp;
-                row.Cells["colTo"].Value = Cuts[i2].EndTimeStamp;
-                row.Cells["colDuration"].Value = Cuts[i2].DurationTimeStamp;
+                row.Cells["colFrom"].Value = Cuts[i].StartTimeStamp;
+                row.Cells["colTo"].Value = Cuts[i].EndTimeStamp;
+                row.Cells["colDuration"].Value = Cuts[i].DurationTimeStamp;
                 var foreStyle = new DataGridViewCellStyle();
                 var selForeColor = System.Drawing.ColorTranslator.FromHtml(Functions.Settings.getValue("config/Manual/KeyframeHighlightColor", "#00aa00"));
                 foreStyle.ForeColor = selForeColor;
@@ -412,24 +407,24 @@ namespace Cutana
                 // A boundary is highlighted when the kfList entry for that frame is 0. The Count
                 // checks keep the lookup in range when keyframe indexing has not reached that
                 // frame yet.
-                if (kfList.Count > Cuts[i2].StartFrame && kfList[Cuts[i2].StartFrame] == 0)
+                if (kfList.Count > Cuts[i].StartFrame && kfList[Cuts[i].StartFrame] == 0)
                 {
                     row.Cells["colFrom"].Style = foreStyle;
                 }
 
                 // The end is tested at EndFrame + 1, the first frame after the cut, rather than at
                 // the cut's last frame.
-                if (kfList.Count > Cuts[i2].EndFrame + 1 && kfList[Cuts[i2].EndFrame + 1] == 0)
+                if (kfList.Count > Cuts[i].EndFrame + 1 && kfList[Cuts[i].EndFrame + 1] == 0)
                 {
                     row.Cells["colTo"].Style = foreStyle;
                 }
 
-                trbTrackbar.AddCutSegment(Cuts[i2].StartFrame, Cuts[i2].EndFrame);
+                trbTrackbar.AddCutSegment(Cuts[i].StartFrame, Cuts[i].EndFrame);
                 row = null;
                 // The resulting length is the plain sum of the cut durations, with no check for
                 // overlapping cuts.
-                length += Cuts[i2].DurationFrame;
-                i2++;
+                length += Cuts[i].DurationFrame;
+                i++;
             }
             lblResultingLength.Text = Functions.GetTime(Conversions.ToString(length), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
             // Removes the live-preview tooltip that trbTrackbar_ValueChanged sets while a start
@@ -464,21 +459,20 @@ namespace Cutana
                     int iFrame = trbTrackbar.CurrentFrame;
                     int i = 0;
                     int lastIndex = Cuts.Count - 1;
-                    int i2 = i;
-                    while (i2 <= lastIndex)
+                    while (i <= lastIndex)
                     {
                         // Both ends of the cut are inclusive. When cuts overlap, the first cut in
                         // list order wins.
-                        if (iFrame >= Cuts[i2].StartFrame && iFrame <= Cuts[i2].EndFrame)
+                        if (iFrame >= Cuts[i].StartFrame && iFrame <= Cuts[i].EndFrame)
                         {
-                            dgvCuts.Rows[i2].Selected = true;
-                            txtFrom.Text = Functions.GetTime(Cuts[i2].StartFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
-                            txtFrom.Tag = new double[] { Cuts[i2].StartFrame, Cuts[i2].StartSecond };
-                            txtTo.Text = Functions.GetTime(Cuts[i2].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
-                            txtTo.Tag = new double[] { Cuts[i2].EndFrame, Cuts[i2].EndSecond };
+                            dgvCuts.Rows[i].Selected = true;
+                            txtFrom.Text = Functions.GetTime(Cuts[i].StartFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
+                            txtFrom.Tag = new double[] { Cuts[i].StartFrame, Cuts[i].StartSecond };
+                            txtTo.Text = Functions.GetTime(Cuts[i].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
+                            txtTo.Tag = new double[] { Cuts[i].EndFrame, Cuts[i].EndSecond };
                             break;
                         }
-                        i2++;
+                        i++;
                     }
                 }
             }
@@ -526,19 +520,18 @@ namespace Cutana
                     int iFrame = trbTrackbar.CurrentFrame;
                     int i = 0;
                     int lastIndex = Cuts.Count - 1;
-                    int i2 = i;
-                    while (i2 <= lastIndex)
+                    while (i <= lastIndex)
                     {
-                        if (iFrame >= Cuts[i2].StartFrame && iFrame <= Cuts[i2].EndFrame)
+                        if (iFrame >= Cuts[i].StartFrame && iFrame <= Cuts[i].EndFrame)
                         {
-                            dgvCuts.Rows[i2].Selected = true;
-                            txtFrom.Text = Functions.GetTime(Cuts[i2].StartFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
-                            txtFrom.Tag = new double[] { Cuts[i2].StartFrame, Cuts[i2].StartSecond };
-                            txtTo.Text = Functions.GetTime(Cuts[i2].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
-                            txtTo.Tag = new double[] { Cuts[i2].EndFrame, Cuts[i2].EndSecond };
+                            dgvCuts.Rows[i].Selected = true;
+                            txtFrom.Text = Functions.GetTime(Cuts[i].StartFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
+                            txtFrom.Tag = new double[] { Cuts[i].StartFrame, Cuts[i].StartSecond };
+                            txtTo.Text = Functions.GetTime(Cuts[i].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
+                            txtTo.Tag = new double[] { Cuts[i].EndFrame, Cuts[i].EndSecond };
                             break;
                         }
-                        i2++;
+                        i++;
                     }
                 }
             }
