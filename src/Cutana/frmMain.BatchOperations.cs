@@ -234,15 +234,13 @@ namespace Cutana
 						string FileName = System.Convert.ToString(files["colFilename", loopcounter].Value);
 
 						string NewFilePath = String.Empty;
-						const bool Before = true;
-						// Before is true, so these tests just read which radio button is checked.
-						// If neither is checked, NewFilePath stays empty and the job is written
-						// with an empty output path.
-						if ((Before == MyProject.Forms.frmSettings.rdbFilenameExtensionBefore.Checked))
+						// If neither radio button is checked, NewFilePath stays empty and the job
+						// is written with an empty output path.
+						if (MyProject.Forms.frmSettings.rdbFilenameExtensionBefore.Checked)
 						{
 							NewFilePath = Path.GetDirectoryName(FilePath) + @"\" + MyProject.Forms.frmSettings.txtMuxExtension.Text + Path.GetFileName(FilePath);
 						}
-						else if ((Before == MyProject.Forms.frmSettings.rdbFilenameExtensionAfter.Checked))
+						else if (MyProject.Forms.frmSettings.rdbFilenameExtensionAfter.Checked)
 						{
 							NewFilePath = Path.GetDirectoryName(FilePath) + @"\" + Path.GetFileNameWithoutExtension(FilePath) + MyProject.Forms.frmSettings.txtMuxExtension.Text + Path.GetExtension(FilePath);
 						}

@@ -353,9 +353,8 @@ namespace Cutana
         {
             using var _enter = Log.InfoCall("StatusCutButton_DropDownItemClicked");
             var tsButton = (ToolStripSplitButton)sender;
-            bool toolStripStatusCutButtonDelete = true;
-            // True only when the clicked item is tsiDeleteCut; all other items are ignored.
-            if (toolStripStatusCutButtonDelete == e.ClickedItem.Equals(tsiDeleteCut))
+            // Only a click on tsiDeleteCut is handled; all other items are ignored.
+            if (e.ClickedItem.Equals(tsiDeleteCut))
             {
                 Log.Info("'Delete cut' clicked");
                 int i = 0;
