@@ -125,46 +125,44 @@ namespace Cutana
                     var Jobfile = File.Create(Application.StartupPath + @"\VDubScript.jobs");
                     using (var wtr = new StreamWriter(Jobfile))
                     {
-                        var withBlock = newcomm;
-                        wtr.WriteLine(withBlock.Header(1));
+                        wtr.WriteLine(newcomm.Header(1));
                         string path = Video.Path;
-                        wtr.WriteLine(withBlock.JobHeader(1, path, filePath));
-                        wtr.WriteLine(withBlock.Open(path));
-                        wtr.WriteLine(withBlock.SetAudioSource(1));
-                        wtr.WriteLine(withBlock.SetVideoMode(Functions.VideoMode.FastRecompress));
-                        wtr.WriteLine(withBlock.SmartRendering(Video.SmartRendering));
+                        wtr.WriteLine(newcomm.JobHeader(1, path, filePath));
+                        wtr.WriteLine(newcomm.Open(path));
+                        wtr.WriteLine(newcomm.SetAudioSource(1));
+                        wtr.WriteLine(newcomm.SetVideoMode(Functions.VideoMode.FastRecompress));
+                        wtr.WriteLine(newcomm.SmartRendering(Video.SmartRendering));
                         wtr.WriteLine(newcomm.SetCompression(null));
                         wtr.WriteLine(newcomm.SetCompData());
-                        wtr.WriteLine(withBlock.ClearRange());
+                        wtr.WriteLine(newcomm.ClearRange());
                         if (Mode == Functions.BatchMode.BatchOperation)
                         {
                             int n;
                             // Vorgegebene Schnitte (Cutlist)
                             var loopTo = (int)(Functions.IniFile.WertLesen("General", "NoOfCuts", "0", Video.Cutlist.Path, 1024).ToInteger() - 1);
                             for (n = 0; n <= loopTo; n++)
-                                wtr.WriteLine(withBlock.AddRange(Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Start", "0", Video.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame)), Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Duration", "0", Video.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame))));
+                                wtr.WriteLine(newcomm.AddRange(Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Start", "0", Video.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame)), Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Duration", "0", Video.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame))));
                         }
                         else if (Mode == Functions.BatchMode.SingleFile)
                         {
                             // Einzeldatei-Erstellung: vom User eingestellte Schnitte
                             {
-                                var withBlock1 = Cuts;
                                 int m;
-                                var loopTo1 = withBlock1.Count - 1;
+                                var loopTo1 = Cuts.Count - 1;
                                 // User cuts are passed as start frame plus duration in frames, in
                                 // list order.
                                 for (m = 0; m <= loopTo1; m++)
-                                    wtr.WriteLine(withBlock.AddRange(withBlock1[m].StartFrame, withBlock1[m].DurationFrame));
+                                    wtr.WriteLine(newcomm.AddRange(Cuts[m].StartFrame, Cuts[m].DurationFrame));
                             }
                         }
 
                         // Range commands must stay between ClearRange and SaveAVI so the save uses
                         // exactly these cuts.
-                        wtr.WriteLine(withBlock.SetRange());
-                        wtr.WriteLine(withBlock.SaveAVI(filePath));
-                        wtr.WriteLine(withBlock.CloseVDub());
-                        wtr.WriteLine(withBlock.JobEnd());
-                        wtr.WriteLine(withBlock.ScriptEnd());
+                        wtr.WriteLine(newcomm.SetRange());
+                        wtr.WriteLine(newcomm.SaveAVI(filePath));
+                        wtr.WriteLine(newcomm.CloseVDub());
+                        wtr.WriteLine(newcomm.JobEnd());
+                        wtr.WriteLine(newcomm.ScriptEnd());
                         wtr.Close();
                         ((IDisposable)Jobfile).Dispose();
                         Log.Info("VirtualDub script file created");
@@ -344,24 +342,23 @@ namespace Cutana
                 var Jobfile = File.Create(Application.StartupPath + @"\VDubScript.jobs");
                 using (var wtr = new StreamWriter(Jobfile))
                 {
-                    var withBlock = newcomm;
-                    wtr.WriteLine(withBlock.Header(1));
+                    wtr.WriteLine(newcomm.Header(1));
                     var path = theVideo.Path;
-                    wtr.WriteLine(withBlock.JobHeader(1, path, filePath));
-                    wtr.WriteLine(withBlock.Open(path));
-                    wtr.WriteLine(withBlock.SetAudioSource(1));
-                    wtr.WriteLine(withBlock.SetVideoMode(Functions.VideoMode.FastRecompress));
-                    wtr.WriteLine(withBlock.SmartRendering(theVideo.SmartRendering));
+                    wtr.WriteLine(newcomm.JobHeader(1, path, filePath));
+                    wtr.WriteLine(newcomm.Open(path));
+                    wtr.WriteLine(newcomm.SetAudioSource(1));
+                    wtr.WriteLine(newcomm.SetVideoMode(Functions.VideoMode.FastRecompress));
+                    wtr.WriteLine(newcomm.SmartRendering(theVideo.SmartRendering));
                     wtr.WriteLine(newcomm.SetCompression(theVideo));
                     wtr.WriteLine(newcomm.SetCompData());
-                    wtr.WriteLine(withBlock.ClearRange());
+                    wtr.WriteLine(newcomm.ClearRange());
                     // Schnitte übernehmen
                     if (Mode == Functions.BatchMode.BatchOperation)
                     {
                         int n;
                         var loopTo = (int)(Functions.IniFile.WertLesen("General", "NoOfCuts", "0", theVideo.Cutlist.Path, 1024).ToInteger() - 1);
                         for (n = 0; n <= loopTo; n++)
-                            wtr.WriteLine(withBlock.AddRange(Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Start", "0", theVideo.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame)), Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Duration", "0", theVideo.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame))));
+                            wtr.WriteLine(newcomm.AddRange(Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Start", "0", theVideo.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame)), Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Duration", "0", theVideo.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame))));
                     }
                     else if (Mode == Functions.BatchMode.SingleFile)
                     {
@@ -372,18 +369,17 @@ namespace Cutana
                             var cut = args["Cut" + n];
                             // Each "CutN" entry is "start.duration" in frames, split at the first
                             // dot.
-                            wtr.WriteLine(withBlock.AddRange(Conversions.ToInteger(cut.Substring(0, cut.IndexOf("."))), Conversions.ToInteger(cut.Substring(cut.IndexOf(".") + 1, cut.Length - cut.IndexOf(".") - 1))));
+                            wtr.WriteLine(newcomm.AddRange(Conversions.ToInteger(cut.Substring(0, cut.IndexOf("."))), Conversions.ToInteger(cut.Substring(cut.IndexOf(".") + 1, cut.Length - cut.IndexOf(".") - 1))));
                         }
                     }
 
-                    wtr.WriteLine(withBlock.SetRange());
-                    wtr.WriteLine(withBlock.SaveAVI(filePath));
-                    wtr.WriteLine(withBlock.CloseVDub());
-                    wtr.WriteLine(withBlock.JobEnd());
-                    wtr.WriteLine(withBlock.ScriptEnd());
+                    wtr.WriteLine(newcomm.SetRange());
+                    wtr.WriteLine(newcomm.SaveAVI(filePath));
+                    wtr.WriteLine(newcomm.CloseVDub());
+                    wtr.WriteLine(newcomm.JobEnd());
+                    wtr.WriteLine(newcomm.ScriptEnd());
                     wtr.Close();
                     ((IDisposable)Jobfile).Dispose();
-                    withBlock = null;
                 }
 
                 {

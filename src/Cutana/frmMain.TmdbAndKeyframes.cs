@@ -564,9 +564,8 @@ namespace Cutana
             using (CallEnder ce = Log.InfoCall("ChooseBatchOperation"))
             {
                 ToolStripMenuItem clickedItem = (ToolStripMenuItem)sender;
-                DataGridView withblock = dgvFiles;
                 // hide all columns first
-                foreach (DataGridViewColumn column in withblock.Columns)
+                foreach (DataGridViewColumn column in dgvFiles.Columns)
                 {
                     column.Visible = false;
                 }
@@ -576,8 +575,8 @@ namespace Cutana
                     btnChooseBatchOperation.Text = "Demux Audio";
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.Demux;
                     Log.Info("Demux");
-                    withblock.Columns["colFilename"].Visible = true;
-                    DataGridViewColumn _colStatus = withblock.Columns["colStatus"];
+                    dgvFiles.Columns["colFilename"].Visible = true;
+                    DataGridViewColumn _colStatus = dgvFiles.Columns["colStatus"];
                     _colStatus.Visible = true;
                     _colStatus.Width = 100;
                     _colStatus = null;
@@ -588,8 +587,8 @@ namespace Cutana
                     btnChooseBatchOperation.Text = "Save WAV";
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.SaveWAV;
                     Log.Info("Save wav");
-                    withblock.Columns["colFilename"].Visible = true;
-                    DataGridViewColumn _colStatus1 = withblock.Columns["colStatus"];
+                    dgvFiles.Columns["colFilename"].Visible = true;
+                    DataGridViewColumn _colStatus1 = dgvFiles.Columns["colStatus"];
                     _colStatus1.Visible = true;
                     _colStatus1.Width = 100;
                     _colStatus1 = null;
@@ -600,8 +599,8 @@ namespace Cutana
                     btnChooseBatchOperation.Text = "Save Uncompressed WAV";
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.SaveUncompressedWAV;
                     Log.Info("Save uncompressed wav");
-                    withblock.Columns["colFilename"].Visible = true;
-                    DataGridViewColumn _colStatus2 = withblock.Columns["colStatus"];
+                    dgvFiles.Columns["colFilename"].Visible = true;
+                    DataGridViewColumn _colStatus2 = dgvFiles.Columns["colStatus"];
                     _colStatus2.Visible = true;
                     _colStatus2.Width = 100;
                     _colStatus2 = null;
@@ -612,10 +611,10 @@ namespace Cutana
                     btnChooseBatchOperation.Text = "Mux Audio";
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.Mux;
                     Log.Info("Mux");
-                    withblock.Columns["colFilename"].Visible = true;
-                    withblock.Columns["colAudio1"].Visible = true;
-                    withblock.Columns["colAudio2"].Visible = true;
-                    DataGridViewColumn _colStatus3 = withblock.Columns["colStatus"];
+                    dgvFiles.Columns["colFilename"].Visible = true;
+                    dgvFiles.Columns["colAudio1"].Visible = true;
+                    dgvFiles.Columns["colAudio2"].Visible = true;
+                    DataGridViewColumn _colStatus3 = dgvFiles.Columns["colStatus"];
                     _colStatus3.Visible = true;
                     _colStatus3.Width = 100;
                     _colStatus3 = null;
@@ -626,9 +625,9 @@ namespace Cutana
                     btnChooseBatchOperation.Text = "Cut";
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.Cut;
                     Log.Info("Cut");
-                    withblock.Columns["colFilename"].Visible = true;
-                    withblock.Columns["colCutlist"].Visible = true;
-                    DataGridViewColumn _colStatus4 = withblock.Columns["colStatus"];
+                    dgvFiles.Columns["colFilename"].Visible = true;
+                    dgvFiles.Columns["colCutlist"].Visible = true;
+                    DataGridViewColumn _colStatus4 = dgvFiles.Columns["colStatus"];
                     _colStatus4.Visible = true;
                     _colStatus4.Width = 100;
                     _colStatus4 = null;
@@ -639,8 +638,8 @@ namespace Cutana
                     btnChooseBatchOperation.Text = "Schnitte Prüfen";
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.CheckCuts;
                     Log.Info("CheckCuts");
-                    withblock.Columns["colFilename"].Visible = true;
-                    DataGridViewColumn _colStatus5 = withblock.Columns["colStatus"];
+                    dgvFiles.Columns["colFilename"].Visible = true;
+                    DataGridViewColumn _colStatus5 = dgvFiles.Columns["colStatus"];
                     _colStatus5.Visible = true;
                     _colStatus5.Width = 100;
                     _colStatus5 = null;
@@ -651,9 +650,9 @@ namespace Cutana
                     btnChooseBatchOperation.Text = "Cutlisten Herunterladen";
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.CutlistDownload;
                     Log.Info("Cutlist download");
-                    withblock.Columns["colFilename"].Visible = true;
-                    withblock.Columns["colCutlist"].Visible = true;
-                    DataGridViewColumn _colStatus6 = withblock.Columns["colStatus"];
+                    dgvFiles.Columns["colFilename"].Visible = true;
+                    dgvFiles.Columns["colCutlist"].Visible = true;
+                    DataGridViewColumn _colStatus6 = dgvFiles.Columns["colStatus"];
                     _colStatus6.Visible = true;
                     _colStatus6.Width = 100;
                     _colStatus6 = null;
@@ -664,9 +663,9 @@ namespace Cutana
                     btnChooseBatchOperation.Text = "Cutlisten Hochladen";
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.CutlistUpload;
                     Log.Info("Cutlist upload");
-                    withblock.Columns["colFilename"].Visible = true;
-                    withblock.Columns["colCutlist"].Visible = true;
-                    DataGridViewColumn _colStatus7 = withblock.Columns["colStatus"];
+                    dgvFiles.Columns["colFilename"].Visible = true;
+                    dgvFiles.Columns["colCutlist"].Visible = true;
+                    DataGridViewColumn _colStatus7 = dgvFiles.Columns["colStatus"];
                     _colStatus7.Visible = true;
                     _colStatus7.Width = 100;
                     _colStatus7 = null;
@@ -674,7 +673,6 @@ namespace Cutana
                 // make status column empty after selecting new operation
                 foreach (DataGridViewRow row in dgvFiles.Rows)
                     dgvFiles["colStatus", row.Index].Value = "";
-                withblock = null;
             }
         }
     }
