@@ -173,10 +173,10 @@ namespace Cutana
 		{
 			TmdbSearchResult result = null;
 			{
-				var withBlock = My.MyProject.Forms.frmTmdbResultChooser;
-				withBlock.SetSearchResult(searchResult);
-				if (withBlock.ShowDialog(this) == DialogResult.OK) {
-					result = withBlock.GetSelectedResult();
+				var chooser = My.MyProject.Forms.frmTmdbResultChooser;
+				chooser.SetSearchResult(searchResult);
+				if (chooser.ShowDialog(this) == DialogResult.OK) {
+					result = chooser.GetSelectedResult();
 				}
 			}
 			return result;
@@ -576,10 +576,9 @@ namespace Cutana
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.Demux;
                     Log.Info("Demux");
                     dgvFiles.Columns["colFilename"].Visible = true;
-                    DataGridViewColumn _colStatus = dgvFiles.Columns["colStatus"];
-                    _colStatus.Visible = true;
-                    _colStatus.Width = 100;
-                    _colStatus = null;
+                    DataGridViewColumn statusColumn = dgvFiles.Columns["colStatus"];
+                    statusColumn.Visible = true;
+                    statusColumn.Width = 100;
                 }
                 else if (clickedItem.Equals(tsiSaveWAV))
                 {
@@ -588,10 +587,9 @@ namespace Cutana
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.SaveWAV;
                     Log.Info("Save wav");
                     dgvFiles.Columns["colFilename"].Visible = true;
-                    DataGridViewColumn _colStatus1 = dgvFiles.Columns["colStatus"];
-                    _colStatus1.Visible = true;
-                    _colStatus1.Width = 100;
-                    _colStatus1 = null;
+                    DataGridViewColumn statusColumn = dgvFiles.Columns["colStatus"];
+                    statusColumn.Visible = true;
+                    statusColumn.Width = 100;
                 }
                 else if (clickedItem.Equals(tsiSaveUncompressedWAV))
                 {
@@ -600,10 +598,9 @@ namespace Cutana
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.SaveUncompressedWAV;
                     Log.Info("Save uncompressed wav");
                     dgvFiles.Columns["colFilename"].Visible = true;
-                    DataGridViewColumn _colStatus2 = dgvFiles.Columns["colStatus"];
-                    _colStatus2.Visible = true;
-                    _colStatus2.Width = 100;
-                    _colStatus2 = null;
+                    DataGridViewColumn statusColumn = dgvFiles.Columns["colStatus"];
+                    statusColumn.Visible = true;
+                    statusColumn.Width = 100;
                 }
                 else if (clickedItem.Equals(tsiMuxAudio))
                 {
@@ -614,10 +611,9 @@ namespace Cutana
                     dgvFiles.Columns["colFilename"].Visible = true;
                     dgvFiles.Columns["colAudio1"].Visible = true;
                     dgvFiles.Columns["colAudio2"].Visible = true;
-                    DataGridViewColumn _colStatus3 = dgvFiles.Columns["colStatus"];
-                    _colStatus3.Visible = true;
-                    _colStatus3.Width = 100;
-                    _colStatus3 = null;
+                    DataGridViewColumn statusColumn = dgvFiles.Columns["colStatus"];
+                    statusColumn.Visible = true;
+                    statusColumn.Width = 100;
                 }
                 else if (clickedItem.Equals(tsiCut))
                 {
@@ -627,10 +623,9 @@ namespace Cutana
                     Log.Info("Cut");
                     dgvFiles.Columns["colFilename"].Visible = true;
                     dgvFiles.Columns["colCutlist"].Visible = true;
-                    DataGridViewColumn _colStatus4 = dgvFiles.Columns["colStatus"];
-                    _colStatus4.Visible = true;
-                    _colStatus4.Width = 100;
-                    _colStatus4 = null;
+                    DataGridViewColumn statusColumn = dgvFiles.Columns["colStatus"];
+                    statusColumn.Visible = true;
+                    statusColumn.Width = 100;
                 }
                 else if (clickedItem.Equals(tsiCheckCuts))
                 {
@@ -639,10 +634,9 @@ namespace Cutana
                     btnChooseBatchOperation.Tag = Functions.BatchOperation.CheckCuts;
                     Log.Info("CheckCuts");
                     dgvFiles.Columns["colFilename"].Visible = true;
-                    DataGridViewColumn _colStatus5 = dgvFiles.Columns["colStatus"];
-                    _colStatus5.Visible = true;
-                    _colStatus5.Width = 100;
-                    _colStatus5 = null;
+                    DataGridViewColumn statusColumn = dgvFiles.Columns["colStatus"];
+                    statusColumn.Visible = true;
+                    statusColumn.Width = 100;
                 }
                 else if (clickedItem.Equals(tsiCutlistDownload))
                 {
@@ -652,10 +646,9 @@ namespace Cutana
                     Log.Info("Cutlist download");
                     dgvFiles.Columns["colFilename"].Visible = true;
                     dgvFiles.Columns["colCutlist"].Visible = true;
-                    DataGridViewColumn _colStatus6 = dgvFiles.Columns["colStatus"];
-                    _colStatus6.Visible = true;
-                    _colStatus6.Width = 100;
-                    _colStatus6 = null;
+                    DataGridViewColumn statusColumn = dgvFiles.Columns["colStatus"];
+                    statusColumn.Visible = true;
+                    statusColumn.Width = 100;
                 }
                 else if (clickedItem.Equals(tsiCutlistUpload))
                 {
@@ -665,10 +658,9 @@ namespace Cutana
                     Log.Info("Cutlist upload");
                     dgvFiles.Columns["colFilename"].Visible = true;
                     dgvFiles.Columns["colCutlist"].Visible = true;
-                    DataGridViewColumn _colStatus7 = dgvFiles.Columns["colStatus"];
-                    _colStatus7.Visible = true;
-                    _colStatus7.Width = 100;
-                    _colStatus7 = null;
+                    DataGridViewColumn statusColumn = dgvFiles.Columns["colStatus"];
+                    statusColumn.Visible = true;
+                    statusColumn.Width = 100;
                 }
                 // make status column empty after selecting new operation
                 foreach (DataGridViewRow row in dgvFiles.Rows)
