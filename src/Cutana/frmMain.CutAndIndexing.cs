@@ -139,7 +139,7 @@ namespace Cutana
                         {
                             int n;
                             // Vorgegebene Schnitte (Cutlist)
-                            var loopTo = (int)(Functions.IniFile.WertLesen("General", "NoOfCuts", "0", Video.Cutlist.Path, 1024).ToInteger() - 1);
+                            var loopTo = Functions.IniFile.WertLesen("General", "NoOfCuts", "0", Video.Cutlist.Path, 1024).ToInteger() - 1;
                             for (n = 0; n <= loopTo; n++)
                                 wtr.WriteLine(newcomm.AddRange(Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Start", "0", Video.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame)), Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Duration", "0", Video.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame))));
                         }
@@ -164,7 +164,7 @@ namespace Cutana
                         wtr.WriteLine(newcomm.JobEnd());
                         wtr.WriteLine(newcomm.ScriptEnd());
                         wtr.Close();
-                        ((IDisposable)Jobfile).Dispose();
+                        Jobfile.Dispose();
                         Log.Info("VirtualDub script file created");
                         var x = VirtualDubProcess.StartInfo;
                         x.FileName = My.MyProject.Forms.frmSettings.txtVDubPath.Text;
@@ -356,14 +356,14 @@ namespace Cutana
                     if (Mode == Functions.BatchMode.BatchOperation)
                     {
                         int n;
-                        var loopTo = (int)(Functions.IniFile.WertLesen("General", "NoOfCuts", "0", theVideo.Cutlist.Path, 1024).ToInteger() - 1);
+                        var loopTo = Functions.IniFile.WertLesen("General", "NoOfCuts", "0", theVideo.Cutlist.Path, 1024).ToInteger() - 1;
                         for (n = 0; n <= loopTo; n++)
                             wtr.WriteLine(newcomm.AddRange(Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Start", "0", theVideo.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame)), Conversions.ToInteger(Functions.GetTime(Functions.IniFile.WertLesen("Cut" + n, "Duration", "0", theVideo.Cutlist.Path, 1024), Functions.TimeFormat.Seconds, Functions.TimeFormat.Frame))));
                     }
                     else if (Mode == Functions.BatchMode.SingleFile)
                     {
                         int n;
-                        var loopTo1 = (int)(args["CutCount"].ToInteger() - 1);
+                        var loopTo1 = args["CutCount"].ToInteger() - 1;
                         for (n = 0; n <= loopTo1; n++)
                         {
                             var cut = args["Cut" + n];
@@ -379,7 +379,7 @@ namespace Cutana
                     wtr.WriteLine(newcomm.JobEnd());
                     wtr.WriteLine(newcomm.ScriptEnd());
                     wtr.Close();
-                    ((IDisposable)Jobfile).Dispose();
+                    Jobfile.Dispose();
                 }
 
                 {
@@ -634,7 +634,7 @@ namespace Cutana
                     cs1.ForeColor = color1;
                     cs1.SelectionForeColor = color1;
                     {
-                        var loopTo = (int)(dgvCuts.Rows.Count - 1);
+                        var loopTo = dgvCuts.Rows.Count - 1;
                         for (int n = 0; n <= loopTo; n++)
                         {
                             var r = dgvCuts.Rows[n];

@@ -291,7 +291,7 @@ namespace Cutana
             if ((e.Button.Equals(MouseButtons.Left)) || (e.Button.Equals(MouseButtons.Right)))
             {
                 var tsButton = (ToolStripSplitButton)sender;
-                Rectangle buttonBounds = (Rectangle)tsButton.DropDownButtonBounds;
+                Rectangle buttonBounds = tsButton.DropDownButtonBounds;
                 if (!buttonBounds.Contains(e.Location))
                 {
                     // A left click jumps to the cut's start and a right click to its end. Either
@@ -510,7 +510,7 @@ namespace Cutana
                     }
                     // The range is inclusive: a start at 100 and a current frame of 149 add 50
                     // frames.
-                    length += Convert.ToInt32(Video.GetCurrentFrame() - trbTrackbar.StartFrame + 1);
+                    length += Video.GetCurrentFrame() - trbTrackbar.StartFrame + 1;
                     tolLblResultingLength.SetToolTip(lblResultingLength, Conversions.ToString(Functions.GetTime(Conversions.ToString(length), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp)));
                 }
 
