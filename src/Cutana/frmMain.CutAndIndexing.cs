@@ -175,7 +175,6 @@ namespace Cutana
                             x.WindowStyle = ProcessWindowStyle.Minimized;
                         else if (My.MyProject.Forms.frmSettings.chkShowVDubMainWindow.Checked == true)
                             x.WindowStyle = ProcessWindowStyle.Normal;
-                        x = null;
                         try
                         {
                             VirtualDubProcess.Start();
@@ -392,7 +391,6 @@ namespace Cutana
                             x.WindowStyle = ProcessWindowStyle.Minimized;
                         else if (Convert.ToBoolean(args["ShowVDubMainWindow"]) == true)
                             x.WindowStyle = ProcessWindowStyle.Normal;
-                        x = null;
                     }
 
                     try
@@ -585,7 +583,6 @@ namespace Cutana
                 if (Splitter is object && Marshal.IsComObject(Splitter))
                     Marshal.ReleaseComObject(Splitter);
                 video.Dispose();
-                video = null;
             }
         }
 
@@ -658,8 +655,6 @@ namespace Cutana
                                     r.Cells["colTo"].Style = cs1;
                                 }
                             }
-
-                            r = null;
                         }
                     }
                 }

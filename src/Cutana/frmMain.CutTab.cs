@@ -419,7 +419,6 @@ namespace Cutana
                 }
 
                 trbTrackbar.AddCutSegment(Cuts[i].StartFrame, Cuts[i].EndFrame);
-                row = null;
                 // The resulting length is the plain sum of the cut durations, with no check for
                 // overlapping cuts.
                 length += Cuts[i].DurationFrame;
@@ -552,7 +551,6 @@ namespace Cutana
                 txtFrom.Tag = new double[] { cut.StartFrame, cut.StartSecond };
                 txtTo.Text = cut.EndTimeStamp;
                 txtTo.Tag = new double[] { cut.EndFrame, cut.EndSecond };
-                cut = null;
                 trbTrackbar.StartFrame = Cuts[index].StartFrame;
                 trbTrackbar.Invalidate();
                 if (EditingCut)

@@ -406,7 +406,6 @@ namespace Cutana
 								cut.EndSecond };
 							break;
 						}
-						cut = null;
 					}
 				}
 			}
@@ -453,7 +452,6 @@ namespace Cutana
 								cut.EndSecond };
 							break;
 						}
-						cut = null;
 					}
 				}
 			}
