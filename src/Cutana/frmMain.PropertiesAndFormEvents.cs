@@ -552,7 +552,6 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
                     }
                 } catch (NullReferenceException ex) {
                     ProjectData.SetProjectError(ex);
-                    NullReferenceException exc = ex;
                     ProjectData.ClearProjectError();
                 }
             }
@@ -583,7 +582,6 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
                     }
                 } catch (Exception exc) {
                     ProjectData.SetProjectError(exc);
-                    Exception ex = exc;
                     ProjectData.ClearProjectError();
                 }
             }
