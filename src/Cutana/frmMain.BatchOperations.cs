@@ -24,14 +24,13 @@ namespace Cutana
 				}
 				Log.Info("Method: " + Method);
 				Text = "0% " + MyProject.Application.Info.Title;
-				var files = dgvFiles;
 				int firstRow = 0;
-				int lastRow = files.RowCount - 1;
+				int lastRow = dgvFiles.RowCount - 1;
 				for (int loopcounter = firstRow; loopcounter <= lastRow; loopcounter++)
 				{
-					files["colStatus", loopcounter].Style.ForeColor = System.Drawing.Color.FromKnownColor(KnownColor.WindowText);
-					files["colStatus", loopcounter].Value = "in Arbeit...";
-					files.Refresh();
+					dgvFiles["colStatus", loopcounter].Style.ForeColor = System.Drawing.Color.FromKnownColor(KnownColor.WindowText);
+					dgvFiles["colStatus", loopcounter].Value = "in Arbeit...";
+					dgvFiles.Refresh();
 
 					// The same job file in the program folder is recreated for every row, so
 					// VirtualDubMod only ever sees the current file's job.
@@ -43,8 +42,8 @@ namespace Cutana
 					writer.WriteLine(VCommands.Header(1));
 
 					//÷ Dateinamen in Variablen zwischenspeichern
-					string FilePath = files["colPath", loopcounter].Value.ToString();
-					string FileName = System.Convert.ToString(files["colFilename", loopcounter].Value);
+					string FilePath = dgvFiles["colPath", loopcounter].Value.ToString();
+					string FileName = System.Convert.ToString(dgvFiles["colFilename", loopcounter].Value);
 
 					MediaInfo MI = new MediaInfo();
 					MI.Open(FilePath);
@@ -161,26 +160,26 @@ namespace Cutana
 					// DemuxPaths[0] is read even when the file has no audio stream, and only the
 					// first two streams are shown in the grid. A third or later stream is
 					// extracted but never recorded in a row.
-					files["colAudio1", loopcounter].Value = System.IO.Path.GetFileName(DemuxPaths[0].Replace("\\\\", "\\"));
-					files["colAudio1Path", loopcounter].Value = DemuxPaths[0].Replace("\\\\", "\\");
+					dgvFiles["colAudio1", loopcounter].Value = System.IO.Path.GetFileName(DemuxPaths[0].Replace("\\\\", "\\"));
+					dgvFiles["colAudio1Path", loopcounter].Value = DemuxPaths[0].Replace("\\\\", "\\");
 					if (AudioStreamCount >= 2)
 					{
-						files["colAudio2", loopcounter].Value = System.IO.Path.GetFileName(DemuxPaths[1].Replace("\\\\", "\\"));
-						files["colAudio2Path", loopcounter].Value = DemuxPaths[1].Replace("\\\\", "\\");
+						dgvFiles["colAudio2", loopcounter].Value = System.IO.Path.GetFileName(DemuxPaths[1].Replace("\\\\", "\\"));
+						dgvFiles["colAudio2Path", loopcounter].Value = DemuxPaths[1].Replace("\\\\", "\\");
 					}
 					DemuxPaths.Clear();
 
 					if (StopBatchOperation)
 					{
 						StopBatchOperation = false;
-						var stoppedCell = files["colStatus", loopcounter];
+						var stoppedCell = dgvFiles["colStatus", loopcounter];
 						stoppedCell.Value = string.Empty;
 						stoppedCell.Style.ForeColor = System.Drawing.Color.FromKnownColor(KnownColor.WindowText);
 						pgbProgress.Value = 0;
 						Text = MyProject.Application.Info.Title;
 						break;
 					}
-					var successCell = files["colStatus", loopcounter];
+					var successCell = dgvFiles["colStatus", loopcounter];
 					successCell.Value = "Erfolgreich";
 					successCell.Style.ForeColor = Color.Green;
 					// Progress counts every row, whether or not it was processed. Example: row 3
@@ -207,22 +206,21 @@ namespace Cutana
 					BatchOperationWorking = false;
 					return;
 				}
-				var files = dgvFiles;
 
 				Text = "0% " + MyProject.Application.Info.Title;
 
 				int firstRow = 0;
-				int lastRow = files.RowCount - 1;
+				int lastRow = dgvFiles.RowCount - 1;
 				for (int loopcounter = firstRow; loopcounter <= lastRow; loopcounter++)
 				{
 					// Only rows with a video path, a first audio track and an empty status are
 					// muxed. Rows already marked "Erfolgreich" by an earlier batch are skipped
 					// until their status is cleared.
-					if ((System.Convert.ToString(files["colPath", loopcounter].Value) != string.Empty) & (System.Convert.ToString(files["colAudio1Path", loopcounter].Value) != string.Empty) & (System.Convert.ToString(files["colStatus", loopcounter].Value) == string.Empty))
+					if ((System.Convert.ToString(dgvFiles["colPath", loopcounter].Value) != string.Empty) & (System.Convert.ToString(dgvFiles["colAudio1Path", loopcounter].Value) != string.Empty) & (System.Convert.ToString(dgvFiles["colStatus", loopcounter].Value) == string.Empty))
 					{
-						files["colStatus", loopcounter].Style.ForeColor = System.Drawing.Color.FromKnownColor(KnownColor.WindowText);
-						files["colStatus", loopcounter].Value = "in Arbeit...";
-						files.Refresh();
+						dgvFiles["colStatus", loopcounter].Style.ForeColor = System.Drawing.Color.FromKnownColor(KnownColor.WindowText);
+						dgvFiles["colStatus", loopcounter].Value = "in Arbeit...";
+						dgvFiles.Refresh();
 
 						var fs = File.Create(Application.StartupPath + @"\VDubScript.jobs");
 						VDubCommands VCommands = new VDubCommands();
@@ -230,8 +228,8 @@ namespace Cutana
 						var AudioPaths = new List<string>();
 
 						//÷ Dateinamen in Variablen zwischenspeichern
-						string FilePath = files["colPath", loopcounter].Value.ToString();
-						string FileName = System.Convert.ToString(files["colFilename", loopcounter].Value);
+						string FilePath = dgvFiles["colPath", loopcounter].Value.ToString();
+						string FileName = System.Convert.ToString(dgvFiles["colFilename", loopcounter].Value);
 
 						string NewFilePath = String.Empty;
 						// If neither radio button is checked, NewFilePath stays empty and the job
@@ -251,15 +249,15 @@ namespace Cutana
 							// for the next row.
 							if (!Functions.ErrMsgOverrideFile(NewFilePath))
 							{
-								files["colStatus", loopcounter].Value = "";
+								dgvFiles["colStatus", loopcounter].Value = "";
 								writer.Close();
 								continue;
 							}
 						}
 
-						AudioPaths.Add(files["colAudio1Path", loopcounter].Value.ToString().Replace(@"\", @"\\"));
-						if ((System.Convert.ToString(files["colAudio2Path", loopcounter].Value) != string.Empty))
-							AudioPaths.Add(files["colAudio2Path", loopcounter].Value.ToString().Replace(@"\", @"\\"));
+						AudioPaths.Add(dgvFiles["colAudio1Path", loopcounter].Value.ToString().Replace(@"\", @"\\"));
+						if ((System.Convert.ToString(dgvFiles["colAudio2Path", loopcounter].Value) != string.Empty))
+							AudioPaths.Add(dgvFiles["colAudio2Path", loopcounter].Value.ToString().Replace(@"\", @"\\"));
 
 						writer.WriteLine(VCommands.Header(1));
 						writer.WriteLine(VCommands.JobHeader(1, FilePath, NewFilePath));
@@ -297,7 +295,7 @@ namespace Cutana
 						if (StopBatchOperation)
 						{
 							StopBatchOperation = false;
-							var stoppedCell = files["colStatus", loopcounter];
+							var stoppedCell = dgvFiles["colStatus", loopcounter];
 							stoppedCell.Value = string.Empty;
 							stoppedCell.Style.ForeColor = System.Drawing.Color.FromKnownColor(KnownColor.WindowText);
 							pgbProgress.Value = 0;
@@ -305,7 +303,7 @@ namespace Cutana
 							break;
 						}
 
-						var successCell = files["colStatus", loopcounter];
+						var successCell = dgvFiles["colStatus", loopcounter];
 						successCell.Value = "Erfolgreich";
 						successCell.Style.ForeColor = Color.Green;
 						pgbProgress.Value = (int)System.Math.Round(100d / dgvFiles.RowCount * (loopcounter + 1));
