@@ -345,7 +345,7 @@ namespace Cutana
 							//÷ Schwarz- und Weißliste in Array schreiben
 							List<string> Blacklist = new List<string>();
 							List<string> Whitelist = new List<string>();
-							var UserClickedOnAuthor = true;
+							var NoWhitelistedAuthor = true;
 							string BlacklistPath = Application.StartupPath + @"\CutterBlacklist.txt";
 							string WhitelistPath = Application.StartupPath + @"\CutterWhitelist.txt";
 							if (!File.Exists(BlacklistPath))
@@ -376,13 +376,13 @@ namespace Cutana
 								if (Extensions.EqualsFromList(row.Cells["colCLAuthor"].Value.ToString(), Whitelist))
 								{
 									row.Selected = true;
-									UserClickedOnAuthor = false;
+									NoWhitelistedAuthor = false;
 									UserHasSelectedACutlist = true;
 									break;
 								}
 							}
 							//÷ Falls kein Eintrag aus Whitelist gefunden, dann prüfe nach Blacklist
-							if (UserClickedOnAuthor)
+							if (NoWhitelistedAuthor)
 							{
 								foreach (DataGridViewRow row in MyProject.Forms.frmCutlists.dgvCutlists.Rows)
 								{
