@@ -9,8 +9,8 @@ namespace Cutana
         {
             // The handlers are attached before InitializeComponent. Load and FormClosing fire only
             // later, so the order does not matter for them.
-            this.FormClosing += new global::System.Windows.Forms.FormClosingEventHandler(this.frmCutlistRating_FormClosing);
-            this.Load += new global::System.EventHandler(this.frmCutlistRating_Load);
+            this.FormClosing += new global::System.Windows.Forms.FormClosingEventHandler(this.frmCutlistInfo_FormClosing);
+            this.Load += new global::System.EventHandler(this.frmCutlistInfo_Load);
             InitializeComponent();
         }
 
@@ -594,7 +594,7 @@ namespace Cutana
         /// from the Cancel button. Under Mono setting DialogResult in a modal dialog raises
         /// FormClosing as UserClosing too, so the OK result is kept.
         /// </summary>
-        private void frmCutlistRating_FormClosing(object sender, global::System.Windows.Forms.FormClosingEventArgs e)
+        private void frmCutlistInfo_FormClosing(object sender, global::System.Windows.Forms.FormClosingEventArgs e)
         {
             if (e.CloseReason == global::System.Windows.Forms.CloseReason.UserClosing && DialogResult != global::System.Windows.Forms.DialogResult.OK)
             {
@@ -602,7 +602,7 @@ namespace Cutana
             }
         }
 
-        private void frmCutlistRating_Load(object sender, global::System.EventArgs e)
+        private void frmCutlistInfo_Load(object sender, global::System.EventArgs e)
         {
             // Centres the dialog over the main form. The division is done in double and rounded by
             // Convert.ToInt32, so odd widths round to the nearest even integer instead of
