@@ -781,21 +781,18 @@ namespace Cutana
         /// </summary>
         private void chkEPGError_CheckedChanged(object sender, global::System.EventArgs e)
         {
-            var myTextBox = this.txtActualContent;
             if (this.chkEPGError.Checked)
             {
-                myTextBox.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Highlight);
-                myTextBox.ForeColor = global::System.Drawing.Color.FromArgb(255, 255, 255);
-                myTextBox.Select();
+                this.txtActualContent.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Highlight);
+                this.txtActualContent.ForeColor = global::System.Drawing.Color.FromArgb(255, 255, 255);
+                this.txtActualContent.Select();
             }
             else
             {
-                myTextBox.Text = string.Empty;
-                myTextBox.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Window);
-                myTextBox.ForeColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.WindowText);
+                this.txtActualContent.Text = string.Empty;
+                this.txtActualContent.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Window);
+                this.txtActualContent.ForeColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.WindowText);
             }
-
-            myTextBox = null;
         }
 
         /// <summary>
@@ -804,10 +801,8 @@ namespace Cutana
         /// </summary>
         private void txtActualContent_LostFocus(object sender, global::System.EventArgs e)
         {
-            var myTextBox = this.txtActualContent;
-            myTextBox.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Window);
-            myTextBox.ForeColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.WindowText);
-            myTextBox = null;
+            this.txtActualContent.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Window);
+            this.txtActualContent.ForeColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.WindowText);
         }
 
         /// <summary>
@@ -815,29 +810,24 @@ namespace Cutana
         /// </summary>
         private void chkOtherError_CheckedChanged(object sender, global::System.EventArgs e)
         {
-            var myTextBox = this.txtOtherError;
             if (this.chkOtherError.Checked)
             {
-                myTextBox.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Highlight);
-                myTextBox.ForeColor = global::System.Drawing.Color.FromArgb(255, 255, 255);
-                myTextBox.Select();
+                this.txtOtherError.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Highlight);
+                this.txtOtherError.ForeColor = global::System.Drawing.Color.FromArgb(255, 255, 255);
+                this.txtOtherError.Select();
             }
             else
             {
-                myTextBox.Text = string.Empty;
-                myTextBox.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Window);
-                myTextBox.ForeColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.WindowText);
+                this.txtOtherError.Text = string.Empty;
+                this.txtOtherError.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Window);
+                this.txtOtherError.ForeColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.WindowText);
             }
-
-            myTextBox = null;
         }
 
         private void txtOtherError_LostFocus(object sender, global::System.EventArgs e)
         {
-            var myTextBox = this.txtOtherError;
-            myTextBox.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Window);
-            myTextBox.ForeColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.WindowText);
-            myTextBox = null;
+            this.txtOtherError.BackColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.Window);
+            this.txtOtherError.ForeColor = global::System.Drawing.Color.FromKnownColor(global::System.Drawing.KnownColor.WindowText);
         }
     }
 }
