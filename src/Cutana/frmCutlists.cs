@@ -105,7 +105,7 @@ namespace Cutana
                 if (My.MyProject.Forms.frmMain.pgbProgress.Value == 0)
                     My.MyProject.Forms.frmMain.pgbProgress.Style = ProgressBarStyle.Marquee;
                 Cutana.Errors.CutlistDownloader Request;
-                System.IO.FileStream fscutlist;
+                System.IO.FileStream cutlistStream;
                 System.IO.StreamWriter Dateischreiben;
 
                 // The grid has MultiSelect off, so at most one row is selected. With no selection the
@@ -120,38 +120,38 @@ namespace Cutana
                 Filecontent = Request.GetResponseContentAsString();
                 // checking cutlist
                 int i;
-                int cY = 0;
+                int position = 0;
                 int cAnzCuts = 0;
                 // The entry count is read as two characters, with a fallback to one, so counts above
-                // 99 are not supported. If the key is missing, cY is -1 and the read starts at offset
+                // 99 are not supported. If the key is missing, position is -1 and the read starts at offset
                 // 8 of the file.
-                cY = Filecontent.ToLower().IndexOf("noofcuts=");
+                position = Filecontent.ToLower().IndexOf("noofcuts=");
 
                 try
                 {
                     // With a single-digit count the two characters include the line break. The
                     // conversion then throws, and the catch rereads a single digit. A count such as
                     // "5x" also falls back to 5.
-                    cAnzCuts = Convert.ToInt32(Filecontent.Substring(cY + "noofcuts=".Length, 2));
+                    cAnzCuts = Convert.ToInt32(Filecontent.Substring(position + "noofcuts=".Length, 2));
                 }
                 catch
                 {
-                    cAnzCuts = Convert.ToInt32(Filecontent.Substring(cY + "noofcuts=".Length, 1));
+                    cAnzCuts = Convert.ToInt32(Filecontent.Substring(position + "noofcuts=".Length, 1));
 
                 }
 
                 // A blank line goes before [Info] and before each [CutN] section, so that sections are
                 // spaced out in the saved file. If a section is missing, IndexOf returns -1 and
                 // Substring throws, which aborts the save; the finally below resets the cursor.
-                cY = Filecontent.ToLower().IndexOf("[info]");
-                Filecontent = Filecontent.Substring(0, cY) + Environment.NewLine + Filecontent.Substring(cY, Filecontent.Length - cY);
+                position = Filecontent.ToLower().IndexOf("[info]");
+                Filecontent = Filecontent.Substring(0, position) + Environment.NewLine + Filecontent.Substring(position, Filecontent.Length - position);
                 var loopTo = cAnzCuts - 1;
                 // Sections are looked up as [Cut0] through [Cut(n-1)], matched without case. An extra
                 // blank line is added before each one found.
                 for (i = 0; i <= loopTo; i++)
                 {
-                    cY = Filecontent.ToLower().IndexOf("[cut" + i + "]");
-                    Filecontent = Filecontent.Substring(0, cY) + Environment.NewLine + Filecontent.Substring(cY, Filecontent.Length - cY);
+                    position = Filecontent.ToLower().IndexOf("[cut" + i + "]");
+                    Filecontent = Filecontent.Substring(0, position) + Environment.NewLine + Filecontent.Substring(position, Filecontent.Length - position);
                 }
 
                 // A [Server] section holding the grid's ID, rating and rating count is added at the
@@ -169,18 +169,18 @@ namespace Cutana
                         Pfad += @"\";
                     if (!System.IO.Directory.Exists(Pfad))
                         System.IO.Directory.CreateDirectory(Pfad);
-                    fscutlist = System.IO.File.Create(Pfad + v.FilenameWithoutExtension + ".cutlist");
+                    cutlistStream = System.IO.File.Create(Pfad + v.FilenameWithoutExtension + ".cutlist");
                 }
                 else
-                    fscutlist = System.IO.File.Create(v.Path.Replace(v.Extension, ".cutlist"));
+                    cutlistStream = System.IO.File.Create(v.Path.Replace(v.Extension, ".cutlist"));
 
                 // The writer is closed before the Cutlist is built from the file name, so the content
                 // is flushed to disk before it is read back.
-                Dateischreiben = new System.IO.StreamWriter(fscutlist, Encoding.GetEncoding("ISO-8859-1"));
+                Dateischreiben = new System.IO.StreamWriter(cutlistStream, Encoding.GetEncoding("ISO-8859-1"));
                 Dateischreiben.WriteLine(Filecontent);
                 Dateischreiben.Close();
-                v.Cutlist = new Cutlist(fscutlist.Name);
-                fscutlist.Dispose();
+                v.Cutlist = new Cutlist(cutlistStream.Name);
+                cutlistStream.Dispose();
 
                 // add cutlist to list (if enabled)
                 if (Functions.LoadCutlistToForm == true) 
