@@ -23,8 +23,7 @@ namespace Cutana
             // The summed width is not used afterwards. Only the per-column percentages below are
             // stored.
             int cTotalWidth = 0;
-            var argdg = dgvCutlists;
-            cTotalWidth = (int)(argdg.Columns["colCLNumber"].Width + argdg.Columns["colCLName"].Width + argdg.Columns["colCLUserRating"].Width + argdg.Columns["colCLUserRatingCount"].Width + argdg.Columns["colCLAuthorRating"].Width + argdg.Columns["colCLAuthor"].Width + argdg.Columns["colCLComment"].Width + argdg.Columns["colCLSuggestedName"].Width + argdg.Columns["colCLDownloadCount"].Width);
+            cTotalWidth = (int)(dgvCutlists.Columns["colCLNumber"].Width + dgvCutlists.Columns["colCLName"].Width + dgvCutlists.Columns["colCLUserRating"].Width + dgvCutlists.Columns["colCLUserRatingCount"].Width + dgvCutlists.Columns["colCLAuthorRating"].Width + dgvCutlists.Columns["colCLAuthor"].Width + dgvCutlists.Columns["colCLComment"].Width + dgvCutlists.Columns["colCLSuggestedName"].Width + dgvCutlists.Columns["colCLDownloadCount"].Width);
 
             foreach (DataGridViewColumn col in dgvCutlists.Columns)
             {
@@ -47,20 +46,19 @@ namespace Cutana
             Left = Convert.ToInt32(My.MyProject.Forms.frmMain.Left + (My.MyProject.Forms.frmMain.Width / 2d - Width / 2d));
             Top = Convert.ToInt32(My.MyProject.Forms.frmMain.Top + (My.MyProject.Forms.frmMain.Height / 2d - Height / 2d));
 
-            var argdg = dgvCutlists;
             // Saved percentages are scaled by the current inner width. With a width of 746 and the
             // default of 39 for Name, the result is Convert.ToInt32(290.94), which is 291.
-            double d = argdg.Width - 2;
-            argdg.Columns["colCLNumber"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + argdg.Columns["colCLNumber"].Name, "4").ToDouble() / 100d));
-            argdg.Columns["colCLName"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + argdg.Columns["colCLName"].Name, "39").ToDouble() / 100d));
-            argdg.Columns["colQuality"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + argdg.Columns["colQuality"].Name, "10").ToDouble() / 100d));
-            argdg.Columns["colCLUserRating"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + argdg.Columns["colCLUserRating"].Name, "10").ToDouble() / 100d));
-            argdg.Columns["colCLUserRatingCount"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + argdg.Columns["colCLUserRatingCount"].Name, "6").ToDouble() / 100d));
-            argdg.Columns["colCLAuthorRating"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + argdg.Columns["colCLAuthorRating"].Name, "10").ToDouble() / 100d));
-            argdg.Columns["colCLAuthor"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + argdg.Columns["colCLAuthor"].Name, "7").ToDouble() / 100d));
-            argdg.Columns["colCLComment"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + argdg.Columns["colCLComment"].Name, "16").ToDouble() / 100d));
-            argdg.Columns["colCLSuggestedName"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + argdg.Columns["colCLSuggestedName"].Name, "16").ToDouble() / 100d));
-            argdg.Columns["colCLDownloadCount"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + argdg.Columns["colCLDownloadCount"].Name, "9").ToDouble() / 100d));
+            double d = dgvCutlists.Width - 2;
+            dgvCutlists.Columns["colCLNumber"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + dgvCutlists.Columns["colCLNumber"].Name, "4").ToDouble() / 100d));
+            dgvCutlists.Columns["colCLName"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + dgvCutlists.Columns["colCLName"].Name, "39").ToDouble() / 100d));
+            dgvCutlists.Columns["colQuality"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + dgvCutlists.Columns["colQuality"].Name, "10").ToDouble() / 100d));
+            dgvCutlists.Columns["colCLUserRating"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + dgvCutlists.Columns["colCLUserRating"].Name, "10").ToDouble() / 100d));
+            dgvCutlists.Columns["colCLUserRatingCount"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + dgvCutlists.Columns["colCLUserRatingCount"].Name, "6").ToDouble() / 100d));
+            dgvCutlists.Columns["colCLAuthorRating"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + dgvCutlists.Columns["colCLAuthorRating"].Name, "10").ToDouble() / 100d));
+            dgvCutlists.Columns["colCLAuthor"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + dgvCutlists.Columns["colCLAuthor"].Name, "7").ToDouble() / 100d));
+            dgvCutlists.Columns["colCLComment"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + dgvCutlists.Columns["colCLComment"].Name, "16").ToDouble() / 100d));
+            dgvCutlists.Columns["colCLSuggestedName"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + dgvCutlists.Columns["colCLSuggestedName"].Name, "16").ToDouble() / 100d));
+            dgvCutlists.Columns["colCLDownloadCount"].Width = Convert.ToInt32(d * (Functions.Settings.getValue("config/CutlistFormColumns/" + dgvCutlists.Columns["colCLDownloadCount"].Name, "9").ToDouble() / 100d));
         }
 
         /// <summary>
