@@ -23,7 +23,7 @@ namespace Cutana
             // The summed width is not used afterwards. Only the per-column percentages below are
             // stored.
             int cTotalWidth = 0;
-            cTotalWidth = (int)(dgvCutlists.Columns["colCLNumber"].Width + dgvCutlists.Columns["colCLName"].Width + dgvCutlists.Columns["colCLUserRating"].Width + dgvCutlists.Columns["colCLUserRatingCount"].Width + dgvCutlists.Columns["colCLAuthorRating"].Width + dgvCutlists.Columns["colCLAuthor"].Width + dgvCutlists.Columns["colCLComment"].Width + dgvCutlists.Columns["colCLSuggestedName"].Width + dgvCutlists.Columns["colCLDownloadCount"].Width);
+            cTotalWidth = dgvCutlists.Columns["colCLNumber"].Width + dgvCutlists.Columns["colCLName"].Width + dgvCutlists.Columns["colCLUserRating"].Width + dgvCutlists.Columns["colCLUserRatingCount"].Width + dgvCutlists.Columns["colCLAuthorRating"].Width + dgvCutlists.Columns["colCLAuthor"].Width + dgvCutlists.Columns["colCLComment"].Width + dgvCutlists.Columns["colCLSuggestedName"].Width + dgvCutlists.Columns["colCLDownloadCount"].Width;
 
             foreach (DataGridViewColumn col in dgvCutlists.Columns)
             {
