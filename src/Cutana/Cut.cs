@@ -96,10 +96,9 @@ namespace Cutana
             // The range is inclusive: start 100 and end 149 give 50 frames, and start equal to end
             // gives 1. An end before the start yields zero or less and is not rejected.
             this.DurationFrame = (EndFrame - StartFrame) + 1;
-            int iDurationFrame = this.DurationFrame;
             // Duration seconds and timestamp are converted from the frame count, not taken as end
             // minus start.
-            this.DurationSecond = Convert.ToDouble(Functions.GetTime(iDurationFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.Seconds));
+            this.DurationSecond = Convert.ToDouble(Functions.GetTime(this.DurationFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.Seconds));
             this.DurationTimeStamp = Functions.GetTime(this.DurationFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
         }
 
