@@ -13,7 +13,7 @@ namespace Cutana
 				return _Path;
 			}
 		}
-		public string PathToFoler {
+		public string PathToFolder {
 			get {
 				return _PathToFolder;
 			}
