@@ -178,34 +178,34 @@ namespace Cutana
 			// episode 2, 21 March 2015, 20:15, station "xyz" and duration 45. Season and episode
 			// may instead lead the name as "S01_E02_".
 			Regex r = new Regex(@"(S(?<season>\d{2})_){0,1}(E(?<episode>\d{2})_){0,1}(?<title>.+?)(?:__.+?_|_)(S(?<season2>\d{2})E(?<episode2>\d{2})_){0,1}(?<year>\d{2})\.(?<month>\d{2})\.(?<day>\d{2})_(?<hour>\d{2})-(?<minute>\d{2})_(?<station>.+?)_(?<duration>\d+?)_");
-			MatchCollection otrMC = r.Matches(Filename);
+			MatchCollection matches = r.Matches(Filename);
 
 			// Only a single match fills the fields; no match or several matches leave the
 			// defaults.
-			if (otrMC.Count == 1)
+			if (matches.Count == 1)
 			{
 				// The leading "S.._" form wins over the later "S..E.._" form.
-				if (!otrMC[0].Groups["season"].Value.Equals(""))
+				if (!matches[0].Groups["season"].Value.Equals(""))
 				{
-					SeasonNumber.Add(otrMC[0].Groups["season"].Value.ToInteger());
+					SeasonNumber.Add(matches[0].Groups["season"].Value.ToInteger());
 					Type = Functions.OTRFileType.Series;
 				}
-				else if (!otrMC[0].Groups["season2"].Value.Equals(""))
+				else if (!matches[0].Groups["season2"].Value.Equals(""))
 				{
-					SeasonNumber.Add(otrMC[0].Groups["season2"].Value.ToInteger());
+					SeasonNumber.Add(matches[0].Groups["season2"].Value.ToInteger());
 					Type = Functions.OTRFileType.Series;
 				}
 
-				if (!otrMC[0].Groups["episode"].Value.Equals(""))
+				if (!matches[0].Groups["episode"].Value.Equals(""))
 				{
-					EpisodeNumber.Add(otrMC[0].Groups["episode"].Value.ToInteger());
+					EpisodeNumber.Add(matches[0].Groups["episode"].Value.ToInteger());
 				}
-				else if (!otrMC[0].Groups["episode2"].Value.Equals(""))
+				else if (!matches[0].Groups["episode2"].Value.Equals(""))
 				{
-					EpisodeNumber.Add(otrMC[0].Groups["episode2"].Value.ToInteger());
+					EpisodeNumber.Add(matches[0].Groups["episode2"].Value.ToInteger());
 				}
 
-				Title = otrMC[0].Groups["title"].Value;
+				Title = matches[0].Groups["title"].Value;
 				// Underscores become spaces, then runs of spaces are shortened.
 				Title = Title.Replace("_", " ");
 				Title = Title.Replace("  ", " ");
@@ -213,22 +213,22 @@ namespace Cutana
 				
 				// The two-digit year is taken as 20xx. A month or day out of range makes the
 				// DateTime constructor throw, so construction fails.
-				int day = otrMC[0].Groups["day"].Value.ToInteger();
-				int month = otrMC[0].Groups["month"].Value.ToInteger();
-				int year = 2000 + otrMC[0].Groups["year"].Value.ToInteger();
+				int day = matches[0].Groups["day"].Value.ToInteger();
+				int month = matches[0].Groups["month"].Value.ToInteger();
+				int year = 2000 + matches[0].Groups["year"].Value.ToInteger();
 				AirDate = new DateTime(year, month, day);
-				int minute = otrMC[0].Groups["minute"].Value.ToInteger();
-				int hour = otrMC[0].Groups["hour"].Value.ToInteger();
+				int minute = matches[0].Groups["minute"].Value.ToInteger();
+				int hour = matches[0].Groups["hour"].Value.ToInteger();
 				// Only hour and minute carry meaning; the date part is the day this object was
 				// built.
 				AirTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, 0);
 
-				Station = otrMC[0].Groups["station"].Value;
+				Station = matches[0].Groups["station"].Value;
 				Station = Functions.GetFormattedOTRStationName(Station);
 				// Unrecognised stations are stored as empty.
 				if (Station.StartsWith("Unknown OTR-Station"))
 					Station = "";
-				Duration = otrMC[0].Groups["duration"].Value.ToInteger();
+				Duration = matches[0].Groups["duration"].Value.ToInteger();
 			}
 
 			// Output starts as the file name whether or not the pattern matched.
