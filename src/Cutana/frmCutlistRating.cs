@@ -45,7 +45,7 @@ namespace Cutana
                 cbbRating.Text = cbbRating.Items[My.MyProject.Forms.frmMain.CutlistAuthorRating].ToString();
             }
 
-            Functions.PlaySound(@"SystemExclamation", UIntPtr.Zero, 1);
+            Functions.PlaySound(@"SystemExclamation", UIntPtr.Zero, (int)Functions.SoundFlags.SND_ASYNC);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
