@@ -151,21 +151,21 @@ namespace Cutana
 
 		private void ComboBoxAdjustWidth(ToolStripComboBox cb)
 		{
-			int fensterbrote = 0;
+			int maxBreite = 0;
 			using Graphics g = CreateGraphics();
 
 			foreach (object item in cb.Items)
 			{
 				SizeF textsize = g.MeasureString(Conversions.ToString(item), cb.Font);
-				int breite1 = (int)Math.Round(textsize.Width);
+				int breite = (int)Math.Round(textsize.Width);
 
-				if (fensterbrote < breite1)
+				if (maxBreite < breite)
 				{
-					fensterbrote = breite1;
+					maxBreite = breite;
 				}
 			}
 
-			cb.DropDownWidth = fensterbrote;
+			cb.DropDownWidth = maxBreite;
 
 			SizeF textsize2 = g.MeasureString(Conversions.ToString(cb.SelectedItem), cb.Font);
 			// 20 pixels are added beyond the selected text width, presumably room for the dropdown
