@@ -352,19 +352,19 @@ namespace Cutana
 		{
 			using(Log.InfoCall("loadPlugin"))
 			{
-				CutanaPlugin.ICutana Plg = null;
+				CutanaPlugin.ICutana plugin = null;
 
 				Log.Info("Plugin name: " + plgName);
 
 				// The upper bound is inclusive, so pluginCount is the last index. If no plugin has
-				// plgName, Plg stays null and the OwnedForms loop below fails.
+				// plgName, plugin stays null and the OwnedForms loop below fails.
 				int pluginCount = PlugIns.Count - 1;
 				for (int i = 0; i <= pluginCount; i++)
 				{
 					if (Operators.CompareString(PlugIns[i].Name, plgName, false) == 0)
 					{
-						Plg = PlugIns[i];
-						Plg.Initialize(new CutanaPlugin.Cutana());
+						plugin = PlugIns[i];
+						plugin.Initialize(new CutanaPlugin.Cutana());
 						break;
 					}
 				}
@@ -373,7 +373,7 @@ namespace Cutana
 				// gets at most one owned form, matched by the "plg" name prefix.
 				foreach (Form f in OwnedForms)
 				{
-					if (Operators.CompareString(f.Name, "plg" + Plg.Name, false) == 0)
+					if (Operators.CompareString(f.Name, "plg" + plugin.Name, false) == 0)
 					{
 						f.Activate();
 						return;
@@ -381,31 +381,31 @@ namespace Cutana
 				}
 
 				Panel panel = new Panel();
-				panel = Plg.getPanel();
+				panel = plugin.getPanel();
 				Size windowSize = default(Size);
 
 				// -1 in the width setting means no saved size, so the panel's own size is used.
 				// Height is assumed to be saved together with width.
-				if (Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + Plg.Name + "/width", "-1")) == -1)
+				if (Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + plugin.Name + "/width", "-1")) == -1)
 				{
 					windowSize = new System.Drawing.Size(panel.Width, panel.Height);
 				}
 				else
 				{
-					windowSize = new System.Drawing.Size(Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + Plg.Name + "/width", "100")), Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + Plg.Name + "/height", "200")));
+					windowSize = new System.Drawing.Size(Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + plugin.Name + "/width", "100")), Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + plugin.Name + "/height", "200")));
 				}
 
 				Point windowPosition = default(Point);
 				// -99999 means no saved position, so the window is centered on the main form. For
 				// example, Left 100, Width 800 and a window width 300 give x = 100 + 400 - 150 =
 				// 350.
-				if (Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + Plg.Name + "/top", "-99999")) == -99999)
+				if (Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + plugin.Name + "/top", "-99999")) == -99999)
 				{
 					windowPosition = new System.Drawing.Point(Convert.ToInt32(Math.Round((Left + Width / 2.0) - (windowSize.Width / 2.0))), Convert.ToInt32(Math.Round((Top + Height / 2.0) - (windowSize.Height / 2.0))));
 				}
 				else
 				{
-					windowPosition = new System.Drawing.Point(Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + Plg.Name + "/left", "100")), Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + Plg.Name + "/top", "100")));
+					windowPosition = new System.Drawing.Point(Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + plugin.Name + "/left", "100")), Extensions.ToInteger(Functions.Settings.getValue("config/PlugIns/" + plugin.Name + "/top", "100")));
 				}
 
 				Form pluginForm = new Form()
@@ -414,8 +414,8 @@ namespace Cutana
 					Size = windowSize,
 					MinimumSize = new Size(panel.Width, panel.Height),
 					Location = windowPosition,
-					Name = "plg" + Plg.Name,
-					Text = Plg.Text,
+					Name = "plg" + plugin.Name,
+					Text = plugin.Text,
 					Icon = this.Icon,
 					ShowInTaskbar = false,
 					MaximizeBox = false,
@@ -442,7 +442,7 @@ namespace Cutana
 
 				// Marked shown before Show. It is reset to False only when the user closes the
 				// window, so windows closed with the application are remembered as open.
-				Functions.Settings.SetValue("config/PlugIns/" + Plg.Name + "/show", "True");
+				Functions.Settings.SetValue("config/PlugIns/" + plugin.Name + "/show", "True");
 				pluginForm.Show();
 			}
 		}
@@ -453,29 +453,29 @@ namespace Cutana
 			{
 				Form form = (Form)sender;
 
-				CutanaPlugin.ICutana Plg = null;
+				CutanaPlugin.ICutana plugin = null;
 				int pluginCount = PlugIns.Count - 1;
 				for (int i = 0; i <= pluginCount; i++)
 				{
 					// Substring(3) strips the "plg" prefix that loadPlugin adds to the form name.
 					if (Operators.CompareString(PlugIns[i].Name, form.Name.Substring(3), false) == 0)
 					{
-						Plg = PlugIns[i];
+						plugin = PlugIns[i];
 						break;
 					}
 				}
 			
-				Functions.Settings.SetValue("config/PlugIns/" + Plg.Name + "/left", form.Left.ToString());
-				Functions.Settings.SetValue("config/PlugIns/" + Plg.Name + "/top", form.Top.ToString());
-				Functions.Settings.SetValue("config/PlugIns/" + Plg.Name + "/width", form.Width.ToString());
-				Functions.Settings.SetValue("config/PlugIns/" + Plg.Name + "/height", form.Height.ToString());
+				Functions.Settings.SetValue("config/PlugIns/" + plugin.Name + "/left", form.Left.ToString());
+				Functions.Settings.SetValue("config/PlugIns/" + plugin.Name + "/top", form.Top.ToString());
+				Functions.Settings.SetValue("config/PlugIns/" + plugin.Name + "/width", form.Width.ToString());
+				Functions.Settings.SetValue("config/PlugIns/" + plugin.Name + "/height", form.Height.ToString());
 
 				if (e.CloseReason == CloseReason.UserClosing)
 				{
-					Functions.Settings.SetValue("config/PlugIns/" + Plg.Name + "/show", "False");
+					Functions.Settings.SetValue("config/PlugIns/" + plugin.Name + "/show", "False");
 				}
 
-				Plg.Finish();
+				plugin.Finish();
 			}
 		}
 		#endregion "Plugin"
