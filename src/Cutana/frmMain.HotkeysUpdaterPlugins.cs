@@ -380,8 +380,7 @@ namespace Cutana
 					}
 				}
 
-				Panel panel = new Panel();
-				panel = plugin.getPanel();
+				Panel panel = plugin.getPanel();
 				Size windowSize = default(Size);
 
 				// -1 in the width setting means no saved size, so the panel's own size is used.
