@@ -217,7 +217,7 @@ namespace Cutana
                                 {
                                     if (Cutana.My.MyProject.Forms.frmSettings.chkShowVDubStatusWindowFast.Checked)
                                     {
-                                        bool founded = false;
+                                        bool found = false;
                                         // If no process named VirtualDub is running when this list
                                         // is taken, the loop runs but does nothing, and the status
                                         // window is never requested.
@@ -231,11 +231,11 @@ namespace Cutana
                                                 {
                                                     if (window.Value.ToLower().Contains("virtualdub status"))
                                                     {
-                                                        founded = true;
+                                                        found = true;
                                                         break;
                                                     }
                                                 }
-                                                if (founded)
+                                                if (found)
                                                     break;
                                                 Thread.Sleep(150);
                                                 // Polls up to 30 rounds, sending the
@@ -250,7 +250,7 @@ namespace Cutana
                                                     SendMessage(VirtualDubProcess.MainWindowHandle, 0x111, ID_OPTIONS_SHOWSTATUSWINDOW, (IntPtr)0);
                                                 Console.WriteLine(j);
                                             }
-                                            if (founded) break;
+                                            if (found) break;
                                         }
                                     }
                                     else
@@ -557,7 +557,7 @@ namespace Cutana
                                 {
                                     if (Cutana.My.MyProject.Forms.frmSettings.chkShowVDubStatusWindowFast.Checked)
                                     {
-                                        bool founded = false;
+                                        bool found = false;
                                         var processesByName = Process.GetProcessesByName("VirtualDub");
                                         for (int i = 1; i <= 30; i++)
                                         {
@@ -568,18 +568,18 @@ namespace Cutana
                                                 {
                                                     if (window.Value.ToLower().Contains("virtualdub status"))
                                                     {
-                                                        founded = true;
+                                                        found = true;
                                                         break;
                                                     }
                                                 }
-                                                if (founded)
+                                                if (found)
                                                     break;
                                                 Thread.Sleep(150);
                                                 if (!VirtualDubProcess.HasExited)
                                                     SendMessage(VirtualDubProcess.MainWindowHandle, 0x111, ID_OPTIONS_SHOWSTATUSWINDOW, (IntPtr)0);
                                                 Console.WriteLine(i);
                                             }
-                                            if (founded) break;
+                                            if (found) break;
                                         }
                                     }
                                     else
@@ -664,8 +664,8 @@ namespace Cutana
                     string filename = logfiles[i];
                     if (filename.EndsWith(".txt"))
                     {
-                        DateTime tmpWrite = File.GetLastWriteTime(logfiles[i]);
-                        int result = DateTime.Compare(tmpWrite, lastwrite);
+                        DateTime writeTime = File.GetLastWriteTime(logfiles[i]);
+                        int result = DateTime.Compare(writeTime, lastwrite);
                         if (result == 1)
                         {
                             lastwrite = File.GetLastWriteTime(logfiles[i]);
@@ -673,7 +673,7 @@ namespace Cutana
                         }
                     }
                 }
-                string therest = "";
+                string logText = "";
                 try
                 {
                     // copy, open and attach the log file
@@ -692,7 +692,7 @@ namespace Cutana
                             // report.
                             lines.Reverse();
                             string before = "Log:" + Environment.NewLine;
-                            therest = before + string.Join(Environment.NewLine, lines.ToArray());
+                            logText = before + string.Join(Environment.NewLine, lines.ToArray());
                         }
                     }
                     File.Delete(Path.GetDirectoryName(mostrecentlogfile) + @"\temp.txt");
@@ -702,7 +702,7 @@ namespace Cutana
                     {
                         using (var reader = new StreamReader(settingsFile))
                         {
-                            therest = therest + Environment.NewLine + Environment.NewLine + "User settings:" + Environment.NewLine + reader.ReadToEnd();
+                            logText = logText + Environment.NewLine + Environment.NewLine + "User settings:" + Environment.NewLine + reader.ReadToEnd();
                         }
                     }
                 }
@@ -711,7 +711,7 @@ namespace Cutana
                     Console.WriteLine(e1.Message);
                 }
                 Cutana.My.MyProject.Forms.frmUnhandledException.SetEmailSubject("Custom Error");
-                Cutana.My.MyProject.Forms.frmUnhandledException.SetLogText(therest);
+                Cutana.My.MyProject.Forms.frmUnhandledException.SetLogText(logText);
                 Cutana.My.MyProject.Forms.frmUnhandledException.ShowDialog(this);
             }
         }
