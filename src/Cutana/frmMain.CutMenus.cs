@@ -169,25 +169,23 @@ namespace Cutana
 
                             // Write jobs file.
                             var JobsWriter = new StreamWriter(JobsFile);
-                            var tmpVDub = vdub;
-                            JobsWriter.WriteLine(tmpVDub.Header(1));
-                            string tmpPath = Video.Path;
-                            JobsWriter.WriteLine(tmpVDub.JobHeader(1, tmpPath, filepath));
-                            JobsWriter.WriteLine(tmpVDub.Open(tmpPath));
-                            JobsWriter.WriteLine(tmpVDub.SetAudioSource(1));
-                            JobsWriter.WriteLine(tmpVDub.SetVideoMode(Functions.VideoMode.FastRecompress));
-                            JobsWriter.WriteLine(tmpVDub.SmartRendering(Video.SmartRendering));
+                            JobsWriter.WriteLine(vdub.Header(1));
+                            JobsWriter.WriteLine(vdub.JobHeader(1, Video.Path, filepath));
+                            JobsWriter.WriteLine(vdub.Open(Video.Path));
+                            JobsWriter.WriteLine(vdub.SetAudioSource(1));
+                            JobsWriter.WriteLine(vdub.SetVideoMode(Functions.VideoMode.FastRecompress));
+                            JobsWriter.WriteLine(vdub.SmartRendering(Video.SmartRendering));
                             JobsWriter.WriteLine(vdub.SetCompression());
                             JobsWriter.WriteLine(vdub.SetCompData());
-                            JobsWriter.WriteLine(tmpVDub.ClearRange());
+                            JobsWriter.WriteLine(vdub.ClearRange());
                             // Each clip is rendered from exactly one cut range: the row index
                             // selects the matching entry in Cuts.
-                            JobsWriter.WriteLine(tmpVDub.AddRange(Cuts[i].StartFrame, Cuts[i].DurationFrame));
-                            JobsWriter.WriteLine(tmpVDub.SetRange());
-                            JobsWriter.WriteLine(tmpVDub.SaveAVI(filepath));
-                            JobsWriter.WriteLine(tmpVDub.CloseVDub());
-                            JobsWriter.WriteLine(tmpVDub.JobEnd());
-                            JobsWriter.WriteLine(tmpVDub.ScriptEnd());
+                            JobsWriter.WriteLine(vdub.AddRange(Cuts[i].StartFrame, Cuts[i].DurationFrame));
+                            JobsWriter.WriteLine(vdub.SetRange());
+                            JobsWriter.WriteLine(vdub.SaveAVI(filepath));
+                            JobsWriter.WriteLine(vdub.CloseVDub());
+                            JobsWriter.WriteLine(vdub.JobEnd());
+                            JobsWriter.WriteLine(vdub.ScriptEnd());
                             JobsWriter.Close();
                             JobsFile.Dispose();
 
@@ -513,24 +511,22 @@ namespace Cutana
                             var JobsWriter = new StreamWriter(JobsFile);
 
                             // Write jobs file.
-                            var tmpVDub = vdub;
-                            JobsWriter.WriteLine(tmpVDub.Header(1));
-                            string tmpPath = Video.Path;
-                            JobsWriter.WriteLine(tmpVDub.JobHeader(1, tmpPath, filepath));
-                            JobsWriter.WriteLine(tmpVDub.Open(tmpPath));
-                            JobsWriter.WriteLine(tmpVDub.SetAudioSource(1));
-                            JobsWriter.WriteLine(tmpVDub.SetVideoMode(Functions.VideoMode.FastRecompress));
-                            JobsWriter.WriteLine(tmpVDub.SmartRendering(Video.SmartRendering));
+                            JobsWriter.WriteLine(vdub.Header(1));
+                            JobsWriter.WriteLine(vdub.JobHeader(1, Video.Path, filepath));
+                            JobsWriter.WriteLine(vdub.Open(Video.Path));
+                            JobsWriter.WriteLine(vdub.SetAudioSource(1));
+                            JobsWriter.WriteLine(vdub.SetVideoMode(Functions.VideoMode.FastRecompress));
+                            JobsWriter.WriteLine(vdub.SmartRendering(Video.SmartRendering));
                             JobsWriter.WriteLine(vdub.SetCompression());
                             JobsWriter.WriteLine(vdub.SetCompData());
-                            JobsWriter.WriteLine(tmpVDub.ClearRange());
-                            JobsWriter.WriteLine(tmpVDub.AddRange(startframe_video, frames_from_video));
-                            JobsWriter.WriteLine(tmpVDub.AddRange(startframe_cut, frames_from_cut));
-                            JobsWriter.WriteLine(tmpVDub.SetRange());
-                            JobsWriter.WriteLine(tmpVDub.SaveAVI(filepath));
-                            JobsWriter.WriteLine(tmpVDub.CloseVDub());
-                            JobsWriter.WriteLine(tmpVDub.JobEnd());
-                            JobsWriter.WriteLine(tmpVDub.ScriptEnd());
+                            JobsWriter.WriteLine(vdub.ClearRange());
+                            JobsWriter.WriteLine(vdub.AddRange(startframe_video, frames_from_video));
+                            JobsWriter.WriteLine(vdub.AddRange(startframe_cut, frames_from_cut));
+                            JobsWriter.WriteLine(vdub.SetRange());
+                            JobsWriter.WriteLine(vdub.SaveAVI(filepath));
+                            JobsWriter.WriteLine(vdub.CloseVDub());
+                            JobsWriter.WriteLine(vdub.JobEnd());
+                            JobsWriter.WriteLine(vdub.ScriptEnd());
                             JobsWriter.Close();
                             JobsFile.Dispose();
 
@@ -616,7 +612,6 @@ namespace Cutana
                                 // Show check cuts dialog.
                                 Cutana.My.MyProject.Forms.frmCheckCuts.Show();
                             }
-                            tmpVDub = null;
                         }
                     }
                 }
