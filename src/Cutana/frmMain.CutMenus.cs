@@ -357,12 +357,11 @@ namespace Cutana
                         {
                             if (Cutana.My.MyProject.Forms.frmSettings.chkDateinamenerweiterung.Checked)
                             {
-                                var tmpBool = true;
-                                if (tmpBool.Equals(Cutana.My.MyProject.Forms.frmSettings.rdbFilenameExtensionBefore.Checked))
+                                if (Cutana.My.MyProject.Forms.frmSettings.rdbFilenameExtensionBefore.Checked)
                                 {
                                     Video.CuttedVideoPath = Cutana.My.MyProject.Forms.frmSettings.txtOutputFolder.Text + "\\" + Cutana.My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + Video.Filename;
                                 }
-                                else if (tmpBool.Equals(Cutana.My.MyProject.Forms.frmSettings.rdbFilenameExtensionAfter.Checked))
+                                else if (Cutana.My.MyProject.Forms.frmSettings.rdbFilenameExtensionAfter.Checked)
                                 {
                                     Video.CuttedVideoPath = Cutana.My.MyProject.Forms.frmSettings.txtOutputFolder.Text + "\\" + Video.FilenameWithoutExtension + Cutana.My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + Video.Extension;
                                 }
@@ -374,12 +373,11 @@ namespace Cutana
                         }
                         else
                         {
-                            var tmpBool = true;
-                            if (tmpBool.Equals(Cutana.My.MyProject.Forms.frmSettings.rdbFilenameExtensionBefore.Checked))
+                            if (Cutana.My.MyProject.Forms.frmSettings.rdbFilenameExtensionBefore.Checked)
                             {
                                 Video.CuttedVideoPath = Video.PathToFolder + "\\" + Cutana.My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + Video.Filename;
                             }
-                            else if (tmpBool.Equals(Cutana.My.MyProject.Forms.frmSettings.rdbFilenameExtensionAfter.Checked))
+                            else if (Cutana.My.MyProject.Forms.frmSettings.rdbFilenameExtensionAfter.Checked)
                             {
                                 Video.CuttedVideoPath = Video.PathToFolder + "\\" + Video.FilenameWithoutExtension + Cutana.My.MyProject.Forms.frmSettings.txtFilenameExtension.Text + Video.Extension;
                             }
