@@ -157,7 +157,7 @@ namespace Cutana
                             BatchOperationWorking = false;
                             return;
                         }
-                        else if (File.Exists(filepath) && Conversions.ToBoolean(!Functions.ErrMsgOverrideFile(Path.GetFileName(filepath))))
+                        else if (File.Exists(filepath) && !Functions.ErrMsgOverrideFile(Path.GetFileName(filepath)))
                         {
                             BatchOperationWorking = false;
                             return;

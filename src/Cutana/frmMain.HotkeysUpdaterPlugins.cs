@@ -589,7 +589,7 @@ namespace Cutana
 
 			// The series search starts whenever rename-after-cutting is checked and that worker is
 			// idle, even if no season or episode was found. Single & evaluates both operands.
-			if (Conversions.ToBoolean(My.MyProject.Forms.frmSettings.chkRenameAfterCutting.Checked & !bgwSearchTmdbTvShows.IsBusy))
+			if (My.MyProject.Forms.frmSettings.chkRenameAfterCutting.Checked & !bgwSearchTmdbTvShows.IsBusy)
 			{
 				bgwSearchTmdbTvShows.RunWorkerAsync(OTRFile);
 				txtRenameAfterCutting.Text = "Informationen zur Sendung werden gesucht...";
@@ -598,21 +598,21 @@ namespace Cutana
 
 				// The width is set to the placeholder text width with no padding and no upper
 				// limit, unlike the 500 cap used when loading is cancelled.
-				txtRenameAfterCutting.Width = (int)Math.Round(Convert.ToDouble(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width));
+				txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
 
 				tsbLoading.Visible = true;
 			}
 
 			// The movie search runs only for non-series files with a title. It can run alongside
 			// the series search above, and both overwrite the text box with the same placeholder.
-			if (Conversions.ToBoolean(My.MyProject.Forms.frmSettings.chkRenameAfterCutting.Checked && OTRFile.Type != Functions.OTRFileType.Series && !string.IsNullOrEmpty(OTRFile.Title) && !bgwSearchTmdbMovies.IsBusy))
+			if (My.MyProject.Forms.frmSettings.chkRenameAfterCutting.Checked && OTRFile.Type != Functions.OTRFileType.Series && !string.IsNullOrEmpty(OTRFile.Title) && !bgwSearchTmdbMovies.IsBusy)
 			{
 				bgwSearchTmdbMovies.RunWorkerAsync(OTRFile);
 				txtRenameAfterCutting.Text = "Informationen zur Sendung werden gesucht...";
 
 				using Graphics g = CreateGraphics();
 
-				txtRenameAfterCutting.Width = (int)Math.Round(Convert.ToDouble(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width));
+				txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
 
 				tsbLoading.Visible = true;
 			}
