@@ -317,7 +317,7 @@ namespace Cutana
                     // Play sound if checked
                     if (Cutana.My.MyProject.Forms.frmSettings.chkPlaySound.Checked)
                     {
-                        Functions.PlaySound("SystemExclamation", UIntPtr.Zero, 0x1);
+                        Functions.PlaySound("SystemExclamation", UIntPtr.Zero, (int)Functions.SoundFlags.SND_ASYNC);
                     }
                 }
 
