@@ -76,8 +76,8 @@ namespace Cutana
                 string antwort = string.Empty;
                 // The configured site URL is expected to end with a slash, because the script name
                 // is appended directly.
-                string cutlistAtUploadAdress = My.MyProject.Forms.frmSettings.txtCutlistURL.Text + "index.php?upload=2";
-                CutlistDownloader CurlRequest = new CutlistDownloader(cutlistAtUploadAdress, Encoding.GetEncoding("ISO-8859-1"));
+                string cutlistAtUploadAddress = My.MyProject.Forms.frmSettings.txtCutlistURL.Text + "index.php?upload=2";
+                CutlistDownloader CurlRequest = new CutlistDownloader(cutlistAtUploadAddress, Encoding.GetEncoding("ISO-8859-1"));
                 CurlRequest.SetRequestOption(RequestOption.Post);
                 CurlRequest.GetPostParameters().AddFile("userfile[]", Video.Cutlist.Path);
                 try
@@ -343,10 +343,10 @@ namespace Cutana
                     }
                 }
                 // OTR-Datei checken
-                string suggestedMoveName = Functions.IniFile.WertLesen("Info", "SuggestedMovieName", "", Video.Cutlist.Path);
+                string suggestedMovieName = Functions.IniFile.WertLesen("Info", "SuggestedMovieName", "", Video.Cutlist.Path);
 
                 var rgx = new Regex(SeasonAndEpisodeRegexString, RegexOptions.IgnoreCase);
-                MatchCollection m = rgx.Matches(suggestedMoveName);
+                MatchCollection m = rgx.Matches(suggestedMovieName);
                 // Season and episode are taken only when the suggested name matches exactly once.
                 if (m.Count == 1)
                 {
@@ -555,11 +555,11 @@ namespace Cutana
             System.TimeSpan diff = now - epoch;
             // Seconds since 1970-01-01, counted from local time. This number is written into the
             // cache file name and read back as its age.
-            int nowu = Convert.ToInt32(diff.TotalSeconds);
+            int unixNow = Convert.ToInt32(diff.TotalSeconds);
 
             // With no cached file, alterInSeconds is 0, so the difference is the whole Unix time
             // and always exceeds the limit. A missing cache therefore always triggers a download.
-            int difference = nowu - alterInSeconds;
+            int difference = unixNow - alterInSeconds;
 
             // Prüfen ob datei z.b älter als 15min ist, und neu laden.
             // Wenn die Datei nicht vorhanden war, die Datei grundsätzlich herunterladen, 
@@ -567,7 +567,7 @@ namespace Cutana
             if (difference > 60 * 15)
             {
                 // Dateiname erstellen
-                string filename = pathToSeriesShowList + OTRFile.Title + "." + id + "." + nowu + ".de.xml";
+                string filename = pathToSeriesShowList + OTRFile.Title + "." + id + "." + unixNow + ".de.xml";
                 // Willkürlichen Name des Zip files erstellen
                 string zipfileName = pathToSeriesShowList + OTRFile.Title + "." + id + ".de.zip";
 
