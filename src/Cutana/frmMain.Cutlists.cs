@@ -285,15 +285,14 @@ namespace Cutana
                 }
 
                 {
-                    var withBlock1 = dgvCuts;
                     // Cutlist-Änderung melden
-                    var withBlock2 = CutsChangedEvent;
+                    var handler = CutsChangedEvent;
                     // The event fires only when a handler is attached.
-                    if (withBlock2 is not null)
+                    if (handler is not null)
                     {
-                        withBlock2();
+                        handler();
                     }
-                    withBlock1.ClearSelection();
+                    dgvCuts.ClearSelection();
                 }
 
                 {
@@ -337,8 +336,7 @@ namespace Cutana
                         txtTo.Text = Conversions.ToString(Functions.GetTime(Cuts[0].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp));
                         txtTo.Tag = new object[] { Cuts[0].EndFrame, Functions.GetTime(Cuts[0].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.Seconds) };
                         {
-                            var withBlock3 = dgvCuts;
-                            withBlock3.Rows[0].Selected = true;
+                            dgvCuts.Rows[0].Selected = true;
                         }
                     }
                 }
@@ -703,17 +701,16 @@ namespace Cutana
                 {
                     var nButton = new ToolStripSplitButton();
                     {
-                        var withBlock = nButton;
                         // Names and captions count from 1, while Cuts indices count from 0.
-                        withBlock.Name = "StatusCutButton" + (index + 1).ToString();
-                        withBlock.Text = "Cut " + (index + 1).ToString();
+                        nButton.Name = "StatusCutButton" + (index + 1).ToString();
+                        nButton.Text = "Cut " + (index + 1).ToString();
                         // The Tag holds the start and end frames of the cut the button stands for.
-                        withBlock.Tag = new[] { Cuts[index].StartFrame, Cuts[index].EndFrame };
-                        withBlock.DropDown = ctxCutButtons;
-                        withBlock.MouseUp += StatusCutButton_MouseUp;
+                        nButton.Tag = new[] { Cuts[index].StartFrame, Cuts[index].EndFrame };
+                        nButton.DropDown = ctxCutButtons;
+                        nButton.MouseUp += StatusCutButton_MouseUp;
                         // The shared menu's click is passed on to the button that opened it (see tsiDeleteCut.Click).
-                        withBlock.DropDownOpening += (s, a) => ctxCutButtons.OwnerItem = (ToolStripItem)s;
-                        withBlock.Click += FocusToTrackbar;
+                        nButton.DropDownOpening += (s, a) => ctxCutButtons.OwnerItem = (ToolStripItem)s;
+                        nButton.Click += FocusToTrackbar;
                         stsCutButtons.Items.Add(nButton);
                     }
                 }
