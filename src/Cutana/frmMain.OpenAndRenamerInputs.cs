@@ -32,7 +32,6 @@ namespace Cutana
 
                 Cursor = Cursors.WaitCursor;
                 var StepCount = 0;
-                var dgvMain = dgvFiles;
                 foreach (var Path in FilePaths)
                 {
                     var Filename = System.IO.Path.GetFileName(Path);
@@ -47,7 +46,7 @@ namespace Cutana
 
                         // Duplicate check by full path, so the same file dropped twice adds only
                         // one row.
-                        if (!dgvMain.Columns["colPath"].Contains(Video.Path))
+                        if (!dgvFiles.Columns["colPath"].Contains(Video.Path))
                             AddVideos.Add(Video);
                         else
                             Video.Dispose();
@@ -55,7 +54,7 @@ namespace Cutana
                     else if (Filename.EndsWith(".cutlist"))
                     {
                         Cutlist Cutlist = new Cutlist(Path);
-                        if (!dgvMain.Columns["colCutlistPath"].Contains(Cutlist.Path))
+                        if (!dgvFiles.Columns["colCutlistPath"].Contains(Cutlist.Path))
                             AddCutlists.Add(Cutlist);
                     }
 
@@ -70,21 +69,21 @@ namespace Cutana
                 {
                     // A row that so far holds only a cutlist is matched by the video's name
                     // without extension, so the video fills that row instead of opening a new one.
-                    int RowIndex = dgvMain.Columns["colCutlist"].GetIndexOf(Video.FilenameWithoutExtension);
+                    int RowIndex = dgvFiles.Columns["colCutlist"].GetIndexOf(Video.FilenameWithoutExtension);
 
                     if (RowIndex == -1)
                     {
-                        dgvMain.Rows.Add();
+                        dgvFiles.Rows.Add();
                         // Rows.Add appends, so the new row is the last one.
-                        RowIndex = dgvMain.RowCount - 1;
+                        RowIndex = dgvFiles.RowCount - 1;
 
-                        dgvMain["colFilename", RowIndex].Value = Video.Filename;
-                        dgvMain["colPath", RowIndex].Value = Video.Path;
+                        dgvFiles["colFilename", RowIndex].Value = Video.Filename;
+                        dgvFiles["colPath", RowIndex].Value = Video.Path;
                     }
                     else
                     {
-                        dgvMain["colFilename", RowIndex].Value = Video.Filename;
-                        dgvMain["colPath", RowIndex].Value = Video.Path;
+                        dgvFiles["colFilename", RowIndex].Value = Video.Filename;
+                        dgvFiles["colPath", RowIndex].Value = Video.Path;
                     }
 
                     // Looks for sibling audio tracks named "<name>_1<ext>" and "<name>_2<ext>"
@@ -94,13 +93,13 @@ namespace Cutana
                     {
                         if (File.Exists(Video.PathToFolder + @"\" + Video.FilenameWithoutExtension + "_1" + Extension))
                         {
-                            dgvMain["colAudio1", RowIndex].Value = Video.FilenameWithoutExtension + "_1" + Extension;
-                            dgvMain["colAudio1Path", RowIndex].Value = Video.PathToFolder + @"\" + Video.FilenameWithoutExtension + "_1" + Extension;
+                            dgvFiles["colAudio1", RowIndex].Value = Video.FilenameWithoutExtension + "_1" + Extension;
+                            dgvFiles["colAudio1Path", RowIndex].Value = Video.PathToFolder + @"\" + Video.FilenameWithoutExtension + "_1" + Extension;
                         }
                         if (File.Exists(Video.PathToFolder + @"\" + Video.FilenameWithoutExtension + "_2" + Extension))
                         {
-                            dgvMain["colAudio2", RowIndex].Value = Video.FilenameWithoutExtension + "_2" + Extension;
-                            dgvMain["colAudio2Path", RowIndex].Value = Video.PathToFolder + @"\" + Video.FilenameWithoutExtension + "_2" + Extension;
+                            dgvFiles["colAudio2", RowIndex].Value = Video.FilenameWithoutExtension + "_2" + Extension;
+                            dgvFiles["colAudio2Path", RowIndex].Value = Video.PathToFolder + @"\" + Video.FilenameWithoutExtension + "_2" + Extension;
                         }
                     }
                 }
@@ -109,23 +108,23 @@ namespace Cutana
                     // Cutlists are matched against colFilename by name without extension. This
                     // needs the videos to be in the grid already, which is why this pass runs
                     // after the video pass.
-                    int RowIndex = dgvMain.Columns["colFilename"].GetIndexOf(Cutlist.FilenameWithoutExtension);
+                    int RowIndex = dgvFiles.Columns["colFilename"].GetIndexOf(Cutlist.FilenameWithoutExtension);
 
                     if (RowIndex == -1)
                     {
-                        dgvMain.Rows.Add();
-                        RowIndex = dgvMain.RowCount - 1;
+                        dgvFiles.Rows.Add();
+                        RowIndex = dgvFiles.RowCount - 1;
 
-                        dgvMain["colCutlist", RowIndex].Value = Cutlist.Filename;
-                        dgvMain["colCutlistPath", RowIndex].Value = Cutlist.Path;
+                        dgvFiles["colCutlist", RowIndex].Value = Cutlist.Filename;
+                        dgvFiles["colCutlistPath", RowIndex].Value = Cutlist.Path;
                     }
                     else
                     {
-                        foreach (DirectShow Video in AddVideos.Where(v => v.Path == Convert.ToString(dgvMain["colPath", RowIndex].Value)))
+                        foreach (DirectShow Video in AddVideos.Where(v => v.Path == Convert.ToString(dgvFiles["colPath", RowIndex].Value)))
                             Video.Cutlist = Cutlist;
 
-                        dgvMain["colCutlist", RowIndex].Value = Cutlist.Filename;
-                        dgvMain["colCutlistPath", RowIndex].Value = Cutlist.Path;
+                        dgvFiles["colCutlist", RowIndex].Value = Cutlist.Filename;
+                        dgvFiles["colCutlistPath", RowIndex].Value = Cutlist.Path;
                     }
                 }
                 // Runs after the cutlist pass so that videos given a cutlist from the drop are not
@@ -158,16 +157,15 @@ namespace Cutana
                             // Rows are found by the name without extension, so two videos with the
                             // same base name in different folders resolve to the first matching
                             // row.
-                            var RowIndex = dgvMain.Columns["colFilename"].GetIndexOf(Video.FilenameWithoutExtension);
+                            var RowIndex = dgvFiles.Columns["colFilename"].GetIndexOf(Video.FilenameWithoutExtension);
 
                             Video.Cutlist = new Cutlist(FilePath);
 
-                            dgvMain["colCutlist", RowIndex].Value = Video.Cutlist.Filename;
-                            dgvMain["colCutlistPath", RowIndex].Value = Video.Cutlist.Path;
+                            dgvFiles["colCutlist", RowIndex].Value = Video.Cutlist.Filename;
+                            dgvFiles["colCutlistPath", RowIndex].Value = Video.Cutlist.Path;
                         }
                     }
                 }
-                dgvMain = null;
 
                 AddVideos.ForEach(v => v.Dispose());
                 AddVideos.Clear();
@@ -365,22 +363,21 @@ namespace Cutana
                     if (TmpPart == 0)
                         TmpPart = 1;
 
-                    var DGV = dgvRename;
-                    DGV.Rows.Add();
-                    DGV.Rows[i].Cells["colInput"].Value = RenameEntries[i].Filename;
-                    DGV.Rows[i].Cells["colOutput"].Value = RenameEntries[i].Output;
+                    dgvRename.Rows.Add();
+                    dgvRename.Rows[i].Cells["colInput"].Value = RenameEntries[i].Filename;
+                    dgvRename.Rows[i].Cells["colOutput"].Value = RenameEntries[i].Output;
 
                     if (RenameEntries[i].Title != null)
-                        DGV.Rows[i].Cells["colSeriesName"].Value = RenameEntries[i].Title;
+                        dgvRename.Rows[i].Cells["colSeriesName"].Value = RenameEntries[i].Title;
 
                     if (RenameEntries[i].Type == Functions.OTRFileType.Series)
                     {
                         // Season and episode are zero-padded to two digits, for example 3 becomes
                         // "03".
-                        DGV.Rows[i].Cells["colSeason"].Value = RenameEntries[i].SeasonNumber[TmpPart - 1].ToString("D2");
-                        DGV.Rows[i].Cells["colEpisode"].Value = RenameEntries[i].EpisodeNumber[TmpPart - 1].ToString("D2");
+                        dgvRename.Rows[i].Cells["colSeason"].Value = RenameEntries[i].SeasonNumber[TmpPart - 1].ToString("D2");
+                        dgvRename.Rows[i].Cells["colEpisode"].Value = RenameEntries[i].EpisodeNumber[TmpPart - 1].ToString("D2");
                         if (TmpPart <= RenameEntries[i].Episodename.Count)
-                            DGV.Rows[i].Cells["colEpisodeName"].Value = RenameEntries[i].Episodename[TmpPart - 1];
+                            dgvRename.Rows[i].Cells["colEpisodeName"].Value = RenameEntries[i].Episodename[TmpPart - 1];
                     }
                 }
             }
@@ -400,9 +397,8 @@ namespace Cutana
 
                 for (int i = 0, loopTo = Macros.Count - 1; i <= loopTo; i++)
                 {
-                    var DGV = dgvMakros;
-                    DGV.Rows.Add();
-                    DGV[0, DGV.RowCount - 1].Value = Macros[i].Name;
+                    dgvMakros.Rows.Add();
+                    dgvMakros[0, dgvMakros.RowCount - 1].Value = Macros[i].Name;
 
                     var TSItem = new ToolStripMenuItem();
                     TSItem.Name = Macros[i].Name;
@@ -423,10 +419,9 @@ namespace Cutana
                 dgvRenamerOTRPatterns.Rows.Clear();
                 for (int i = 0, loopTo = OTRPatterns.Count - 1; i <= loopTo; i++)
                 {
-                    var DGV = dgvRenamerOTRPatterns;
-                    DGV.Rows.Add();
-                    DGV[0, i].Value = OTRPatterns[i].Name;
-                    DGV[1, i].Value = OTRPatterns[i].Pattern;
+                    dgvRenamerOTRPatterns.Rows.Add();
+                    dgvRenamerOTRPatterns[0, i].Value = OTRPatterns[i].Name;
+                    dgvRenamerOTRPatterns[1, i].Value = OTRPatterns[i].Pattern;
                 }
             }
         }
@@ -445,24 +440,21 @@ namespace Cutana
                         c.Visible = false;
                 }
 
-                var DGV = dgvRename;
-                DGV.Columns["colSeriesName"].Visible = false;
-                DGV.Columns["colSeason"].Visible = false;
-                DGV.Columns["colEpisode"].Visible = false;
-                DGV.Columns["colEpisodeName"].Visible = false;
+                dgvRename.Columns["colSeriesName"].Visible = false;
+                dgvRename.Columns["colSeason"].Visible = false;
+                dgvRename.Columns["colEpisode"].Visible = false;
+                dgvRename.Columns["colEpisodeName"].Visible = false;
                 // Without the series columns, input and output share the grid width half and half.
-                DGV.Columns["colInput"].Width = (int)Math.Round(dgvRename.Width / 2d);
-                DGV.Columns["colOutput"].Width = (int)Math.Round(dgvRename.Width / 2d);
-                DGV = null;
+                dgvRename.Columns["colInput"].Width = (int)Math.Round(dgvRename.Width / 2d);
+                dgvRename.Columns["colOutput"].Width = (int)Math.Round(dgvRename.Width / 2d);
 
                 mnuMainRenameSaveOTRPattern.Enabled = false;
                 tsbRenameSaveOTRPattern.Enabled = false;
 
-                var DGV2 = dgvCategory;
-                if (DGV2.SelectedRows.Count != 1)
+                if (dgvCategory.SelectedRows.Count != 1)
                     return;
 
-                switch (DGV2.SelectedRows[0].Index)
+                switch (dgvCategory.SelectedRows[0].Index)
                 {
                     case 0:
                         pnlReplaceChars.Visible = true;
@@ -491,10 +483,10 @@ namespace Cutana
                         RenameSelectionChanged_Makros();
                         break;
                 }
-                RenamerUpdateOutput((Functions.dgvRenamerCategory)DGV2.SelectedRows[0].Index);
+                RenamerUpdateOutput((Functions.dgvRenamerCategory)dgvCategory.SelectedRows[0].Index);
                 RenameEntriesChangedEvent?.Invoke();
                 // The chosen category is saved so it can be restored on the next start.
-                Functions.Settings.SetValue("config/Renamer/Category", DGV2.SelectedRows[0].Index.ToString());
+                Functions.Settings.SetValue("config/Renamer/Category", dgvCategory.SelectedRows[0].Index.ToString());
             }
         }
 
