@@ -214,16 +214,16 @@ namespace Cutana
                     for (int i = 0, loopTo = Files.Count - 1; i <= loopTo; i++)
                     {
                         var Filename = System.IO.Path.GetFileName(Files[i]);
-                        var SkipIteration = false;
+                        var alreadyListed = false;
                         for (int j = 0, loopTo1 = txtRenamerNameFromList.Lines.Count() - 1; j <= loopTo1; j++)
                         {
                             if (txtRenamerNameFromList.Lines[j] != Filename)
                                 continue;
 
-                            SkipIteration = true;
+                            alreadyListed = true;
                             break;
                         }
-                        if (!SkipIteration)
+                        if (!alreadyListed)
                         {
                             // When the text is empty or already ends with a line break, the name
                             // is appended directly, so no blank lines are produced.
