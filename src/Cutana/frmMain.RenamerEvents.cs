@@ -353,8 +353,8 @@ namespace Cutana
             using var ci = Log.InfoCall("GetSeriesInfosFromOTR");
             OTRFile OTRFile = null;
             {
-                var withBlock = new InternetTester();
-                if (!withBlock.CheckFirewall("www.google.com", 1000))
+                var tester = new InternetTester();
+                if (!tester.CheckFirewall("www.google.com", 1000))
                 {
                     Log.Warn("No internet connection.");
                 }
@@ -386,21 +386,21 @@ namespace Cutana
                     var www = new Cutana.Errors.CutlistDownloader(strURL);
                     string strSource = www.GetSource();
                     {
-                        var withBlock1 = new System.Text.RegularExpressions.Regex("<tr class='mylisttds' id='mylisttds.+?</tr>", System.Text.RegularExpressions.RegexOptions.Singleline);
-                        var rx_matches = withBlock1.Matches(strSource);
+                        var rowRegex = new System.Text.RegularExpressions.Regex("<tr class='mylisttds' id='mylisttds.+?</tr>", System.Text.RegularExpressions.RegexOptions.Singleline);
+                        var rx_matches = rowRegex.Matches(strSource);
                         int loopTo = rx_matches.Count - 1;
                         for (int i = 0; i <= loopTo; i++)
                         {
-                            var withBlock2 = new System.Text.RegularExpressions.Regex(@"\d{2}\:\d{2}");
+                            var timeRegex = new System.Text.RegularExpressions.Regex(@"\d{2}\:\d{2}");
                             {
-                                var matches = withBlock2.Matches(rx_matches[i].Value);
+                                var matches = timeRegex.Matches(rx_matches[i].Value);
                                 if (matches.Count == 2)
                                 {
                                     if (matches[0].Value == OTRFile.AirTime.ToShortTimeString())
                                     {
-                                        var withBlock3 = new System.Text.RegularExpressions.Regex("<span id='titletdspan.*(?<title><span.+?</span>).*</span>", System.Text.RegularExpressions.RegexOptions.Singleline);
+                                        var titleRegex = new System.Text.RegularExpressions.Regex("<span id='titletdspan.*(?<title><span.+?</span>).*</span>", System.Text.RegularExpressions.RegexOptions.Singleline);
                                         {
-                                            matches = withBlock3.Matches(rx_matches[i].Value);
+                                            matches = titleRegex.Matches(rx_matches[i].Value);
                                             if (matches.Count == 1)
                                             {
                                                 string strTitle = matches[0].Groups["title"].Value;
