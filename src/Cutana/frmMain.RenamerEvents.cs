@@ -173,14 +173,11 @@ namespace Cutana
 
         private void dgvRenamerSeriesPatternSave_CellDoubleClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            var dgv = this.dgvRenamerOTRPatterns;
             if (e.RowIndex != -1)
             {
-                this.txtRenamerOTRPatternName.Text = Conversions.ToString(dgv[0, e.RowIndex].Value);
-                this.txtRenamerOTRPattern.Text = Conversions.ToString(dgv[1, e.RowIndex].Value);
+                this.txtRenamerOTRPatternName.Text = Conversions.ToString(this.dgvRenamerOTRPatterns[0, e.RowIndex].Value);
+                this.txtRenamerOTRPattern.Text = Conversions.ToString(this.dgvRenamerOTRPatterns[1, e.RowIndex].Value);
             }
-
-            dgv = null;
         }
         private void dgvRename_PreviewKeyDown(object sender, System.Windows.Forms.PreviewKeyDownEventArgs e)
         {
