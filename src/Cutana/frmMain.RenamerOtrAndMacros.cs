@@ -277,12 +277,12 @@ namespace Cutana
                                     Log.Info("DeleteChars");
                                     // The stored order is count first, then position, while
                                     // RenamerDeleteChars takes position first.
-                                    string count = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                    string deleteCount = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
                                     currentPosition = s.IndexOf("?", currentPosition) + 1;
-                                    string position2 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                    string deletePosition = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
                                     currentPosition = s.IndexOf("?", currentPosition) + 1;
-                                    string beginning2 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf(")", currentPosition) - s.IndexOf(":", currentPosition) - 1);
-                                    RenamerDeleteChars(position2.ToInteger(), count.ToInteger(), Convert.ToBoolean(beginning2));
+                                    string deleteAtBeginning = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf(")", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                    RenamerDeleteChars(deletePosition.ToInteger(), deleteCount.ToInteger(), Convert.ToBoolean(deleteAtBeginning));
                                     this.mnuMainRenameStart.PerformClick();
                                     break;
 
@@ -296,14 +296,14 @@ namespace Cutana
                                     Log.Info("Numeration");
                                     // The stored order is position, count, startAt, while
                                     // RenamerNumeration takes position, startAt, count.
-                                    string position3 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                    string numPosition = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
                                     currentPosition = s.IndexOf("?", currentPosition) + 1;
-                                    string count3 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                    string numCount = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
                                     currentPosition = s.IndexOf("?", currentPosition) + 1;
-                                    string startAt3 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                    string numStartAt = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
                                     currentPosition = s.IndexOf("?", currentPosition) + 1;
-                                    string beginning3 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf(")", currentPosition) - s.IndexOf(":", currentPosition) - 1);
-                                    RenamerNumeration(position3.ToInteger(), startAt3.ToInteger(), count3.ToInteger(), Convert.ToBoolean(beginning3));
+                                    string numAtBeginning = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf(")", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                    RenamerNumeration(numPosition.ToInteger(), numStartAt.ToInteger(), numCount.ToInteger(), Convert.ToBoolean(numAtBeginning));
                                     this.mnuMainRenameStart.PerformClick();
                                     break;
 
@@ -594,12 +594,12 @@ namespace Cutana
 
                             case "DeleteChars":
                                 Log.Info("DeleteChars");
-                                string count2 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                string deleteCount = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
                                 currentPosition = s.IndexOf("?", currentPosition) + 1;
-                                string position2 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                string deletePosition = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
                                 currentPosition = s.IndexOf("?", currentPosition) + 1;
-                                string beginning2 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf(")", currentPosition) - s.IndexOf(":", currentPosition) - 1);
-                                RenamerDeleteChars(position2.ToInteger(), count2.ToInteger(), Convert.ToBoolean(beginning2));
+                                string deleteAtBeginning = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf(")", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                RenamerDeleteChars(deletePosition.ToInteger(), deleteCount.ToInteger(), Convert.ToBoolean(deleteAtBeginning));
                                 // Fake-Renameentries aktualisieren
                                 RenameEntries[0].Filename = RenameEntries[0].Output;
                                 RenameEntries[0].FilenameWithoutExtension = Path.GetFileNameWithoutExtension(RenameEntries[0].Output);
@@ -607,14 +607,14 @@ namespace Cutana
 
                             case "Num":
                                 Log.Info("Numeration");
-                                string position3 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                string numPosition = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
                                 currentPosition = s.IndexOf("?", currentPosition) + 1;
-                                string count3 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                string numCount = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
                                 currentPosition = s.IndexOf("?", currentPosition) + 1;
-                                string startAt3 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                string numStartAt = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf("?", currentPosition) - s.IndexOf(":", currentPosition) - 1);
                                 currentPosition = s.IndexOf("?", currentPosition) + 1;
-                                string beginning3 = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf(")", currentPosition) - s.IndexOf(":", currentPosition) - 1);
-                                RenamerNumeration(position3.ToInteger(), startAt3.ToInteger(), count3.ToInteger(), Convert.ToBoolean(beginning3));
+                                string numAtBeginning = s.Substring(s.IndexOf(":", currentPosition) + 1, s.IndexOf(")", currentPosition) - s.IndexOf(":", currentPosition) - 1);
+                                RenamerNumeration(numPosition.ToInteger(), numStartAt.ToInteger(), numCount.ToInteger(), Convert.ToBoolean(numAtBeginning));
                                 // Fake-Renameentries aktualisieren
                                 RenameEntries[0].Filename = RenameEntries[0].Output;
                                 RenameEntries[0].FilenameWithoutExtension = Path.GetFileNameWithoutExtension(RenameEntries[0].Output);
