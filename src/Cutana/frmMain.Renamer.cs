@@ -309,8 +309,7 @@ namespace Cutana
                                         if (LikeOperator.LikeString(Path, "*_PART*.*", CompareMethod.Binary))
                                         {
                                             // CURRENT PART
-                                            string SearchInFileName = Path;
-                                            int PartNumber = (SearchInFileName.Substring(SearchInFileName.LastIndexOf("_PART"), SearchInFileName.LastIndexOf(".") - SearchInFileName.LastIndexOf("_PART"))).RemoveNonDigitChars();
+                                            int PartNumber = (Path.Substring(Path.LastIndexOf("_PART"), Path.LastIndexOf(".") - Path.LastIndexOf("_PART"))).RemoveNonDigitChars();
                                             ReturnOTR.currentPart = PartNumber;
                                         }
                                         
