@@ -190,21 +190,19 @@ namespace Cutana
                             JobsFile.Dispose();
 
                             // Initialize VirtualDub.
-                            var StartInfo = VirtualDubProcess.StartInfo;
-                            StartInfo.FileName = Cutana.My.MyProject.Forms.frmSettings.txtVDubPath.Text;
+                            VirtualDubProcess.StartInfo.FileName = Cutana.My.MyProject.Forms.frmSettings.txtVDubPath.Text;
                             // /s runs the jobs file and /x makes VirtualDub exit when it is done.
                             // Because of that exit, WaitForExit below returns once the clip is
                             // written.
-                            StartInfo.Arguments = "/x" + @"/s""" + Application.StartupPath + "\\VDubScript.jobs" + @"""";
+                            VirtualDubProcess.StartInfo.Arguments = "/x" + @"/s""" + Application.StartupPath + "\\VDubScript.jobs" + @"""";
                             if (!Cutana.My.MyProject.Forms.frmSettings.chkShowVDubMainWindow.Checked)
                             {
-                                StartInfo.WindowStyle = ProcessWindowStyle.Minimized;
+                                VirtualDubProcess.StartInfo.WindowStyle = ProcessWindowStyle.Minimized;
                             }
                             else if (Cutana.My.MyProject.Forms.frmSettings.chkShowVDubMainWindow.Checked.Equals(true))
                             {
-                                StartInfo.WindowStyle = ProcessWindowStyle.Normal;
+                                VirtualDubProcess.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                             }
-                            StartInfo = null;
 
                             // Try to start VirtualDub...
                             try
@@ -529,18 +527,16 @@ namespace Cutana
                             JobsFile.Dispose();
 
                             // Initialize VirtualDub.
-                            var StartInfo = VirtualDubProcess.StartInfo;
-                            StartInfo.FileName = Cutana.My.MyProject.Forms.frmSettings.txtVDubPath.Text;
-                            StartInfo.Arguments = "/x" + @"/s""" + Application.StartupPath + "\\VDubScript.jobs" + @"""";
+                            VirtualDubProcess.StartInfo.FileName = Cutana.My.MyProject.Forms.frmSettings.txtVDubPath.Text;
+                            VirtualDubProcess.StartInfo.Arguments = "/x" + @"/s""" + Application.StartupPath + "\\VDubScript.jobs" + @"""";
                             if (!Cutana.My.MyProject.Forms.frmSettings.chkShowVDubMainWindow.Checked)
                             {
-                                StartInfo.WindowStyle = ProcessWindowStyle.Minimized;
+                                VirtualDubProcess.StartInfo.WindowStyle = ProcessWindowStyle.Minimized;
                             }
                             else if (Cutana.My.MyProject.Forms.frmSettings.chkShowVDubMainWindow.Checked.Equals(true))
                             {
-                                StartInfo.WindowStyle = ProcessWindowStyle.Normal;
+                                VirtualDubProcess.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                             }
-                            StartInfo = null;
 
                             // Try to start VirtualDub...
                             try
