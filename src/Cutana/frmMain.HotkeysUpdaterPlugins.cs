@@ -216,13 +216,12 @@ namespace Cutana
 				else
 				{
 					Version serverVersion = new Version(jsonObject.version);
-					string Link = jsonObject.link;
 
 					Uri linkUri;
 					// Only absolute http or https links are accepted. The link is later passed to
 					// Process.Start, which would otherwise launch any scheme or local path the
 					// server sent.
-					if (!Uri.TryCreate(Link, UriKind.Absolute, out linkUri) || (linkUri.Scheme != Uri.UriSchemeHttp && linkUri.Scheme != Uri.UriSchemeHttps))
+					if (!Uri.TryCreate(jsonObject.link, UriKind.Absolute, out linkUri) || (linkUri.Scheme != Uri.UriSchemeHttp && linkUri.Scheme != Uri.UriSchemeHttps))
 					{
 						Log.Error("Could not check for updates. Error msg: Bad download link from server.");
 					}
