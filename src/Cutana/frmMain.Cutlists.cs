@@ -303,7 +303,7 @@ namespace Cutana
                     {
                         // The rating is stored as a decimal and is rounded to the nearest whole
                         // value. A missing rating becomes -1.
-                        CutlistUserRating = (int)Math.Round(Math.Round(Extensions.ToDouble(tmpUserRating)));
+                        CutlistUserRating = (int)Math.Round(Extensions.ToDouble(tmpUserRating));
                     }
                     else
                     {
