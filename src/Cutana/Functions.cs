@@ -2115,7 +2115,7 @@ namespace Cutana
 		{			
 			Log.Info("now in function");
 			
-			string url = "http://api.themoviedb.org/3/search/tv?api_key=" + TMDBApiKey + "&query=" + Uri.EscapeDataString(title);
+			string url = TMDBUrl + "/search/tv?api_key=" + TMDBApiKey + "&query=" + Uri.EscapeDataString(title);
 							
 			// The API key is masked before logging so it never reaches the trace output.
 			Log.Info(url.Replace(TMDBApiKey, "***"));

@@ -93,7 +93,7 @@ namespace Cutana
 				for (int i = 0; i <= loopTo; i++) {
 					// One request per episode. SeasonNumber is indexed in step with EpisodeNumber,
 					// so both lists must have the same length.
-					CutlistDownloader webrequest = new CutlistDownloader("http://api.themoviedb.org/3/tv/" + System.Convert.ToString(showId) + "/season/" + System.Convert.ToString(OTRFile.SeasonNumber[i]) + "/episode/" + System.Convert.ToString(OTRFile.EpisodeNumber[i]) + "?api_key=YOUR_TMDB_API_KEY&language=de", System.Text.Encoding.UTF8);
+					CutlistDownloader webrequest = new CutlistDownloader(Functions.TMDBUrl + "/tv/" + System.Convert.ToString(showId) + "/season/" + System.Convert.ToString(OTRFile.SeasonNumber[i]) + "/episode/" + System.Convert.ToString(OTRFile.EpisodeNumber[i]) + "?api_key=" + Functions.TMDBApiKey + "&language=de", System.Text.Encoding.UTF8);
 					string content = webrequest.Download();
 					// A reply of "404" means the episode was not found. Its name is then left out.
 					if (Operators.CompareString(content, "404", false) != 0) {
@@ -104,7 +104,7 @@ namespace Cutana
 						if (string.IsNullOrEmpty(tvEpisode.name)) {
 							// Second request without the language parameter, used when the German
 							// name is empty.
-							webrequest = new CutlistDownloader("http://api.themoviedb.org/3/tv/" + System.Convert.ToString(showId) + "/season/" + System.Convert.ToString(OTRFile.SeasonNumber[i]) + "/episode/" + System.Convert.ToString(OTRFile.EpisodeNumber[i]) + "?api_key=YOUR_TMDB_API_KEY", System.Text.Encoding.UTF8);
+							webrequest = new CutlistDownloader(Functions.TMDBUrl + "/tv/" + System.Convert.ToString(showId) + "/season/" + System.Convert.ToString(OTRFile.SeasonNumber[i]) + "/episode/" + System.Convert.ToString(OTRFile.EpisodeNumber[i]) + "?api_key=" + Functions.TMDBApiKey, System.Text.Encoding.UTF8);
 							content = webrequest.Download();
                             tvEpisode = js.Deserialize<TmdbTvEpisode>(content);
                         }
