@@ -41,7 +41,7 @@ namespace Cutana
 
 					writer.WriteLine(VCommands.Header(1));
 
-					//÷ Dateinamen in Variablen zwischenspeichern
+					// Dateinamen in Variablen zwischenspeichern
 					string FilePath = dgvFiles["colPath", loopcounter].Value.ToString();
 					string FileName = System.Convert.ToString(dgvFiles["colFilename", loopcounter].Value);
 
@@ -227,7 +227,7 @@ namespace Cutana
 						var writer = new StreamWriter(fs);
 						var AudioPaths = new List<string>();
 
-						//÷ Dateinamen in Variablen zwischenspeichern
+						// Dateinamen in Variablen zwischenspeichern
 						string FilePath = dgvFiles["colPath", loopcounter].Value.ToString();
 						string FileName = System.Convert.ToString(dgvFiles["colFilename", loopcounter].Value);
 
@@ -328,7 +328,7 @@ namespace Cutana
 				int lastRow = dgvFiles.RowCount - 1;
 				for (int loopcounter = firstRow; loopcounter <= lastRow; loopcounter++)
 				{
-					//÷ Wenn in der Zeile Wert in Pfad vorhanden, aber in Status noch nicht erfolgreich, dann...
+					// Wenn in der Zeile Wert in Pfad vorhanden, aber in Status noch nicht erfolgreich, dann...
 					if (System.Convert.ToString(dgvFiles["colPath", loopcounter].Value) != string.Empty & System.Convert.ToString(dgvFiles["colCutlist", loopcounter].Value) == string.Empty & System.Convert.ToString(dgvFiles["colStatus", loopcounter].Value) != "Erfolgreich")
 					{
 						var workingCell = dgvFiles["colStatus", loopcounter];
@@ -338,11 +338,11 @@ namespace Cutana
 
 						Video = new DirectShow(dgvFiles["colPath", loopcounter].Value.ToString());
 
-						//÷ Wenn CutlistDownload durchgelaufen ist...
+						// Wenn CutlistDownload durchgelaufen ist...
 						bool UserHasSelectedACutlist = false;
 						if (CutlistDownload(Functions.BatchMode.BatchOperation))
 						{
-							//÷ Schwarz- und Weißliste in Array schreiben
+							// Schwarz- und Weißliste in Array schreiben
 							List<string> Blacklist = new List<string>();
 							List<string> Whitelist = new List<string>();
 							var NoWhitelistedAuthor = true;
@@ -370,7 +370,7 @@ namespace Cutana
 							}
 							reader.Dispose();
 
-							//÷ Zunächst nach Whitelist-Einträgen überprüfen
+							// Zunächst nach Whitelist-Einträgen überprüfen
 							foreach (DataGridViewRow row in MyProject.Forms.frmCutlists.dgvCutlists.Rows)
 							{
 								if (Extensions.EqualsFromList(row.Cells["colCLAuthor"].Value.ToString(), Whitelist))
@@ -381,7 +381,7 @@ namespace Cutana
 									break;
 								}
 							}
-							//÷ Falls kein Eintrag aus Whitelist gefunden, dann prüfe nach Blacklist
+							// Falls kein Eintrag aus Whitelist gefunden, dann prüfe nach Blacklist
 							if (NoWhitelistedAuthor)
 							{
 								foreach (DataGridViewRow row in MyProject.Forms.frmCutlists.dgvCutlists.Rows)
@@ -394,17 +394,17 @@ namespace Cutana
 									}
 								}
 							}
-							//÷ Wenn eine Cutlist im frmCutlists-DataGridView ausgewählt wurde, dann übernehme sie
+							// Wenn eine Cutlist im frmCutlists-DataGridView ausgewählt wurde, dann übernehme sie
 							if ((UserHasSelectedACutlist))
 							{
-								//÷ LoadCutlistToForm deaktivieren
+								// LoadCutlistToForm deaktivieren
 								Functions.LoadCutlistToForm = false;
-								//÷ Simuliere Doppelklick durch btnOK_Click
+								// Simuliere Doppelklick durch btnOK_Click
 								MyProject.Forms.frmCutlists.btnOK_Click(MyProject.Forms.frmCutlists.btnOK, new System.EventArgs());
-								//÷ LoadCutlistToForm wieder aktivieren
+								// LoadCutlistToForm wieder aktivieren
 								Functions.LoadCutlistToForm = true;
 
-								//÷ Zeilen Wert für Cutlist aktualisieren
+								// Zeilen Wert für Cutlist aktualisieren
 								dgvFiles["colCutlist", loopcounter].Value = Video.Cutlist.Filename;
 								dgvFiles["colCutlistPath", loopcounter].Value = Video.Cutlist.Path;
 								var successCell = dgvFiles["colStatus", loopcounter];
@@ -414,7 +414,7 @@ namespace Cutana
 								Text = System.Convert.ToString(System.Math.Round(100d / dgvFiles.RowCount * (loopcounter + 1))) + "% " + MyProject.Application.Info.Title;
 							}
 						}
-						//÷ Wenn UserHasSelectedACutlist false ist, dann weise gleich "Keine CL gefunden!" zu
+						// Wenn UserHasSelectedACutlist false ist, dann weise gleich "Keine CL gefunden!" zu
 
 						if (!(UserHasSelectedACutlist))
 						{
