@@ -368,8 +368,7 @@ namespace Cutana
                     bgwSearchTmdbTvShows.RunWorkerAsync(OTRFile);
                     txtRenameAfterCutting.Text = "Informationen zur Sendung werden gesucht...";
                     // The text box is resized so the whole status text fits.
-                    using (Graphics g = CreateGraphics())
-                        txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+                    FitRenameAfterCuttingToText();
                     tsbLoading.Visible = true;
                 }
                 // A movie search needs a title to search for.
@@ -377,8 +376,7 @@ namespace Cutana
                 {
                     bgwSearchTmdbMovies.RunWorkerAsync(OTRFile);
                     txtRenameAfterCutting.Text = "Informationen zur Sendung werden gesucht...";
-                    using (Graphics g = CreateGraphics())
-                        txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+                    FitRenameAfterCuttingToText();
                     tsbLoading.Visible = true;
                 }
             }

@@ -173,6 +173,15 @@ namespace Cutana
 			cb.Width = (int)Math.Round(textsize2.Width + 20f);
 		}
 
+		/// <summary>
+		/// Sizes the rename box to the width of its text, with no padding and no upper limit.
+		/// </summary>
+		private void FitRenameAfterCuttingToText()
+		{
+			using Graphics g = CreateGraphics();
+			txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+		}
+
 		#region "Updater"
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
@@ -593,11 +602,9 @@ namespace Cutana
 				bgwSearchTmdbTvShows.RunWorkerAsync(OTRFile);
 				txtRenameAfterCutting.Text = "Informationen zur Sendung werden gesucht...";
 
-				using Graphics g = CreateGraphics();
-
 				// The width is set to the placeholder text width with no padding and no upper
 				// limit, unlike the 500 cap used when loading is cancelled.
-				txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+				FitRenameAfterCuttingToText();
 
 				tsbLoading.Visible = true;
 			}
@@ -609,9 +616,7 @@ namespace Cutana
 				bgwSearchTmdbMovies.RunWorkerAsync(OTRFile);
 				txtRenameAfterCutting.Text = "Informationen zur Sendung werden gesucht...";
 
-				using Graphics g = CreateGraphics();
-
-				txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
+				FitRenameAfterCuttingToText();
 
 				tsbLoading.Visible = true;
 			}

@@ -194,9 +194,7 @@ namespace Cutana
 			
 			txtRenameAfterCutting.Text = OTRFile.Output;
 			// Sizes the box to the measured text width so the whole proposed name is visible.
-			using (Graphics g = CreateGraphics()) {
-				txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
-			}
+			FitRenameAfterCuttingToText();
 			tsbLoading.Visible = false;
 		}
 		private void bgwSearchTmdbMovies_DoWork(object sender, DoWorkEventArgs e)
@@ -218,9 +216,7 @@ namespace Cutana
 			}
 			
 			txtRenameAfterCutting.Text = OTRFile.Output;
-			using (Graphics g = CreateGraphics()) {
-				txtRenameAfterCutting.Width = (int)Math.Round(g.MeasureString(txtRenameAfterCutting.Text, txtRenameAfterCutting.Font).Width);
-			}
+			FitRenameAfterCuttingToText();
 			tsbLoading.Visible = false;
 		}
 		/// <summary>
