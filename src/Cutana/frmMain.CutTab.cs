@@ -454,24 +454,7 @@ namespace Cutana
 
                 if (My.MyProject.Forms.frmSettings.chkSelectActiveCutInDgvCuts.Checked)
                 {
-                    int iFrame = trbTrackbar.CurrentFrame;
-                    int i = 0;
-                    int lastIndex = Cuts.Count - 1;
-                    while (i <= lastIndex)
-                    {
-                        // Both ends of the cut are inclusive. When cuts overlap, the first cut in
-                        // list order wins.
-                        if (iFrame >= Cuts[i].StartFrame && iFrame <= Cuts[i].EndFrame)
-                        {
-                            dgvCuts.Rows[i].Selected = true;
-                            txtFrom.Text = Functions.GetTime(Cuts[i].StartFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
-                            txtFrom.Tag = new double[] { Cuts[i].StartFrame, Cuts[i].StartSecond };
-                            txtTo.Text = Functions.GetTime(Cuts[i].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
-                            txtTo.Tag = new double[] { Cuts[i].EndFrame, Cuts[i].EndSecond };
-                            break;
-                        }
-                        i++;
-                    }
+                    SelectCutAtTrackbarFrame();
                 }
             }
         }
@@ -515,23 +498,33 @@ namespace Cutana
 
                 if (My.MyProject.Forms.frmSettings.chkSelectActiveCutInDgvCuts.Checked)
                 {
-                    int iFrame = trbTrackbar.CurrentFrame;
-                    int i = 0;
-                    int lastIndex = Cuts.Count - 1;
-                    while (i <= lastIndex)
-                    {
-                        if (iFrame >= Cuts[i].StartFrame && iFrame <= Cuts[i].EndFrame)
-                        {
-                            dgvCuts.Rows[i].Selected = true;
-                            txtFrom.Text = Functions.GetTime(Cuts[i].StartFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
-                            txtFrom.Tag = new double[] { Cuts[i].StartFrame, Cuts[i].StartSecond };
-                            txtTo.Text = Functions.GetTime(Cuts[i].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
-                            txtTo.Tag = new double[] { Cuts[i].EndFrame, Cuts[i].EndSecond };
-                            break;
-                        }
-                        i++;
-                    }
+                    SelectCutAtTrackbarFrame();
                 }
+            }
+        }
+
+        /// <summary>
+        /// Selects the cut that holds the trackbar's frame and loads it into both marks.
+        /// </summary>
+        private void SelectCutAtTrackbarFrame()
+        {
+            int iFrame = trbTrackbar.CurrentFrame;
+            int i = 0;
+            int lastIndex = Cuts.Count - 1;
+            while (i <= lastIndex)
+            {
+                // Both ends of the cut are inclusive. When cuts overlap, the first cut in list
+                // order wins.
+                if (iFrame >= Cuts[i].StartFrame && iFrame <= Cuts[i].EndFrame)
+                {
+                    dgvCuts.Rows[i].Selected = true;
+                    txtFrom.Text = Functions.GetTime(Cuts[i].StartFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
+                    txtFrom.Tag = new double[] { Cuts[i].StartFrame, Cuts[i].StartSecond };
+                    txtTo.Text = Functions.GetTime(Cuts[i].EndFrame.ToString(), Functions.TimeFormat.Frame, Functions.TimeFormat.TimeStamp).ToString();
+                    txtTo.Tag = new double[] { Cuts[i].EndFrame, Cuts[i].EndSecond };
+                    break;
+                }
+                i++;
             }
         }
 
