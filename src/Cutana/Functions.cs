@@ -2275,24 +2275,16 @@ namespace Cutana
 				}
 			}
 
-			List<CodecList.CodecEntry> Hashlist = new List<CodecList.CodecEntry>();
-			CodecList VideoCodecs = new CodecList();
-			Hashlist = VideoCodecs.EnumerateCodecs();
+			List<CodecList.CodecEntry> Hashlist = new CodecList().EnumerateCodecs();
 
+			// Every codec list offers the same installed codecs.
 			foreach (ComboBox Codecs in new[] { SettingsForm.cbbCodecAVIs, SettingsForm.cbbCodecHQ_AVIs, SettingsForm.cbbCodecHD_AVIs, SettingsForm.cbbCodecHQ_Mp4, SettingsForm.cbbCodecHD_Mp4, SettingsForm.cbbCodecOther })
 			{
 				Codecs.Items.Clear();
-			}
-			for (int i = 0; i <= Hashlist.Count - 1; i++)
-			{
-				SettingsForm.cbbCodecAVIs.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
-				SettingsForm.cbbCodecHQ_AVIs.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
-				SettingsForm.cbbCodecHD_AVIs.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
-
-				SettingsForm.cbbCodecHQ_Mp4.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
-				SettingsForm.cbbCodecHD_Mp4.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
-
-				SettingsForm.cbbCodecOther.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
+				for (int i = 0; i <= Hashlist.Count - 1; i++)
+				{
+					Codecs.Items.Add("[" + Hashlist[i].VideoType + "] " + Hashlist[i].Codec);
+				}
 			}
 
 			SettingsForm.pnlGeneral.Visible = true;
