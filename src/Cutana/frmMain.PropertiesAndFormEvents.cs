@@ -373,7 +373,7 @@ public virtual BackgroundWorker bgwSearchTmdbMovies
                 Functions.Settings.SetValue("config/Settings/CheckCutsOnTheFly", chkCheckCuts.Checked.ToString());
 
                 //save current volume
-                Functions.Settings.SetValue("config/Settings/Volume", volVolume.GetValue().ToString());
+                Functions.Settings.SetValue("config/Settings/Volume", volVolume.Value.ToString());
 
                 //save custom rename-steps
                 Functions.Settings.deleteElement("config/Renamer/Macros");

@@ -125,10 +125,6 @@ namespace Cutana.Errors {
 
         public bool Muted { get; set; }
 
-        public int GetValue() {
-            return Value;
-        }
-
         private bool _MouseDown;
         public new bool MouseDown {
             get { return _MouseDown; }
